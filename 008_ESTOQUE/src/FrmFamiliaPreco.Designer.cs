@@ -1,0 +1,107 @@
+namespace ESTOQUE
+{
+    partial class FrmFamiliaPreco
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+        public System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        public System.Windows.Forms.ToolStripMenuItem incluirToolStripMenuItem;
+        public System.Windows.Forms.ToolStripMenuItem SelecionarToolStripMenuItem;
+        private System.Windows.Forms.ImageList imageList1;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmFamiliaPreco));
+            this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.incluirToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.SelecionarToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.imageList1 = new System.Windows.Forms.ImageList(this.components);
+            this.contextMenuStrip1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // btnRelatorio
+            // 
+            this.btnRelatorio.Click += new System.EventHandler(this.btnRelatorio_Click);
+            // 
+            // btnNovo
+            // 
+            this.btnNovo.Text = "&Nova Família";
+            this.btnNovo.Click += new System.EventHandler(this.btnNovo_Click);
+            // 
+            // tvArvore
+            // 
+            this.tvArvore.ContextMenuStrip = this.contextMenuStrip1;
+            this.tvArvore.LineColor = System.Drawing.Color.Black;
+            // 
+            // contextMenuStrip1
+            // 
+            this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+           this.incluirToolStripMenuItem,
+           this.SelecionarToolStripMenuItem});
+            this.contextMenuStrip1.Name = "contextMenuStrip1";
+            this.contextMenuStrip1.Size = new System.Drawing.Size(129, 48);
+            // 
+            // incluirToolStripMenuItem
+            // 
+            this.incluirToolStripMenuItem.Name = "incluirToolStripMenuItem";
+            this.incluirToolStripMenuItem.Size = new System.Drawing.Size(128, 22);
+            this.incluirToolStripMenuItem.Text = "Incluir";
+            this.incluirToolStripMenuItem.Click += new System.EventHandler(this.incluirToolStripMenuItem_Click);
+            // 
+            // SelecionarToolStripMenuItem
+            // 
+            this.SelecionarToolStripMenuItem.Name = "SelecionarToolStripMenuItem";
+            this.SelecionarToolStripMenuItem.Size = new System.Drawing.Size(128, 22);
+            this.SelecionarToolStripMenuItem.Text = "Selecionar";
+            this.SelecionarToolStripMenuItem.Click += new System.EventHandler(this.SelecionarToolStripMenuItem_Click);
+            // 
+            // imageList1
+            // 
+            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageList1.Images.SetKeyName(0, "");
+            this.imageList1.Images.SetKeyName(1, "");
+            // 
+            // FrmFamiliaPreco
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(994, 585);
+            this.Name = "FrmFamiliaPreco";
+            this.Text = "Família Preço";
+            this.Activated += new System.EventHandler(this.FrmFamiliaPrecoTeste_Activated);
+            this.Controls.SetChildIndex(this.tvArvore, 0);
+            this.Controls.SetChildIndex(this.btnNovo, 0);
+            this.Controls.SetChildIndex(this.btnRelatorio, 0);
+            this.contextMenuStrip1.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+    }
+}

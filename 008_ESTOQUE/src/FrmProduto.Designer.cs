@@ -1,0 +1,54 @@
+namespace ESTOQUE
+{
+    partial class FrmProduto
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.panel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // panel1
+            // 
+            this.panel1.Location = new System.Drawing.Point(0, 528);
+            this.panel1.Size = new System.Drawing.Size(994, 57);
+            // 
+            // btnBaixarSelecionados
+            // 
+            this.btnBaixarSelecionados.Click += new System.EventHandler(this.btnBaixarSelecionados_Click);
+            // 
+            // btnAlteracaoGrupo
+            // 
+            this.btnAlteracaoGrupo.Click += new System.EventHandler(this.btnAlteracaoGrupo_Click_1);
+            // 
+            // btnRelatorio
+            // 
+            this.btnRelatorio.Click += new System.EventHandler(this.btnRelatorio_Click);
+            // 
+            // btnNovo
+            // 
+            this.btnNovo.Click += new System.EventHandler(this.btnNovo_Click);
+            // 
+            // FrmProduto
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.ClientSize = new System.Drawing.Size(994, 585);
+            this.Name = "FrmProduto";
+            this.Text = "Produto";
+            this.Activated += new System.EventHandler(this.FrmProduto_Activated);
+            this.panel1.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+    }
+}

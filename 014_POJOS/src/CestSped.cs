@@ -1,0 +1,9 @@
+namespace POJOS
+{
+    /// <summary>
+    /// Empty internal class with no members.
+    /// </summary>
+    class CestSped
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace POJOS
+{
+    /// <summary>
+    /// Empty class with no members, so an instance carries no data.
+    /// </summary>
+    public class LivroIcmsCabecalho
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace POJOS
+{
+    /// <summary>
+    /// Empty type in the POJOS namespace; it shares its name with the global payment class above.
+    /// </summary>
+    internal class NfSaidaManifestoDocumentoPagamento
+    {
+    }
+}

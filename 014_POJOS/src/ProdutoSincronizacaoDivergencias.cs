@@ -1,0 +1,52 @@
+namespace POJOS
+{
+    /// <summary>
+    /// Side-by-side comparison of a tax table row (Tributacao suffix) with the product's own values
+    /// (Produto suffix) for the same product.
+    /// </summary>
+    public class ProdutoSincronizacaoDivergencias
+    {
+        public string NcmTributacao { get; set; }
+        public string CestTributacao { get; set; }
+        public string CstIcmsTributacao { get; set; }
+        public string CstIcmsProduto { get; set; }
+        public string TributacaoPisCofins { get; set; }
+        /// <summary>
+        /// Rates are decimal and text codes are strings, so a comparison must match the type of
+        /// each pair.
+        /// </summary>
+        public decimal AliquotaIcmsTributacao { get; set; }
+
+        public string NcmProduto { get; set; }
+        public string CestProduto { get; set; }
+        public string TributacaoPisCofinsProduto { get; set; }
+        public decimal AliquotaIcmsProduto { get; set; }
+
+        public string ean_principal { get; set; }
+        public string nome_produto { get; set; }
+        public int produto_id { get; set; }
+
+
+        public decimal fcpTributacao { get; set; }
+        public decimal fcpProduto { get; set; }
+
+        public string cbenefTributacao { get; set; }
+        public string cbenefProduto { get; set; }
+        
+
+        public string cod_ajuste_cbenefTributacao { get; set; }
+        public string cod_ajuste_cbenefProduto { get; set; }
+
+        public string motivo_desoneracaoTributacao { get; set; }
+        public string motivo_desoneracaoProduto { get; set; }
+
+        public decimal aliquota_icms_desoneracaoTributacao { get; set; }
+        public decimal aliquota_icms_desoneracaoProduto { get; set; }
+
+        /// <summary>
+        /// This pair lists the product value first, unlike the pairs above.
+        /// </summary>
+        public decimal reducaobaseProduto { get; set; }
+        public decimal reducaobaseTributacao { get; set; }
+    }
+}
