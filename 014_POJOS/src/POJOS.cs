@@ -130,6 +130,20 @@ namespace POJOS
     }
 
     /// <summary>
+    /// User sent to the point-of-sale service inside RenmeRexUserWrapper; UsuarioIdLocal keeps the
+    /// local login id so the returned guid can be written back.
+    /// </summary>
+    public class RenmeRexUserRequest
+    {
+        public string UsersID { get; set; }
+        public string StatusConfigID { get; set; }
+        public string Name { get; set; }
+        public string EMail { get; set; }
+        public string Pass { get; set; }
+        public int UsuarioIdLocal { get; set; }
+    }
+
+    /// <summary>
     /// Flags choosing which data groups a load sends; each group is sent independently of the
     /// others.
     /// </summary>

@@ -1,0 +1,17 @@
+#!/usr/bin/env bash
+# Builds every project of the solution, then runs the xUnit tests under Mono.
+# Ends with the closing line "N passed, N failed".
+set -uo pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet build ERP.slnx -nologo -v q || exit 1
+runner=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+out=$(mktemp)
+mono "$runner" tests/bin/Tests.dll -nologo 2>&1 | tee "$out"
+line=$(grep -E "Total: [0-9]+" "$out" | tail -1)
+total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line"); errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$line")
+failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$line"); skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$line")
+rm -f "$out"
+[ -n "$line" ] || { echo "0 passed, 1 failed"; exit 1; }
+echo "$((total - failed - errors - skipped)) passed, $((failed + errors)) failed"
+[ "$((failed + errors))" -eq 0 ] && [ "$total" -gt 0 ]
