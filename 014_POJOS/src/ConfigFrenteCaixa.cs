@@ -105,6 +105,17 @@ namespace POJOS
         public static DateTime? DataTransacaoTef { get; set; }
         public static int IdTransacaoTef { get; set; }
         public static bool TransacaoTefConfirmada { get; set; }
+        public static System.Collections.ArrayList ListaItensQueroDelivery { get; set; }
+        public static int PedidoIdQueroDelivery { get; set; }
+        public static MercaFacilPedidoCliente PedidoQueroDeliveryRecuperado { get; set; }
+        public static int TipoVendaId { get; set; }
+        public static string Client_id_pix { get; set; }
+        public static string Token_pix { get; set; }
+        public static DateTime Token_pix_expiration { get; set; }
+        public static string UuidTransacaoPix { get; set; }
+        public static bool TransacaoPixConfirmada { get; set; }
+        public static bool PixCopiaColaConfirmada { get; set; }
+        public static bool SairFluxoPIX { get; set; }
 
         // Modulo Restaurante
 

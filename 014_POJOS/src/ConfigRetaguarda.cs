@@ -54,5 +54,6 @@ namespace POJOS
         public static System.Collections.ArrayList ListaGenerica;
         public static string MensagemLoop { get; set; }
         public static int TotalPageMixFiscal { get; set; }
+        public static int TipoRelatorioCompra { get; set; }
     }
 }

@@ -434,5 +434,52 @@ namespace POJOS
         public static string preco_minimo_igual_preco_custo { get; set; }
         public static string replicar_preco_custo_kit { get; set; }
         public static string atualizar_tabela_abertura_turno { get; set; }
+        public static string versao_sistema { get; set; }
+        public static string data_ultima_atualizacao_sistema { get; set; }
+        public static string aviso_backup_pendente { get; set; }
+        public static string restaurante_fechamento_imprimir_contas { get; set; }
+        public static string imprimir_cancelamento_fechamento { get; set; }
+        public static string email_backup_corrompido { get; set; }
+        public static string unificar_precos_custo_todas_lojas { get; set; }
+        public static string mesas_numericas { get; set; }
+        public static string tamanho_min_4_criacao_de_mesas { get; set; }
+        public static string carga_balanca_enviar_preco_cheio { get; set; }
+        public static string ativar_pinpad_cpf { get; set; }
+        public static string pizza_mista_cobrar_mais_cara { get; set; }
+        public static string validar_finaliza_pv { get; set; }
+        public static string valor_couvert { get; set; }
+        public static string cobrar_couvert_por_pessoa { get; set; }
+        public static string cartao_fidelidade_bloquear_credito_venda_carteira { get; set; }
+        public static string access_key_pix { get; set; }
+        public static string secret_key_pix { get; set; }
+        public static string nome_sistema { get; set; }
+        public static string ultima_carga_semanal_mercadapp { get; set; }
+        public static string client_id_mercadapp { get; set; }
+        public static string user_name_mercadapp { get; set; }
+        public static string password_mercadapp { get; set; }
+        public static string ocp_pos_controle { get; set; }
+        public static string login_pos_controle { get; set; }
+        public static string senha_pos_controle { get; set; }
+        public static string mercafacil_tempo_envio_carga { get; set; }
+        public static string modulo_imendes { get; set; }
+        public static string dia_carga_semanal_mercadapp { get; set; }
+        public static string hora_carga_semanal_mercadapp { get; set; }
+        public static string url_mercafacil_ecomerce { get; set; }
+        public static string tipo_operacao_pos_controle { get; set; }
+        public static string zkong_habilitar { get; set; }
+        public static string url_zkong { get; set; }
+        public static string account_zkong { get; set; }
+        public static string senha_zkong { get; set; }
+        public static string storeid_zkong { get; set; }
+        public static string merchantid_zkong { get; set; }
+        public static string agencyid_zkong { get; set; }
+        public static string external_store_zkong { get; set; }
+        public static string timeout_zkong { get; set; }
+        public static string querodelivery_placeId { get; set; }
+        public static string querodelivery_token { get; set; }
+        public static string buyhelp_habilitar { get; set; }
+        public static string url_buyhelp { get; set; }
+        public static string token_buyhelp { get; set; }
+        public static string timeout_buyhelp { get; set; }
     }
 }

@@ -65,6 +65,14 @@ namespace POJOS
         /// </summary>
         public string forma_pagamento_nfe_id { get; set; }
         public string codigo_adm_mfe_sat { get; set; }
+        /// <summary>
+        /// Payment method ids the till refers to by name; cash is id 1, the only one whose change is
+        /// taken off the amount received.
+        /// </summary>
+        public enum EcfFormaPagamento
+        {
+            Dinheiro = 1
+        }
 
 
     }

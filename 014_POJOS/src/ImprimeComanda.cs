@@ -9,5 +9,6 @@ namespace POJOS
        public  string nome_cardapio { get; set; }
        public  decimal quantidade { get; set; }
        public  string observacao { get; set; }
+       public  string lugar { get; set; }
     }
 }

@@ -42,5 +42,7 @@ namespace POJOS
         public static string backup_nuvem { get; set; }
         public static string modulo_dashboard { get; set; }
         public static string modulo_coletor { get; set; }
+        public static string modulo_cte { get; set; }
+        public static string modulo_boleto { get; set; }
     }
 }
