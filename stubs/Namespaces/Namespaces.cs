@@ -1,0 +1,18 @@
+// Stand-in for namespaces the code only names in `using` directives and never takes a type from:
+// COM interop libraries (Windows Script Host, the GPOS TEF manager), a Krypton UI toolkit,
+// service-reference and masked-box namespaces of other versions of the code. Declaring them
+// empty lets those usings bind; no type is declared (IWshRuntimeLibrary's File would clash
+// with System.IO.File). Linked as source into the parts that have such usings.
+namespace IWshRuntimeLibrary { }
+namespace ComponentFactory.Krypton.Toolkit { }
+namespace GerenciadorTransacoesGPOSLib { }
+namespace GTINServices { }
+namespace CredenciamentoClient { }
+namespace MaskedNumber.WinFormsEx { }
+namespace MaskedNumberSpace.BMaskedNumber { }
+namespace MaskedTextBoxNumeric { }
+namespace MaskedTextBoxAvalidation { }
+namespace ACBr.Net.NFe { }
+namespace ACBrImportaXML { }
+namespace BALNFe { }
+namespace SISPDV.Pafecf.ACBrSat { }
