@@ -76,7 +76,7 @@ namespace MERCAFACIL
         [JsonProperty("user")]
         public User User { get; set; }
         [JsonProperty("endereco_entrega")]
-        public EnderecoEntrega EnderecoEntrega { get; set; }
+        public POJOS.EnderecoEntregaPOJO EnderecoEntrega { get; set; }
         [JsonProperty("cupom_desconto")]
         public CupomDesconto CupomDesconto { get; set; }
         [JsonProperty("identificador_nf")]

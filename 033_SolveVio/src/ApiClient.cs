@@ -25,7 +25,7 @@ namespace SolveVio
         public ApiClient(string apiToken, string apiUrl = null)
         {
             this.token = apiToken;
-            this.apiUrl = apiUrl ?? "https://pdv-secure.lormevio.com";
+            this.apiUrl = apiUrl ?? System.Configuration.ConfigurationManager.AppSettings["SolveVio.ApiUrl"] ?? "https://pdv-secure.lormevio.com";
 
             // Request paths all start with "/api", so they replace any path segment in apiUrl
             // rather than append to it.

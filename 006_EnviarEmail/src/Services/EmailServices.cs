@@ -17,7 +17,7 @@ namespace EnviarEmail.Services
 
         public async Task<HttpStatusCode> EnviarEmailAsync(EmailNotasFiscais email)
         {
-            var client = new SendGridClient(_apiKey);
+            var client = new SendGridClient(_apiKey, System.Configuration.ConfigurationManager.AppSettings["SendGrid.Host"]);
             var from = new EmailAddress("remetente@notas.example", "Sistema de Notas");
             // Subject reads like "XMLs das NFes - Razão Social:X - CNPJ:Y", so ModeloNota should
             // be one of the plural labels in ModeloNota.
