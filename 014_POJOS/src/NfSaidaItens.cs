@@ -148,5 +148,26 @@ namespace POJOS
         public decimal preco_custo_fornecedor { get; set; }
         public string nome_grupo { get; set; }
         public string nome_secao { get; set; }
+        public string cst_ibs_cbs { get; set; }
+        public string cclasstrib_codigo { get; set; }
+        public decimal cbs_ibs_base { get; set; }
+        public decimal ibs_aliquota { get; set; }
+        public decimal ibs_reducao_aliquota { get; set; }
+        public decimal ibs_valor { get; set; }
+        public decimal ibs_credito_percent { get; set; }
+        public decimal ibs_credito_valor { get; set; }
+        public decimal cbs_aliquota { get; set; }
+        public decimal cbs_reducao_aliquota { get; set; }
+        public decimal cbs_valor { get; set; }
+        public decimal cbs_credito_percent { get; set; }
+        public decimal cbs_credito_valor { get; set; }
+        public string is_base_tipo { get; set; }
+        public decimal is_base_valor { get; set; }
+        public decimal is_aliquota { get; set; }
+        public decimal is_valor { get; set; }
+        public int regime_especial_id { get; set; }
+        public decimal beneficio_id { get; set; }
+        public bool ind_subst_trib { get; set; }
+        public bool flag_cesta_basica { get; set; }
     }
 }

@@ -80,5 +80,17 @@ namespace POJOS
         public decimal valor_fcp_st { get; set; }
         public decimal valor_icms_desonerado { get; set; }
         public decimal preco_anterior { get; set; }
+        public string cst_codigo { get; set; }
+        public string cclasstrib_codigo { get; set; }
+        public decimal aliquota_padrao_ibs { get; set; }
+        public decimal aliquota_padrao_cbs { get; set; }
+        public decimal ibs_reducao_aliquota { get; set; }
+        public decimal cbs_reducao_aliquota { get; set; }
+        public decimal credito_padrao_ibs { get; set; }
+        public decimal credito_padrao_cbs { get; set; }
+        public decimal is_aliquota_padrao { get; set; }
+        public int regime_especial_id_padrao { get; set; }
+        public int beneficio_id_padrao { get; set; }
+        public bool flag_cesta_basica { get; set; }
     }
 }

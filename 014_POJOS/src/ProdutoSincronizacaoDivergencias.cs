@@ -48,5 +48,17 @@ namespace POJOS
         /// </summary>
         public decimal reducaobaseProduto { get; set; }
         public decimal reducaobaseTributacao { get; set; }
+        public string cstPisCofinsSaida { get; set; }
+        public string CodNatureza { get; set; }
+        public string CodNaturezaProduto { get; set; }
+        public string cstCBSIBS { get; set; }
+        public string cstCBSIBSProduto { get; set; }
+        public string CodigocClassTrib { get; set; }
+        public string CodigocClassTribProduto { get; set; }
+        public decimal cbs_aliquota { get; set; }
+        public decimal cbs_aliquotaProduto { get; set; }
+        public decimal cbs_reducao_aliquota { get; set; }
+        public decimal cbs_reducao_aliquotaProduto { get; set; }
+        public decimal ibs_aliquotaProduto { get; set; }
     }
 }

@@ -42,5 +42,11 @@ namespace POJOS
         public string motivo_desoneracao { get; set; }
 
         
+        public string cstCBSIBS { get; set; }
+        public string CodigocClassTrib { get; set; }
+        public decimal cbs_aliquota { get; set; }
+        public decimal cbs_reducao_aliquota { get; set; }
+        public decimal ibs_aliquota { get; set; }
+        public decimal ibs_reducao_aliquota { get; set; }
     }
 }

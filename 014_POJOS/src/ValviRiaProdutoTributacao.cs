@@ -24,5 +24,15 @@ namespace POJOS
         public string motivo_cbenef { get; set; }
         public decimal aliquota_fcp { get; set; }
         public string obs_divergencia { get; set; }
+        public string motivo_desoneracao { get; set; }
+        public decimal aliquota_icms_desoneracao { get; set; }
+        public string cst_entrada_piscofins { get; set; }
+        public string cst_saida_piscofins { get; set; }
+        public string cstCBSIBS { get; set; }
+        public string CodigocClassTrib { get; set; }
+        public decimal cbs_aliquota { get; set; }
+        public decimal cbs_reducao_aliquota { get; set; }
+        public decimal ibs_aliquota { get; set; }
+        public decimal ibs_reducao_aliquota { get; set; }
     }
 }

@@ -1,0 +1,9 @@
+namespace POJOS
+{
+    /// <summary>
+    /// Net profit list item sent to the dashboard (only listed by its callers).
+    /// </summary>
+    public class ValviRiaLucroLiquido
+    {
+    }
+}
