@@ -24,7 +24,7 @@ namespace DAO
 
 
         public static void InsereRegistro(int IdUsuario, DateTime DataCadasto, string Operacao, string Descricao, 
-            string NomeForm, string Tipo, int EmpresaId , SqlTransaction Tran)
+            string NomeForm, string Tipo, int EmpresaId , SqlTransaction Tran = null)
         {
 
             try
@@ -113,7 +113,7 @@ namespace DAO
             }
         }
 
-        public Auditoria InserirRegistro(Auditoria model  , SqlTransaction Tran)
+        public Auditoria InserirRegistro(Auditoria model  , SqlTransaction Tran = null)
         {
 
             try

@@ -164,6 +164,10 @@ UPDATE backup_empresa
             return isOk;
         }
 
+        public void Dispose()
+        {
+        }
+
         public BackupEmpresa LocalizarRegistro(params object[] Keys)
         {
             BackupEmpresa BackupEmpresa = null;

@@ -7,7 +7,7 @@ using System;
 
 namespace DAO
 {
-    public class BandeiraCartaoDAO : IDao<BandeiraCartao>, IDisposable
+    public partial class BandeiraCartaoDAO : IDao<BandeiraCartao>, IDisposable
     {
 
         private SqlConnection _connection;

@@ -8,7 +8,7 @@ using System.Text;
 
 namespace DAO
 {
-	public class CardapioDAO : IDao<Cardapio>, IDisposable
+	public partial class CardapioDAO : IDao<Cardapio>, IDisposable
 	{
 		private SqlConnection _connection;
 

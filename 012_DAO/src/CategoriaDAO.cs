@@ -134,6 +134,10 @@ namespace DAO
             return retorno;
         }
 
+        public void Dispose()
+        {
+        }
+
         public Categoria LocalizarRegistro(params object[] Keys)
         {
             Categoria model = null;

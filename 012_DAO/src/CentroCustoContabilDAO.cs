@@ -111,6 +111,10 @@ namespace DAO
             return retorno;
         }
 
+        public void Dispose()
+        {
+        }
+
         public CentroCustoContabil LocalizarRegistro(params object[] Keys)
         {
             CentroCustoContabil model = null;

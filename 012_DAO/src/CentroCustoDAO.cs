@@ -124,6 +124,10 @@ namespace DAO
             return retorno;
         }
 
+        public void Dispose()
+        {
+        }
+
         public CentroCusto LocalizarRegistro(params object[] Keys)
         {
             CentroCusto model = null;

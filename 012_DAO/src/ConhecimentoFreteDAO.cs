@@ -8,7 +8,7 @@ namespace DAO
     /// <summary>
     /// Freight transport documents linked to an incoming purchase invoice through nf_entrada_id.
     /// </summary>
-    public class ConhecimentoFreteDAO : IDao<POJOS.ConhecimentoFrete>, IDisposable
+    public partial class ConhecimentoFreteDAO : IDao<POJOS.ConhecimentoFrete>, IDisposable
     {
         SqlConnection _connection;
 

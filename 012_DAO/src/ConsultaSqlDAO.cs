@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 namespace DAO
 {
-    public partial class ConsultaSqlDAO : IDao<ConsultaSql>, IDisposable
+    public partial class ConsultaSqlDAO : IDisposable
     {
         SqlConnection _connection;
 
@@ -132,6 +132,10 @@ namespace DAO
             }
 
             return ret;
+        }
+
+        public void Dispose()
+        {
         }
 
         public ConsultaSql LocalizarRegistro(params object[] Keys)

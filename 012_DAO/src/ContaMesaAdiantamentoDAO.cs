@@ -7,7 +7,7 @@ using DB;
  
  namespace DAO
  {
-     public class ContaMesaAdiantamentoDAO
+     public partial class ContaMesaAdiantamentoDAO
      { 
          private SqlConnection _connection; 
          private String sSqlPadrao = @" SELECT 

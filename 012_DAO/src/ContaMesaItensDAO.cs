@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 namespace DAO
 {
-    public class ContaMesaItensDAO
+    public partial class ContaMesaItensDAO
     {
         private SqlConnection _connection; 
         private string sSqlPadrao = " SELECT " +

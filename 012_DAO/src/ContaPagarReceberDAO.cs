@@ -1600,7 +1600,7 @@ namespace DAO
         //
         // Localiza um Registro 
         //
-        public ContaPagarReceber LocalizarRegistro(int IdContaPagarReceber, SqlTransaction tran)
+        public ContaPagarReceber LocalizarRegistro(int IdContaPagarReceber, SqlTransaction tran = null)
         {
             ContaPagarReceber Retorno = null;
             try
@@ -1956,7 +1956,7 @@ namespace DAO
         //
         // Todos Registros M2
         //
-        public IEnumerable<ContaPagarReceber> TodosRegistros(String cWHERE, SqlTransaction Tran)
+        public IEnumerable<ContaPagarReceber> TodosRegistros(String cWHERE, SqlTransaction Tran = null)
         {
 
             using (SqlCommand command = _connection.CreateCommand())

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 namespace DAO
 {
-    public class CotacaoDAO : IDao<Cotacao>, IDisposable
+    public class CotacaoDAO : IDisposable
     {
         private SqlConnection _connection;
         private string sSqlPadrao = "SELECT cotacao_id, usuario_cadastro_id, data_cadastro      FROM cotacao (NOLOCK)";

@@ -7,7 +7,7 @@ using System.Text;
 
 namespace DAO
 {
-    public class CotacaoFornecedorDAO : IDao<CotacaoFornecedor>
+    public class CotacaoFornecedorDAO
     {
         private SqlConnection _connection;
         private const string sSqlPadrao = "SELECT cotacao_fornecedor_id, cotacao_id, fornecedor_id " +

@@ -8,7 +8,7 @@ using System.Data;
 
 namespace DAO
 {
-    public class CotacaoFornecedorProdutoDAO : IDao<CotacaoFornecedorProduto>
+    public class CotacaoFornecedorProdutoDAO
     {
         private SqlConnection _connection;
         private const string sSqlPadrao = "SELECT a.cotacao_fornecedor_id, a.produto_id, pp.ean_principal , pp.nome_produto, a.preco_custo, b.fornecedor_id, P.nome_pessoa, b.cotacao_id " +

@@ -7,7 +7,7 @@ using System.Text;
 
 namespace DAO
 {
-    public class CotacaoProdutoDAO : IDao<CotacaoProduto>
+    public class CotacaoProdutoDAO
     {
         private SqlConnection _connection;
         private const string sSqlPadrao = "SELECT cotacao_produto_id, cotacao_id, produto_id, quantidade " +

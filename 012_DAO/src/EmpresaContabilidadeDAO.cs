@@ -37,7 +37,7 @@ namespace DAO
             _connection = connection;
         }
 
-        public EmpresaContabilidade InserirRegistro(EmpresaContabilidade model, SqlTransaction tran)
+        public EmpresaContabilidade InserirRegistro(EmpresaContabilidade model, SqlTransaction tran = null)
         {
             try
             {

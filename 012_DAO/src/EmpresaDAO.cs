@@ -7,7 +7,7 @@ using System.Data.SqlClient;
 
 namespace DAO
 {
-    public class EmpresaDAO
+    public partial class EmpresaDAO
     {
         private SqlConnection _connection;
         private string sSqlPadrao = " SELECT E.empresa_id, "
@@ -68,7 +68,7 @@ namespace DAO
             _connection = connection;
         }
 
-        public Empresa InserirRegistro(Empresa model, SqlTransaction tran)
+        public Empresa InserirRegistro(Empresa model, SqlTransaction tran = null)
         {
             try
             {

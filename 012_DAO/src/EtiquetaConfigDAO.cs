@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using POJOS;
 namespace DAO
 {
-    public class EtiquetaConfigDAO
+    public partial class EtiquetaConfigDAO
     {
         private SqlConnection _connection;
         string sSqlPadrao = "SELECT etiqueta_config_id, etiquetas_modelo_id, linguagem, linha " +

@@ -44,7 +44,7 @@ namespace DAO
 
         }
 
-        public FormaPagamentoCartao InserirRegistro(FormaPagamentoCartao model  , SqlTransaction Tran)
+        public FormaPagamentoCartao InserirRegistro(FormaPagamentoCartao model  , SqlTransaction Tran = null)
         {
 
             try

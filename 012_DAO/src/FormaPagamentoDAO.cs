@@ -7,7 +7,7 @@ using System.Text;
 
 namespace DAO
 {
-    public class FormaPagamentoDAO
+    public partial class FormaPagamentoDAO
     {
         private SqlConnection _connection;
 
@@ -96,7 +96,7 @@ namespace DAO
             _connection = connection;
         }
 
-        public FormaPagamento InserirRegistro(FormaPagamento model, SqlTransaction Tran)
+        public FormaPagamento InserirRegistro(FormaPagamento model, SqlTransaction Tran = null)
         {
             try
             {
@@ -494,7 +494,7 @@ namespace DAO
 
             return model;
         }
-        public void AtualizarRegistro(FormaPagamento model, SqlTransaction Tran)
+        public void AtualizarRegistro(FormaPagamento model, SqlTransaction Tran = null)
         {
             try
             {
@@ -695,7 +695,7 @@ namespace DAO
             return rowAfetada;
         }
 
-        public FormaPagamento LocalizarRegistro(int IdFormaPagamento, SqlTransaction tran)
+        public FormaPagamento LocalizarRegistro(int IdFormaPagamento, SqlTransaction tran = null)
         {
             FormaPagamento retorno = null;
             try
@@ -769,7 +769,7 @@ namespace DAO
             return retorno;
         }
 
-        public FormaPagamento LocalizarRegistroPorNomeForma(string nomeFormaPagamento, SqlTransaction tran)
+        public FormaPagamento LocalizarRegistroPorNomeForma(string nomeFormaPagamento, SqlTransaction tran = null)
         {
             FormaPagamento retorno = null;
             try

@@ -60,7 +60,7 @@ namespace DAO
             }
             catch (Exception ex)
             {
-                DB.MsgErroException.GeraMsgException("Metodo : PreVendaFaturaDAO.InsereRegistro\n Erro :" + ex.Message);
+                MsgErroException.GeraMsgException("Metodo : PreVendaFaturaDAO.InsereRegistro\n Erro :" + ex.Message);
                 throw ex;
             }
             return model;

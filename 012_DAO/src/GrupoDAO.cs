@@ -9,7 +9,7 @@ using System.Data;
 
 namespace DAO
 {
-  public  class GrupoDAO : IDao<Grupo>, System.IDisposable
+  public  partial class GrupoDAO : IDao<Grupo>, System.IDisposable
     {
         private SqlConnection _connection = null;
             private string sSqlPadrao = " SELECT grupo_id , "+

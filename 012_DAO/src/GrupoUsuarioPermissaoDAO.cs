@@ -21,7 +21,7 @@ namespace DAO
            _connection = connection;
        }
 
-       public GrupoUsuarioPermissao InserirRegistro(GrupoUsuarioPermissao model,SqlTransaction Tran)
+       public GrupoUsuarioPermissao InserirRegistro(GrupoUsuarioPermissao model,SqlTransaction Tran = null)
         {
 
             try

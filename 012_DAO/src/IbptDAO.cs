@@ -18,7 +18,7 @@ namespace DAO
             _connection = connection;
         }
 
-        public Ibpt InserirRegistro(Ibpt model, SqlTransaction Tran)
+        public Ibpt InserirRegistro(Ibpt model, SqlTransaction Tran = null)
         {
             try
             {

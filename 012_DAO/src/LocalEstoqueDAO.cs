@@ -27,7 +27,7 @@ namespace DAO
             _connection = connection;
         }
         // inserir um novo registro local_estoque
-        public LocalEstoque InserirRegistro(LocalEstoque model,SqlTransaction Tran)
+        public LocalEstoque InserirRegistro(LocalEstoque model,SqlTransaction Tran = null)
         {
                 try
                 {

@@ -19,7 +19,7 @@ namespace DAO
             _connection = connection;
         }
 
-        public Login InserirRegistro(Login model, SqlTransaction Tran)
+        public Login InserirRegistro(Login model, SqlTransaction Tran = null)
         {
             try
             {
@@ -139,7 +139,7 @@ namespace DAO
             }
         }
 
-        public void AtualizarRegistro_LocalDB(Login model, SqlTransaction Tran)
+        public void AtualizarRegistro_LocalDB(Login model, SqlTransaction Tran = null)
         {
             try
             {

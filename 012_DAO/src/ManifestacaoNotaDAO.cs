@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 namespace DAO
 {
-    public class ManifestacaoNotaDAO
+    public partial class ManifestacaoNotaDAO
     {
         string sSqlPadrao = " SELECT manifestacao_nota_id "+
     		" ,         chave_nfe "+

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using POJOS;
 
-    public class NfEntradaDAO  
+    public partial class NfEntradaDAO  
     {
         SqlConnection _connection;
 

@@ -366,7 +366,7 @@ namespace DAO
             }
         }
 
-        public int retornaNct(int empresaId, string Serie, string Modelo, SqlTransaction Tran)
+        public int retornaNct(int empresaId, string Serie, string Modelo, SqlTransaction Tran = null)
         {
             string sSQL = " SELECT MAX(nCT) + 1 AS nCT   FROM nf_saida_conhecimento_frete (NOLOCK) WHERE serie = @serie AND modelo = @modelo  AND empresa_id = @empresa_id ";
             int retorno = 0;
@@ -405,7 +405,7 @@ namespace DAO
             return retorno;
         }
 
-        public void AtualizaConhecimentoCancelado(NfSaidaConhecimentoFrete model, SqlTransaction Tran)
+        public void AtualizaConhecimentoCancelado(NfSaidaConhecimentoFrete model, SqlTransaction Tran = null)
         {
             try
             {
@@ -431,7 +431,7 @@ namespace DAO
             }
         }
 
-        public void AtualizaConhecimentoAutorizado(NfSaidaConhecimentoFrete model, SqlTransaction Tran)
+        public void AtualizaConhecimentoAutorizado(NfSaidaConhecimentoFrete model, SqlTransaction Tran = null)
         {
             try
             {
@@ -460,7 +460,7 @@ namespace DAO
             }
         }
 
-        public void AtualizaConhecimentoXml(NfSaidaConhecimentoFrete model, SqlTransaction Tran)
+        public void AtualizaConhecimentoXml(NfSaidaConhecimentoFrete model, SqlTransaction Tran = null)
         {
             try
             {
@@ -486,7 +486,7 @@ namespace DAO
             }
         }
 
-        public void AtualizaConhecimentoXmlCancelado(NfSaidaConhecimentoFrete model, SqlTransaction Tran)
+        public void AtualizaConhecimentoXmlCancelado(NfSaidaConhecimentoFrete model, SqlTransaction Tran = null)
         {
             try
             {

@@ -418,7 +418,7 @@ namespace DAO
             return nRetorno;
         }
 
-        public void AtualizaConhecimentoCancelado(NfSaidaManifestoDocumento model, SqlTransaction Tran)
+        public void AtualizaConhecimentoCancelado(NfSaidaManifestoDocumento model, SqlTransaction Tran = null)
         {
             try
             {
@@ -449,7 +449,7 @@ namespace DAO
         }
 
 
-        public void AtualizaConhecimentoAutorizado(NfSaidaManifestoDocumento model, SqlTransaction Tran)
+        public void AtualizaConhecimentoAutorizado(NfSaidaManifestoDocumento model, SqlTransaction Tran = null)
         {
             try
             {
@@ -484,7 +484,7 @@ namespace DAO
             }
         }
 
-        public void AtualizaConhecimentoXml(NfSaidaManifestoDocumento model, SqlTransaction Tran)
+        public void AtualizaConhecimentoXml(NfSaidaManifestoDocumento model, SqlTransaction Tran = null)
         {
             try
             {
@@ -513,7 +513,7 @@ namespace DAO
             }
         }
 
-        public void AtualizaEncerramento(NfSaidaManifestoDocumento model, SqlTransaction Tran)
+        public void AtualizaEncerramento(NfSaidaManifestoDocumento model, SqlTransaction Tran = null)
         {
             try
             {
@@ -544,7 +544,7 @@ namespace DAO
             }
         }
 
-        public void AtualizaConhecimentoXmlCancelado(NfSaidaManifestoDocumento model, SqlTransaction Tran)
+        public void AtualizaConhecimentoXmlCancelado(NfSaidaManifestoDocumento model, SqlTransaction Tran = null)
         {
             try
             {

@@ -336,7 +336,7 @@ namespace DAO
             }
         }
 
-        public IEnumerable<NfSaidaPagamento> TodosRegistros(string cWHERE, SqlTransaction Tran )
+        public IEnumerable<NfSaidaPagamento> TodosRegistros(string cWHERE, SqlTransaction Tran = null )
         {
             using (var command = _connection.CreateCommand())
             {

@@ -7,7 +7,7 @@ using POJOS;
 
 namespace DAO
 {
-    public class OrcamentoDAO 
+    public partial class OrcamentoDAO 
     {
 
         #region

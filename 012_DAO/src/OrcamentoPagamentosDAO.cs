@@ -27,7 +27,7 @@ namespace DAO
             _connection = connection;
         }
 
-        public OrcamentoPagamentos InserirRegistro(OrcamentoPagamentos model, SqlTransaction tran)
+        public OrcamentoPagamentos InserirRegistro(OrcamentoPagamentos model, SqlTransaction tran = null)
         {
             try
             {

@@ -146,7 +146,7 @@ namespace DAO
             }
         }
 
-        public IEnumerable<PermissaoModelo> TodosRegistros(string cWHERE, SqlTransaction Tran)
+        public IEnumerable<PermissaoModelo> TodosRegistros(string cWHERE, SqlTransaction Tran = null)
         {
 
             using (SqlCommand command = _connection.CreateCommand())

@@ -60,7 +60,7 @@ namespace DAO
         }
 
 
-        public Permissoes InserirRegistro(Permissoes model, SqlTransaction Tran)
+        public Permissoes InserirRegistro(Permissoes model, SqlTransaction Tran = null)
         {
             try
             {
@@ -114,7 +114,7 @@ namespace DAO
             return model;
         }
 
-        public void AtualizarRegistro(Permissoes model, SqlTransaction Tran)
+        public void AtualizarRegistro(Permissoes model, SqlTransaction Tran = null)
         {
             try
             {

@@ -22,7 +22,7 @@ namespace DAO
             this._connection = connection;
         }
 
-        public PessoaCartaoFidelidade InserirRegistro(PessoaCartaoFidelidade model, SqlTransaction Tran)
+        public PessoaCartaoFidelidade InserirRegistro(PessoaCartaoFidelidade model, SqlTransaction Tran = null)
         {
             try
             {

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace DAO
 {
-    public class PessoaDAO
+    public partial class PessoaDAO
     {
 
         private SqlConnection _connection;
@@ -69,7 +69,7 @@ namespace DAO
             _connection = connection;
         }
 
-        public Pessoa InserirRegistro(Pessoa model, SqlTransaction Tran)
+        public Pessoa InserirRegistro(Pessoa model, SqlTransaction Tran = null)
         {
             string ActivarAutoIncremento = "SET IDENTITY_INSERT[dbo].[pessoa] ON ";
             string DesactivarAutoIncremento = "SET IDENTITY_INSERT[dbo].[pessoa] OFF ";
@@ -2384,7 +2384,7 @@ namespace DAO
             return model;
         }
 
-        public void InserirPessoaInformacao(int IdPessoa, SqlTransaction Tran)
+        public void InserirPessoaInformacao(int IdPessoa, SqlTransaction Tran = null)
         {
             try
             {
@@ -2457,7 +2457,7 @@ namespace DAO
 
         }
 
-        public void InserirPessoaVenda(int IdPessoa, SqlTransaction Tran)
+        public void InserirPessoaVenda(int IdPessoa, SqlTransaction Tran = null)
         {
             try
             {
@@ -2516,7 +2516,7 @@ namespace DAO
 
         }
 
-        public void InserirPessoaDocumento(int IdPessoa, SqlTransaction Tran)
+        public void InserirPessoaDocumento(int IdPessoa, SqlTransaction Tran = null)
         {
             try
             {
@@ -2565,7 +2565,7 @@ namespace DAO
                 throw ex;
             }
         }
-        public void InserirPessoaContato(int IdPessoa, SqlTransaction Tran)
+        public void InserirPessoaContato(int IdPessoa, SqlTransaction Tran = null)
         {
             try
             {
@@ -2701,7 +2701,7 @@ namespace DAO
             return model;
         }
 
-        public void InserirPessoaEnderco(int IdPessoa, string codibge, SqlTransaction Tran)
+        public void InserirPessoaEnderco(int IdPessoa, string codibge, SqlTransaction Tran = null)
         {
             try
             {

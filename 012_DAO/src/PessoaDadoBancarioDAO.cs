@@ -22,7 +22,7 @@ namespace DAO
             this._connection = connection;
         }
 
-        public PessoaDadoBancario InserirRegistro(PessoaDadoBancario model, SqlTransaction Tran)
+        public PessoaDadoBancario InserirRegistro(PessoaDadoBancario model, SqlTransaction Tran = null)
         {
             try
             {

@@ -22,7 +22,7 @@ namespace DAO
         }
 
 
-        public POJOS.PessoaRepresentante InserirRegistro(POJOS.PessoaRepresentante model, SqlTransaction Tran)
+        public POJOS.PessoaRepresentante InserirRegistro(POJOS.PessoaRepresentante model, SqlTransaction Tran = null)
         {
             try
             {

@@ -17,7 +17,7 @@ namespace DAO
 
         private string sSqlPadrao = "SELECT pessoa_vale_credito_id         ,pessoa_id        ,nf_saida_id          ,valor         ,data_movimento         ,data_cadastro         ,usuario_cadastro_id         ,empresa_id         ,terminal_id        ,observacao     FROM pessoa_vale_credito (NOLOCK) ";
 
-        public Pessoa_ValeCredito InserirRegistro(Pessoa_ValeCredito model, SqlTransaction Tran)
+        public Pessoa_ValeCredito InserirRegistro(Pessoa_ValeCredito model, SqlTransaction Tran = null)
         {
             try
             {
@@ -58,7 +58,7 @@ namespace DAO
 
         }
 
-        public void AtualizarRegistro(Pessoa_ValeCredito model, SqlTransaction Tran)
+        public void AtualizarRegistro(Pessoa_ValeCredito model, SqlTransaction Tran = null)
         {
 
             try

@@ -110,6 +110,10 @@ namespace DAO
             return ret;
         }
 
+        public void Dispose()
+        {
+        }
+
         public Producao LocalizarRegistro(params object[] Keys)
         {
             Producao ret = null;

@@ -23,7 +23,7 @@ namespace DAO
             _connection = connection;
         }
 
-        public ProdutoCartaoDesconto InserirRegistro(ProdutoCartaoDesconto model, SqlTransaction Tran)
+        public ProdutoCartaoDesconto InserirRegistro(ProdutoCartaoDesconto model, SqlTransaction Tran = null)
         {
             try
             {
@@ -125,7 +125,7 @@ namespace DAO
             }
         }
 
-        public void AtualizarRegistro(ProdutoCartaoDesconto model, SqlTransaction Tran)
+        public void AtualizarRegistro(ProdutoCartaoDesconto model, SqlTransaction Tran = null)
         {
             try {
                 using (SqlCommand cmd = _connection.CreateCommand()) {
@@ -169,7 +169,7 @@ namespace DAO
             return Ret;
         }
 
-        public ProdutoCartaoDesconto LocalizarRegistro(int _id, SqlTransaction Tran){
+        public ProdutoCartaoDesconto LocalizarRegistro(int _id, SqlTransaction Tran = null){
             ProdutoCartaoDesconto ret = null;
             try{
                 using (SqlCommand cmd = _connection.CreateCommand()){

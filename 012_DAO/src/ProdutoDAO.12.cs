@@ -59,7 +59,7 @@ namespace DAO
                 }
             }
         }
-        public void InserirProdutoMedicamento(int IdProduto, SqlTransaction Tran)
+        public void InserirProdutoMedicamento(int IdProduto, SqlTransaction Tran = null)
         {
             try
             {

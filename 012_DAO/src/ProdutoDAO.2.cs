@@ -21,7 +21,7 @@ namespace DAO
         /// </summary>
         /// <param name="model">Objeto Produto</param>
         /// <returns>Objeto Produto</returns>
-        public Produto InserirRegistro(Produto model, SqlTransaction Tran)
+        public Produto InserirRegistro(Produto model, SqlTransaction Tran = null)
         {
             // Wraps the INSERT so an explicit produto_id can be written into the identity column.
             // It is cleared at line 53 when the database should assign the number instead.

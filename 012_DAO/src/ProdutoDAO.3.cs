@@ -13,7 +13,7 @@ namespace DAO
 {
     public partial class ProdutoDAO
     {
-        public ProdutoCusto InserirRegistroProdutoCusto(ProdutoCusto model, SqlTransaction Tran)
+        public ProdutoCusto InserirRegistroProdutoCusto(ProdutoCusto model, SqlTransaction Tran = null)
         {
             try
             {

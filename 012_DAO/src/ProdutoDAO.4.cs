@@ -20,7 +20,7 @@ namespace DAO
         /// Atualiza determinado registro no SQL DataBase usando determinada conexão do DataBase
         /// </summary>
         /// <param name="model">Recebe a classe Produto com todas as propriedades preenchidas</param>
-        public void AtualizarRegistro(Produto model, SqlTransaction Tran)
+        public void AtualizarRegistro(Produto model, SqlTransaction Tran = null)
         {
             // Runs three UPDATEs in a fixed order: produto, then produto_custo, then
             // produto_medicamento. When Tran is given, all three join it, so a failure in a later

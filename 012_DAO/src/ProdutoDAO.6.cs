@@ -10,7 +10,7 @@ namespace DAO
     public partial class ProdutoDAO
     {
         //Métodos Básicos
-        public POJOS.Produto LocalizarRegistro(string _Paramero, string _Campo, SqlTransaction Tran, int IdEmpresa, bool ProdutoAtivo)
+        public POJOS.Produto LocalizarRegistro(string _Paramero, string _Campo, SqlTransaction Tran, int IdEmpresa, bool ProdutoAtivo = false)
         {
             POJOS.Produto Produto = null;
 

@@ -227,7 +227,7 @@ namespace DAO
             return produto;
         }
 
-        public Produto LocalizarRegistro_localDB(int idProduto, SqlTransaction Tran)
+        public Produto LocalizarRegistro_localDB(int idProduto, SqlTransaction Tran = null)
         {
             Produto produto = null;
             try

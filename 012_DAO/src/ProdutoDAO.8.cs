@@ -446,7 +446,7 @@ namespace DAO
             }
         }
 
-        public decimal CalculaPrecoKit(int idProduto, int IdEmpresa)
+        public decimal CalculaPrecoKit(int idProduto, int IdEmpresa, SqlTransaction tran = null)
         {
             string cSQL = "   select  CASE " +
                           "  when a.preco_venda_padrao = 'S' "+
@@ -467,6 +467,7 @@ namespace DAO
                     command.CommandType = System.Data.CommandType.Text;
                     command.Parameters.Add("@empresa_id", System.Data.SqlDbType.NVarChar).Value = IdEmpresa;
                     command.CommandText = cSQL;
+                    command.Transaction = tran;
 
                     using (SqlDataReader reader = command.ExecuteReader())
                     {
@@ -522,7 +523,7 @@ namespace DAO
             
         }
 
-        public IEnumerable<Produto> ListarProdutosKit(int idProduto, bool Todos)
+        public IEnumerable<Produto> ListarProdutosKit(int idProduto, bool Todos, SqlTransaction tran = null)
         {
             string cSQL = "select a.produto_id from produto_kit(nolock) a "+
                           " INNER JOIN produto(nolock) b on a.produto_id = b.produto_id "+
@@ -537,6 +538,7 @@ namespace DAO
             {
                 command.CommandType = System.Data.CommandType.Text;
                 command.CommandText = cSQL;
+                command.Transaction = tran;
 
                 using (SqlDataReader reader = command.ExecuteReader())
                 {

@@ -3,7 +3,7 @@ using System.Data.SqlClient;
 
 namespace DAO
 {
-   public class ProdutoDAO
+   public partial class ProdutoDAO
     {
         SqlConnection _connection;
         /// <summary>

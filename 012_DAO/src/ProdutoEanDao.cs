@@ -22,7 +22,7 @@ namespace DAO
         {
             _connection = connection;
         }
-        public ProdutoEan InserirRegistro(ProdutoEan model, SqlTransaction Tran )
+        public ProdutoEan InserirRegistro(ProdutoEan model, SqlTransaction Tran = null )
         {
             try
             {
@@ -94,7 +94,7 @@ namespace DAO
         }
 
         // editar
-        public void AtualizarRegistro(ProdutoEan model, SqlTransaction Tran)
+        public void AtualizarRegistro(ProdutoEan model, SqlTransaction Tran = null)
         {
             try
             {
@@ -238,7 +238,7 @@ namespace DAO
             }
             return ret;
         }
-        public ProdutoEan LocalizarRegistro(string EAN, SqlTransaction Tran) //sql
+        public ProdutoEan LocalizarRegistro(string EAN, SqlTransaction Tran = null) //sql
         {
             ProdutoEan ret = null;
 

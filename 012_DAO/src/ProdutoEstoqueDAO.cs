@@ -7,7 +7,7 @@ using System.Data.SqlClient;
 
 namespace DAO
 {
-    public class ProdutoEstoqueDAO
+    public partial class ProdutoEstoqueDAO
     {
         private SqlConnection _connection;
 
@@ -18,7 +18,7 @@ namespace DAO
             _connection = connection;
         }
 
-        public ProdutoEstoque InserirRegistro(ProdutoEstoque model, SqlTransaction tran)
+        public ProdutoEstoque InserirRegistro(ProdutoEstoque model, SqlTransaction tran = null)
         {
             try
             {

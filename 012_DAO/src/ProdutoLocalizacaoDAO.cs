@@ -17,7 +17,7 @@ namespace DAO
             _connection = connection;
         }
 
-        public ProdutoLocalizacao InserirRegistro(ProdutoLocalizacao model, SqlTransaction Tran)
+        public ProdutoLocalizacao InserirRegistro(ProdutoLocalizacao model, SqlTransaction Tran = null)
         {
             try
             {

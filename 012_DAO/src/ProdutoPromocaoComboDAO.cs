@@ -166,7 +166,7 @@ namespace DAO
 
         }
 
-        public void AtualizarRegistro(POJOS.ProdutoPromocaoCombo model, SqlTransaction Tran)
+        public void AtualizarRegistro(POJOS.ProdutoPromocaoCombo model, SqlTransaction Tran = null)
         {
             try
             {
@@ -255,7 +255,7 @@ namespace DAO
             return bRetorno;
         }
 
-        public POJOS.ProdutoPromocaoCombo LocalizarRegistro(int _id, SqlTransaction Tran)
+        public POJOS.ProdutoPromocaoCombo LocalizarRegistro(int _id, SqlTransaction Tran = null)
         {
             POJOS.ProdutoPromocaoCombo ModelRetorno = null;
 

@@ -7,7 +7,7 @@ using POJOS;
 
 namespace DAO
 {
-    public class ProdutoPromocaoDAO
+    public partial class ProdutoPromocaoDAO
     {
         
         private SqlConnection _connection;
@@ -34,7 +34,7 @@ namespace DAO
             _connection = connection;
         }
 
-        public ProdutoPromocao InserirRegistro(ProdutoPromocao model, SqlTransaction Tran)
+        public ProdutoPromocao InserirRegistro(ProdutoPromocao model, SqlTransaction Tran = null)
         {
             try
             {
@@ -107,7 +107,7 @@ namespace DAO
             }
         }
 
-        public void AtualizarRegistro(ProdutoPromocao model, SqlTransaction Tran)
+        public void AtualizarRegistro(ProdutoPromocao model, SqlTransaction Tran = null)
         {
             try
             {
@@ -184,7 +184,7 @@ namespace DAO
         }
            
 
-        public ProdutoPromocao LocalizarRegistro(int _id, SqlTransaction Tran)
+        public ProdutoPromocao LocalizarRegistro(int _id, SqlTransaction Tran = null)
         {
             ProdutoPromocao model = null;
 

@@ -46,7 +46,7 @@ namespace DAO
             _connection = connection;
         }
 
-        public ProdutoTributacao InserirRegistro(ProdutoTributacao model, SqlTransaction Tran)
+        public ProdutoTributacao InserirRegistro(ProdutoTributacao model, SqlTransaction Tran = null)
         {
             try
             {
@@ -297,7 +297,7 @@ namespace DAO
                 throw erro;
             }
         }
-        public void AtualizarStatusSincronizacao(int ProdutoId , string StatusSincronizacao , SqlTransaction Tran)
+        public void AtualizarStatusSincronizacao(int ProdutoId , string StatusSincronizacao , SqlTransaction Tran = null)
         {
             try
             {

@@ -6,7 +6,7 @@ using POJOS;
 
 namespace DAO
 {
-    public class StatusSefazDAO : IDao<StatusSefaz>
+    public class StatusSefazDAO
     {
         private SqlConnection _connection;
         string sSqlPadrao = @"SELECT status_id, motivo 

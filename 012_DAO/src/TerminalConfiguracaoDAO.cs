@@ -50,7 +50,7 @@ namespace DAO
             this._connection = connection;
         }
 
-        public TerminalConfiguracao InserirRegistro(TerminalConfiguracao model, SqlTransaction Tran)
+        public TerminalConfiguracao InserirRegistro(TerminalConfiguracao model, SqlTransaction Tran = null)
         {
             try
             {
@@ -148,7 +148,7 @@ namespace DAO
             return model;
         }
 
-        public void AtualizarRegistro(TerminalConfiguracao model, SqlTransaction Tran)
+        public void AtualizarRegistro(TerminalConfiguracao model, SqlTransaction Tran = null)
         {
             try
             {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace DAO
 {
-    public class TerminalDAO
+    public partial class TerminalDAO
     {
 
         private SqlConnection _connection;
@@ -19,7 +19,7 @@ namespace DAO
             this._connection = connection;
         }
 
-        public Terminal InserirRegistro(Terminal model, SqlTransaction Tran)
+        public Terminal InserirRegistro(Terminal model, SqlTransaction Tran = null)
         {
             try
             {
@@ -72,7 +72,7 @@ namespace DAO
         }
 
 
-        public int retornaNumeroNota(int TerminalID,string serie,SqlTransaction Tran)
+        public int retornaNumeroNota(int TerminalID,string serie,SqlTransaction Tran = null)
         {
             string sql = " SELECT MAX(CAST(numero_nota_nfec AS INTEGER)) AS numnota   FROM terminal_configuracao (NOLOCK) WHERE serie_nfec = @serie  AND terminal_id = @terminal_id ";
             int NumeroNota = 0;
@@ -129,7 +129,7 @@ namespace DAO
             return true;
         }
 
-        public void AtualizarRegistro(Terminal model, SqlTransaction Tran)
+        public void AtualizarRegistro(Terminal model, SqlTransaction Tran = null)
         {
             
             try

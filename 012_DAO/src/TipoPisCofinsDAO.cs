@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 namespace DAO
 {
-    public class TipoPisCofinsDAO : IDao<TipoPisCofins>, IDisposable
+    public partial class TipoPisCofinsDAO : IDao<TipoPisCofins>, IDisposable
     {
         SqlConnection _connection;
         string sSqlPadrao = "SELECT T.tipo_piscofins_id " +

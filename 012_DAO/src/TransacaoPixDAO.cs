@@ -7,7 +7,7 @@ using POJOS;
 
 namespace DAO
 {
-    public class TransacaoPixDAO
+    public partial class TransacaoPixDAO
     {
         private SqlConnection _connection;
 

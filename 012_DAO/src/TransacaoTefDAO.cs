@@ -7,7 +7,7 @@ using System.Text;
 
 namespace DAO
 {
-    public class TransacaoTefDAO
+    public partial class TransacaoTefDAO
     {
 
 

@@ -222,7 +222,7 @@ namespace DAO
         }
 
 
-        public ValidaRegistroM105 LocalizarRegistroCfop(string CFOP, System.Data.SqlClient.SqlTransaction Tran)
+        public ValidaRegistroM105 LocalizarRegistroCfop(string CFOP, System.Data.SqlClient.SqlTransaction Tran = null)
         {
             ValidaRegistroM105 model = null;
             try
