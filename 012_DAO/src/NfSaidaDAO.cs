@@ -177,9 +177,12 @@ namespace DAO
             return Lista<NfSaida>(sSqlPadrao + cWHERE, null);
         }
 
+        /// <summary>
+        /// Sales of the local database; the filter may name nf_saida columns without the alias.
+        /// </summary>
         public IEnumerable<NfSaida> TodosRegistrosVendasLocalDB(string cWHERE)
         {
-            return Lista<NfSaida>(sSqlPadrao + cWHERE, null);
+            return Lista<NfSaida>("SELECT " + string.Join(", ", Colunas.Where(c => !c.StartsWith("xml_")).Select(c => "NS." + c)) + ", NS.nf_saida_id FROM nf_saida NS (NOLOCK) " + cWHERE, null);
         }
 
         public IEnumerable<NfSaida> ListarNotasId(string cWHERE)

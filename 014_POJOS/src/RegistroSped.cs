@@ -12,7 +12,7 @@ namespace POJOS
         public int id_nota { get; set; }
         public string tipo { get; set; }
         public string registro { get; set; }
-        public DateTime data { get; set; }
+        public DateTime? data { get; set; }
         public string linha { get; set; }
         public string tipo_sped { get; set; }
         public string sincronizado { get; set; }

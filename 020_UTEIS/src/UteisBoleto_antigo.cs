@@ -1679,7 +1679,7 @@ namespace UTEIS
             using (SqlConnection conn = new ConexaoSql().Open())
             {
                 ContaPagarReceberDAO rmContaPagarReceber = new ContaPagarReceberDAO(conn);
-                foreach (ContaPagarReceber rmContaPagarIn in  rmContaPagarReceber.TodosRegistros(_Where))
+                foreach (ContaPagarReceber rmContaPagarIn in  rmContaPagarReceber.TodosRegistros(_Where, null))
                 {
                     // Every item gets a trailing " , " except the one whose position reaches
                     // TotalRegistros. For example, with 3 titles the result is "10 , 11 , 12".

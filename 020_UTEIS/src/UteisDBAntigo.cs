@@ -9,7 +9,7 @@ namespace UTEIS
     /// Static helper that brings an older database schema up to date by running a fixed list of SQL
     /// Server DDL commands in sequence.
     /// </summary>
-    public class UteisDBAntigo
+    public partial class UteisDBAntigo
     {
         /// <summary>
         /// Builds the whole command list first and only then executes it, so the order of the Add

@@ -624,7 +624,7 @@ namespace UTEIS
                                             // id for the current company, and TabProdutos writes
                                             // that full record locally. The listing query only has
                                             // to yield ids.
-                                            TabProdutos(rmProduto1.LocalizarRegistro(registro.produto_id.ToString(), "produto_id", null, UteisEmpresa.IdEmpresa));
+                                            TabProdutos(rmProduto1.LocalizarRegistro(registro.produto_id.ToString(), "produto_id", null, UteisEmpresa.IdEmpresa, false));
                                             MensagemProcesando = "Tabela:" + numeroTabela + " -  Processando Tabela produto -   Reg.: " + conta;
                                             // In this loop the end point comes from the
                                             // workstation's clock, while vInicio came from the
@@ -665,7 +665,7 @@ namespace UTEIS
                                             {
 
                                                 Produto reg = new Produto();
-                                                TabProdutos(rmProduto1.LocalizarRegistro(registro.produto_id.ToString(), "produto_id", null, UteisEmpresa.IdEmpresa));
+                                                TabProdutos(rmProduto1.LocalizarRegistro(registro.produto_id.ToString(), "produto_id", null, UteisEmpresa.IdEmpresa, false));
                                                 MensagemProcesando = "Tabela:" + numeroTabela + " -  Processando Tabela produto -   Reg.: " + conta;
                                                 vFim = System.DateTime.Now.TimeOfDay;
                                                 vTempo = vFim - vInicio;

@@ -673,7 +673,7 @@ namespace UTEIS
                     // Payments are read by local note id and rewritten with the server note id
                     // before being saved. The first rejected row stops the loop and makes the
                     // method return false.
-                    foreach (POJOS.NfSaidaPagamento pagamento in rmNfSaidaPagamentoDAO_local.TodosRegistros(" WHERE E.nf_saida_id  = " + idNFsaida.ToString()))
+                    foreach (POJOS.NfSaidaPagamento pagamento in rmNfSaidaPagamentoDAO_local.TodosRegistros(" WHERE E.nf_saida_id  = " + idNFsaida.ToString(), null))
                     {
                         pagamento.nf_saida_id = idNFsaidaServidor;
                         if (!TabNFSaidaPagamento(pagamento))
@@ -1044,7 +1044,7 @@ namespace UTEIS
                     n = n + 1;
 
                     // Receivables are read by local note id and saved under the server note id.
-                    foreach (POJOS.ContaPagarReceber pagarreceber in rmContasReceberLeitura.TodosRegistros(" WHERE nf_saida_id  = " + idNFsaida.ToString()))
+                    foreach (POJOS.ContaPagarReceber pagarreceber in rmContasReceberLeitura.TodosRegistros(" WHERE nf_saida_id  = " + idNFsaida.ToString(), null))
                     {
                         pagarreceber.nf_saida_id = idNFsaidaServidor;
                         if (!TabContasReceber(pagarreceber))

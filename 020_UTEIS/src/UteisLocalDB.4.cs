@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Data.SqlClient;
 using System.Windows.Forms;
+using System.Linq;
 
 namespace UTEIS
 {
@@ -36,7 +37,7 @@ namespace UTEIS
                     itemtabela++;
                     // Only rows still flagged SINCRONIZADO = 'N' for this local invoice are sent,
                     // so a card sale already confirmed is never sent twice.
-                    List<VendaCartao> lstvendacartao = rmVendaCartaoDAO.TodosRegistros($" WHERE SINCRONIZADO = 'N' AND nf_saida_id  = {idNFsaida.ToString()}");
+                    List<VendaCartao> lstvendacartao = rmVendaCartaoDAO.TodosRegistros($" WHERE SINCRONIZADO = 'N' AND nf_saida_id  = {idNFsaida.ToString()}").ToList();
                     foreach (POJOS.VendaCartao item in lstvendacartao)
                     {
                         // The card sale is re-pointed to the invoice id the server assigned,
@@ -91,7 +92,7 @@ namespace UTEIS
                     // This filter has no SINCRONIZADO condition. Every payment method of the
                     // movement and shift is read on each call, so the caller has to avoid sending
                     // the same movement twice.
-                    List<CaixaFormaPagamentos> lstCaixaFormaPAgamento = rmCaixaFormaPagamentoDAO.TodosRegistros($" WHERE caixa_movimento_id = {idCaixaMovimentoLocal.ToString()} AND caixa_turnos_id = {idTurnoLocal.ToString()}");
+                    List<CaixaFormaPagamentos> lstCaixaFormaPAgamento = rmCaixaFormaPagamentoDAO.TodosRegistros($" WHERE caixa_movimento_id = {idCaixaMovimentoLocal.ToString()} AND caixa_turnos_id = {idTurnoLocal.ToString()}").ToList();
 
                     foreach (POJOS.CaixaFormaPagamentos item in lstCaixaFormaPAgamento)
                     {
@@ -157,7 +158,7 @@ namespace UTEIS
                         whereTurnos = $"  WHERE SINCRONIZADO = 'N' AND T.caixa_abertura_fechamento_id = {idCaixaAbertura.ToString()}";
                     }
                     
-                    List<POJOS.CaixaTurnos> lstCaixaTurnos = rmCaixaTurnosDAO.TodosRegistros(whereTurnos);
+                    List<POJOS.CaixaTurnos> lstCaixaTurnos = rmCaixaTurnosDAO.TodosRegistros(whereTurnos).ToList();
 
                     foreach (POJOS.CaixaTurnos item in lstCaixaTurnos)
                     {
@@ -229,7 +230,7 @@ namespace UTEIS
                     DAO.CaixaMovimentoDAO rmCaixaMovimentoDAO = new DAO.CaixaMovimentoDAO(SQLConn);
                     int x = 0;
                     itemtabela++;
-                    List<CaixaMovimento> lstCaixaMovimento = rmCaixaMovimentoDAO.TodosRegistros($" WHERE SINCRONIZADO = 'N' AND caixa_turnos_id = {TurnoIDLocal.ToString()}");
+                    List<CaixaMovimento> lstCaixaMovimento = rmCaixaMovimentoDAO.TodosRegistros($" WHERE SINCRONIZADO = 'N' AND caixa_turnos_id = {TurnoIDLocal.ToString()}").ToList();
 
                     foreach (POJOS.CaixaMovimento item in lstCaixaMovimento)
                     {
@@ -290,7 +291,7 @@ namespace UTEIS
                     DAO.CaixaMovimentoDAO rmCaixaMovimentoDAO = new DAO.CaixaMovimentoDAO(SQLConn);
                     int x = 0;
                     itemtabela++;
-                    List<CaixaMovimento> lstCaixaMovimento = rmCaixaMovimentoDAO.TodosRegistros($" WHERE SINCRONIZADO = 'N' AND nf_saida_id = {idNFSaidaLocal.ToString()}");
+                    List<CaixaMovimento> lstCaixaMovimento = rmCaixaMovimentoDAO.TodosRegistros($" WHERE SINCRONIZADO = 'N' AND nf_saida_id = {idNFSaidaLocal.ToString()}").ToList();
 
                     foreach (POJOS.CaixaMovimento item in lstCaixaMovimento)
                     {                        
@@ -817,7 +818,7 @@ namespace UTEIS
                     DAO.ProdutoKitDAO rmProdutoKitDAO = new DAO.ProdutoKitDAO(SQLConn);
 
                     //Localiza produtos que sao kit,
-                    List<POJOS.ProdutoKit> listaKit = rmProdutoKitDAO.TodosRegistros(" WHERE pc.empresa_id= " + UteisEmpresa.IdEmpresa.ToString() + " and pk.produto_id=" + produtoId.ToString());
+                    List<POJOS.ProdutoKit> listaKit = rmProdutoKitDAO.TodosRegistros(" WHERE pc.empresa_id= " + UteisEmpresa.IdEmpresa.ToString() + " and pk.produto_id=" + produtoId.ToString()).ToList();
                     foreach (POJOS.ProdutoKit kit in listaKit)
                     {
                         POJOS.NfSaidaItensProducao boj = new POJOS.NfSaidaItensProducao();

@@ -198,7 +198,7 @@ namespace UTEIS
                     }
                     else
                     {
-                        dao.InserirRegistro(obj);
+                        dao.InserirRegistro(obj, null);
                     }
                 }
 
@@ -233,13 +233,13 @@ namespace UTEIS
                 {
                     FormaPagamentoDAO dao = new FormaPagamentoDAO(Conn);
 
-                    if (dao.LocalizarRegistro(formapagamento.forma_pagamento_id) != null)
+                    if (dao.LocalizarRegistro(formapagamento.forma_pagamento_id, null) != null)
                     {
-                        dao.AtualizarRegistro(formapagamento);
+                        dao.AtualizarRegistro(formapagamento, null);
                     }
                     else
                     {
-                        dao.InserirRegistro(formapagamento);
+                        dao.InserirRegistro(formapagamento, null);
                     }
                 }
 
@@ -277,7 +277,7 @@ namespace UTEIS
                     }
                     else
                     {
-                        dao.InserirRegistro(formapagamento_cartao);
+                        dao.InserirRegistro(formapagamento_cartao, null);
                     }
                 }
 
@@ -425,7 +425,7 @@ namespace UTEIS
                     }
                     else
                     {
-                        dao.InserirRegistro(ibpt);
+                        dao.InserirRegistro(ibpt, null);
                     }
                 }
 
@@ -888,13 +888,13 @@ namespace UTEIS
                 {
                     ProdutoCartaoDescontoDAO dao = new ProdutoCartaoDescontoDAO(Conn);
 
-                    if (dao.LocalizarRegistro(OBJ.produto_cartao_desconto_id) != null)
+                    if (dao.LocalizarRegistro(OBJ.produto_cartao_desconto_id, null) != null)
                     {
-                      dao.AtualizarRegistro(OBJ);
+                      dao.AtualizarRegistro(OBJ, null);
                     }
                     else
                     {
-                        dao.InserirRegistro(OBJ);
+                        dao.InserirRegistro(OBJ, null);
                     }
                 }
 
@@ -926,11 +926,11 @@ namespace UTEIS
 
                     if (dao.LocalizarRegistro(login.login_id) != null)
                     {
-                        dao.AtualizarRegistro_LocalDB(login);
+                        dao.AtualizarRegistro_LocalDB(login, null);
                     }
                     else
                     {
-                        dao.InserirRegistro(login);
+                        dao.InserirRegistro(login, null);
                     }
                 }
 
@@ -960,11 +960,11 @@ namespace UTEIS
 
                     if (dao.LocalizarRegistro(permissoes.IdPermissoes) != null)
                     {
-                        dao.AtualizarRegistro(permissoes);
+                        dao.AtualizarRegistro(permissoes, null);
                     }
                     else
                     {
-                        dao.InserirRegistro(permissoes);
+                        dao.InserirRegistro(permissoes, null);
                     }
                 }
 
@@ -994,11 +994,11 @@ namespace UTEIS
 
                     if (dao.LocalizarRegistro(terminal.terminal_id) != null)
                     {
-                        dao.AtualizarRegistro(terminal);
+                        dao.AtualizarRegistro(terminal, null);
                     }
                     else
                     {
-                        dao.InserirRegistro(terminal);
+                        dao.InserirRegistro(terminal, null);
                     }
                 }
 
@@ -1034,11 +1034,11 @@ namespace UTEIS
                     {
                         if (dao.LocalizarRegistro(terminal.terminal_id) != null)
                         {
-                            dao.AtualizarRegistro(terminal);
+                            dao.AtualizarRegistro(terminal, null);
                         }
                         else
                         {
-                            dao.InserirRegistro(terminal);
+                            dao.InserirRegistro(terminal, null);
                         }
                     }
                 }
@@ -1075,7 +1075,7 @@ namespace UTEIS
                     }
                     else
                     {
-                        dao.InserirRegistro(empresa);
+                        dao.InserirRegistro(empresa, null);
                     }
                 }
 

@@ -91,8 +91,8 @@ namespace UTEIS
                     ProdutoDAO rm = new ProdutoDAO(conn);
                     // The existence check uses LocalizarRegistro_localDB, a different lookup from
                     // the LocalizarRegistro used to read products in LocalizaTabela.
-                    if (rm.LocalizarRegistro_localDB(prod.produto_id) != null) { rm.AtualizarRegistro(prod); }
-                    else { rm.InserirRegistro(prod); }
+                    if (rm.LocalizarRegistro_localDB(prod.produto_id, null) != null) { rm.AtualizarRegistro(prod, null); }
+                    else { rm.InserirRegistro(prod, null); }
                 }
                 ConexaoSql.SetarConexao = "1";
             }
@@ -118,7 +118,7 @@ namespace UTEIS
                 using (SqlConnection conn = new ConexaoSql().Open())
                 {
                     ProdutoDAO rm = new ProdutoDAO(conn);
-                    if (rm.LocalizarRegistro_localDB(prod.produto_id) == null)
+                    if (rm.LocalizarRegistro_localDB(prod.produto_id, null) == null)
                     {
                         ExcluiProdutosLocalDB(prod);
                     }
@@ -146,7 +146,7 @@ namespace UTEIS
                 using (SqlConnection conn = new ConexaoSql().Open())
                 {
                     ProdutoDAO rm = new ProdutoDAO(conn);
-                    rm.InserirRegistroProdutoCusto(prod);
+                    rm.InserirRegistroProdutoCusto(prod, null);
 
                 }
                 ConexaoSql.SetarConexao = "1";
@@ -171,8 +171,8 @@ namespace UTEIS
                 using (SqlConnection conn = conn2.Open())
                 {
                     ProdutoEanDao rm = new ProdutoEanDao(conn);
-                    if (rm.LocalizarRegistro(prod.ean) != null) { rm.AtualizarRegistro(prod); }
-                    else { rm.InserirRegistro(prod); }
+                    if (rm.LocalizarRegistro(prod.ean, null) != null) { rm.AtualizarRegistro(prod, null); }
+                    else { rm.InserirRegistro(prod, null); }
 
                 }
                 conn2.Close();
@@ -220,8 +220,8 @@ namespace UTEIS
                 using (SqlConnection conn = conn2.Open())
                 {
                     ProdutoPromocaoDAO rm = new ProdutoPromocaoDAO(conn);
-                    if (rm.LocalizarRegistro(prod.IdProdutoPromocao) != null) { rm.AtualizarRegistro(prod); }
-                    else { rm.InserirRegistro(prod); }
+                    if (rm.LocalizarRegistro(prod.IdProdutoPromocao, null) != null) { rm.AtualizarRegistro(prod, null); }
+                    else { rm.InserirRegistro(prod, null); }
 
                 }
                 conn2.Close();
@@ -246,8 +246,8 @@ namespace UTEIS
                 using (SqlConnection conn = conn2.Open())
                 {
                     ProdutoPromocaoComboDAO rm = new ProdutoPromocaoComboDAO(conn);
-                    if (rm.LocalizarRegistro(prod.produto_promocao_combo_id) != null) { rm.AtualizarRegistro(prod); }
-                    else { rm.InserirRegistro(prod); }
+                    if (rm.LocalizarRegistro(prod.produto_promocao_combo_id, null) != null) { rm.AtualizarRegistro(prod, null); }
+                    else { rm.InserirRegistro(prod, null); }
 
                 }
                 conn2.Close();
@@ -296,7 +296,7 @@ namespace UTEIS
                 {
                     LocalEstoqueDAO rm = new LocalEstoqueDAO(conn);
                     if (rm.LocalizarRegistro(prod.local_estoque_id, null) != null) { rm.AtualizarRegistro(prod); }
-                    else { rm.InserirRegistro(prod); }
+                    else { rm.InserirRegistro(prod, null); }
                 }
                 conn2.Close();
                 ConexaoSql.SetarConexao = "1";
@@ -318,7 +318,7 @@ namespace UTEIS
                 {
                     ProdutoEstoqueDAO rm = new ProdutoEstoqueDAO(conn);
                     if (rm.LocalizarRegistro(prod.IdProdutoEstoque, null) != null) { rm.AtualizarRegistro(prod); }
-                    else { rm.InserirRegistro(prod); }
+                    else { rm.InserirRegistro(prod, null); }
                 }
                 conn2.Close();
                 ConexaoSql.SetarConexao = "1";
@@ -425,7 +425,7 @@ namespace UTEIS
                     {
                         FormaPagamentoDAO rm = new FormaPagamentoDAO(conn);
                         POJOS.FormaPagamento obtab = new POJOS.FormaPagamento();
-                        obtab = rm.LocalizarRegistro(ID);
+                        obtab = rm.LocalizarRegistro(ID, null);
                         TabFormaPagamento(obtab);
                     }
 
@@ -560,7 +560,7 @@ namespace UTEIS
                     {
                         ProdutoPromocaoDAO rm = new ProdutoPromocaoDAO(conn);
                         POJOS.ProdutoPromocao obtab = new POJOS.ProdutoPromocao();
-                        obtab = rm.LocalizarRegistro(ID);
+                        obtab = rm.LocalizarRegistro(ID, null);
                         TabProdutoPromocao(obtab);
                     }
 
@@ -568,7 +568,7 @@ namespace UTEIS
                     {
                         ProdutoPromocaoComboDAO rm = new ProdutoPromocaoComboDAO(conn);
                         POJOS.ProdutoPromocaoCombo obtab = new POJOS.ProdutoPromocaoCombo();
-                        obtab = rm.LocalizarRegistro(ID);
+                        obtab = rm.LocalizarRegistro(ID, null);
                         TabProdutoPromocaoCombo(obtab);
                     }
                 }
@@ -949,7 +949,7 @@ namespace UTEIS
                     objProdutoCusto.margem_lucro2 = 0;
 
                     ProdutoDAO rm = new ProdutoDAO(conn);
-                    rm.InserirRegistroProdutoCusto(objProdutoCusto);
+                    rm.InserirRegistroProdutoCusto(objProdutoCusto, null);
                 }
 
             }

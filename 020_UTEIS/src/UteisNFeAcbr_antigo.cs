@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Xml;
 using ACBrLib.Core;
 using System.Collections;
+using System.Linq;
 
 namespace UTEIS
 {
@@ -1807,7 +1808,7 @@ namespace UTEIS
                 DB.ConexaoSql conexao = new DB.ConexaoSql();
                 using (System.Data.SqlClient.SqlConnection Conexao = conexao.Open())
                 {
-                    List<POJOS.NfSaidaItens> rmList = new DAO.NfSaidaItensDAO(Conexao).TodosRegistros(" WHERE NS.nf_saida_id = " + IdNotaFiscal.ToString() + " ORDER BY NS.numero_item ");
+                    List<POJOS.NfSaidaItens> rmList = new DAO.NfSaidaItensDAO(Conexao).TodosRegistros(" WHERE NS.nf_saida_id = " + IdNotaFiscal.ToString() + " ORDER BY NS.numero_item ").ToList();
                     foreach (POJOS.NfSaidaItens rm in rmList)
                     {
                         string CodBarras = "";
@@ -1996,7 +1997,7 @@ namespace UTEIS
                 DB.ConexaoSql conexao = new DB.ConexaoSql();
                 using (System.Data.SqlClient.SqlConnection Conexao = conexao.Open())
                 {
-                    List<POJOS.NfSaidaItens> rmList = new DAO.NfSaidaItensDAO(Conexao).TodosRegistros(" WHERE NS.nf_saida_id = " + IdNotaFiscal.ToString() + " ORDER BY NS.numero_item ");
+                    List<POJOS.NfSaidaItens> rmList = new DAO.NfSaidaItensDAO(Conexao).TodosRegistros(" WHERE NS.nf_saida_id = " + IdNotaFiscal.ToString() + " ORDER BY NS.numero_item ").ToList();
                     foreach (POJOS.NfSaidaItens rm in rmList)
                     {
                         icm = "[ICMS" + ContaRegistros.ToString().PadLeft(3, '0') + "]";
@@ -2294,7 +2295,7 @@ namespace UTEIS
                             writer.WriteLine("");
                         }
                         DAO.ContaPagarReceberDAO rmContaPagarReceberDAO = new DAO.ContaPagarReceberDAO(Conexao);
-                        List<POJOS.ContaPagarReceber> ContaReceber = rmContaPagarReceberDAO.FaturaNfe(IdNotaFiscal, "S");
+                        List<POJOS.ContaPagarReceber> ContaReceber = rmContaPagarReceberDAO.FaturaNfe(IdNotaFiscal, "S").ToList();
                         int I = 0;
                         foreach (POJOS.ContaPagarReceber Rm in ContaReceber)
                         {
@@ -2331,7 +2332,7 @@ namespace UTEIS
             try
             {
                 int ContaRegistro = 1;
-                List<POJOS.NfSaidaPagamento> NfSaidaPagamento = rmNfSaidaPagamentoDAO.TodosRegistros(" WHERE E.nf_saida_id = " + IdNfSaida.ToString(), Tran);
+                List<POJOS.NfSaidaPagamento> NfSaidaPagamento = rmNfSaidaPagamentoDAO.TodosRegistros(" WHERE E.nf_saida_id = " + IdNfSaida.ToString(), Tran).ToList();
 
                 foreach (POJOS.NfSaidaPagamento rmPagamento in NfSaidaPagamento)
                 {

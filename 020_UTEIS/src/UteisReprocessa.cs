@@ -402,7 +402,7 @@ namespace UTEIS
 
                     List<NfSaidaItens> objs = new List<NfSaidaItens>();
 
-                    objs = rmDAO.ListarNotas(Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueSaida), idProduto, DataUltimoBalanco);
+                    objs = rmDAO.ListarNotas(Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueSaida), idProduto, DataUltimoBalanco).ToList();
 
                     foreach (NfSaidaItens rmObj in objs)
                     {
@@ -464,7 +464,7 @@ namespace UTEIS
                     UteisForms.ArquivoLog(ArquivoMensagem, "Reprocesa Estoque - ANTES rmDAO.ListarRecontagem - ProdutoId : " + idProduto.ToString());
                     List<TransferenciaItens> objs = new List<TransferenciaItens>();
 
-                    objs = rmDAO.ListarTransferenciasItens_saida(UteisEmpresa.IdEmpresa, Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueSaida), idProduto, DataUltimoBalanco);
+                    objs = rmDAO.ListarTransferenciasItens_saida(UteisEmpresa.IdEmpresa, Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueSaida), idProduto, DataUltimoBalanco).ToList();
 
                     foreach (TransferenciaItens rmObj in objs)
                     {
@@ -517,7 +517,7 @@ namespace UTEIS
                     UteisForms.ArquivoLog(ArquivoMensagem, "Reprocesa Estoque - ANTES rmDAO.ListarRecontagem - ProdutoId : " + idProduto.ToString());
                     List<ProducaoItem> objs = new List<ProducaoItem>();
 
-                    objs = rmDAO.ListarProducaoItens_saida(UteisEmpresa.IdEmpresa, idProduto, DataUltimoBalanco);
+                    objs = rmDAO.ListarProducaoItens_saida(UteisEmpresa.IdEmpresa, idProduto, DataUltimoBalanco).ToList();
 
                     foreach (ProducaoItem rmObj in objs)
                     {
@@ -570,7 +570,7 @@ namespace UTEIS
                     UteisForms.ArquivoLog(ArquivoMensagem, "Reprocesa Estoque - ANTES rmDAO.ListarRecontagem - ProdutoId : " + idProduto.ToString());
                     List<ProdutoRecontagemEstoque> objs = new List<ProdutoRecontagemEstoque>();
 
-                    objs = rmDAO.ListarRecontagem(Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueSaida), idProduto, DataUltimoBalanco);
+                    objs = rmDAO.ListarRecontagem(Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueSaida), idProduto, DataUltimoBalanco).ToList();
 
                     foreach (ProdutoRecontagemEstoque rmObj in objs)
                     {
@@ -631,7 +631,7 @@ namespace UTEIS
                     UteisForms.ArquivoLog(ArquivoMensagem, "Reprocesa Estoque - ANTES rmDAO.ListarRecontagem - ProdutoId : " + idProduto.ToString());
                     List<TransferenciaItens> objs = new List<TransferenciaItens>();
 
-                    objs = rmDAO.ListarTransferenciasItens_entrada(UteisEmpresa.IdEmpresa, Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueSaida), idProduto, DataUltimoBalanco);
+                    objs = rmDAO.ListarTransferenciasItens_entrada(UteisEmpresa.IdEmpresa, Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueSaida), idProduto, DataUltimoBalanco).ToList();
 
                     foreach (TransferenciaItens rmObj in objs)
                     {
@@ -682,7 +682,7 @@ namespace UTEIS
                     UteisForms.ArquivoLog(ArquivoMensagem, "Reprocesa Estoque - ANTES rmDAO.ListarRecontagem - ProdutoId : " + idProduto.ToString());
                     List<ProducaoItem> objs = new List<ProducaoItem>();
 
-                    objs = rmDAO.ListarProducaoItens_entrada(UteisEmpresa.IdEmpresa,idProduto,DataUltimoBalanco);
+                    objs = rmDAO.ListarProducaoItens_entrada(UteisEmpresa.IdEmpresa,idProduto,DataUltimoBalanco).ToList();
 
                     foreach (ProducaoItem rmObj in objs)
                     {
@@ -733,7 +733,7 @@ namespace UTEIS
                     NfEntradaItensDAO rmDAO = new NfEntradaItensDAO(conn);
 
                     List<NfEntradaItens> objs = new List<NfEntradaItens>();
-                    objs = rmDAO.ListarNotas(Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueSaida), idProduto, DataBalanco);
+                    objs = rmDAO.ListarNotas(Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueSaida), idProduto, DataBalanco).ToList();
 
                     foreach (NfEntradaItens rmObj in objs)
                     {
@@ -826,7 +826,7 @@ namespace UTEIS
 
                     NfSaidaItensDAO rmDAO = new NfSaidaItensDAO(conn);
                     List<NfSaidaItens> objs = new List<NfSaidaItens>();
-                    objs = rmDAO.ItensNaoConsolidado(idNota);
+                    objs = rmDAO.ItensNaoConsolidado(idNota).ToList();
 
                     foreach (NfSaidaItens rmObj in objs)
                     {
@@ -887,7 +887,7 @@ namespace UTEIS
                     // depends on the current culture and on the stored time of day.
                     string Filtro = " WHERE a.produto_id  = " + IdProduto.ToString() +" and c.data_saida = '" + DataMovimento.ToString() + "'";
                     List<NfSaidaItensProducao> objs = new List<NfSaidaItensProducao>();
-                    objs =  rmDAO.ListarPorIdProdudo(Filtro);
+                    objs =  rmDAO.ListarPorIdProdudo(Filtro).ToList();
 
                     foreach (NfSaidaItensProducao rmObj in objs)
                     {
@@ -1062,7 +1062,7 @@ namespace UTEIS
 
 
                     List<NfEntradaItens> objs = new List<NfEntradaItens>();
-                    objs =  rmDAO.ItensNaoConsolidado(idNota);
+                    objs =  rmDAO.ItensNaoConsolidado(idNota).ToList();
 
                     foreach (NfEntradaItens rmObj in objs)
                     {
