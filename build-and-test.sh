@@ -1,10 +1,12 @@
 #!/usr/bin/env bash
 # Builds every project of the solution, then runs the xUnit tests under Mono.
+# The database tests talk to the SQL Server stand-in, which it starts first.
 # Ends with the closing line "N passed, N failed".
 set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build ERP.slnx -nologo -v q || exit 1
+bash stubs/SqlServer/start.sh || exit 1   # the tests reach the database through the SQL Server stand-in
 runner=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 out=$(mktemp)
 mono "$runner" tests/bin/Tests.dll -nologo 2>&1 | tee "$out"
