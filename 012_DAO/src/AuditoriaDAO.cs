@@ -17,6 +17,8 @@ namespace DAO
 
 
 
+        public AuditoriaDAO() { }
+
         public AuditoriaDAO(SqlConnection connection)
         {
             _connection = connection;

@@ -10,9 +10,10 @@ namespace DAO
     /// <summary>
     /// Runs parameterised SQL for the DAOs. Parameters come as name/value pairs; null is sent as
     /// DBNull. Lista fills a POJO per row: a column fills the property of the same name (ignoring
-    /// case), else a property whose name contains it or is contained in it (underscores ignored),
-    /// else the next unfilled property of a matching type, in column order. A value that does not
-    /// convert to the property type is left at its default.
+    /// case), else the property of a matching type sharing the longest piece of name with it
+    /// (underscores and case ignored; at least 4 letters, or 3 that make up a whole name), else the
+    /// next unfilled property of a matching type, in column order. A value that does not convert
+    /// to the property type is left at its default.
     /// </summary>
     internal static class ComandoSql
     {
@@ -93,12 +94,22 @@ namespace DAO
                 mapa[i] = props.FirstOrDefault(p => !usadas.Contains(p) && string.Equals(p.Name, reader.GetName(i), StringComparison.OrdinalIgnoreCase));
                 if (mapa[i] != null) usadas.Add(mapa[i]);
             }
-            for (int i = 0; i < mapa.Length; i++)
+            Func<PropertyInfo, Type> tipo = p => Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
+            var pares = (from i in Enumerable.Range(0, mapa.Length)
+                         where mapa[i] == null
+                         from p in props
+                         where !usadas.Contains(p) && Compativel(reader.GetFieldType(i), tipo(p))
+                         let a = limpa(reader.GetName(i))
+                         let b = limpa(p.Name)
+                         let comum = Comum(a, b)
+                         where comum >= 4 || (comum >= 3 && comum == Math.Min(a.Length, b.Length))
+                         orderby comum descending
+                         select new { i, p }).ToList();
+            foreach (var par in pares)
             {
-                string c = limpa(reader.GetName(i));
-                if (mapa[i] != null || c.Length < 3) continue;
-                mapa[i] = props.FirstOrDefault(p => !usadas.Contains(p) && limpa(p.Name).Length >= 3 && (c.Contains(limpa(p.Name)) || limpa(p.Name).Contains(c)));
-                if (mapa[i] != null) usadas.Add(mapa[i]);
+                if (mapa[par.i] != null || usadas.Contains(par.p)) continue;
+                mapa[par.i] = par.p;
+                usadas.Add(par.p);
             }
             for (int i = 0; i < mapa.Length; i++)
             {
@@ -108,6 +119,20 @@ namespace DAO
                 if (mapa[i] != null) usadas.Add(mapa[i]);
             }
             return mapa;
+        }
+
+        // Length of the longest text that both names contain.
+        static int Comum(string a, string b)
+        {
+            int maior = 0;
+            for (int i = 0; i < a.Length; i++)
+                for (int j = 0; j < b.Length; j++)
+                {
+                    int k = 0;
+                    while (i + k < a.Length && j + k < b.Length && a[i + k] == b[j + k]) k++;
+                    if (k > maior) maior = k;
+                }
+            return maior;
         }
 
         static bool Compativel(Type coluna, Type propriedade)

@@ -71,6 +71,8 @@ namespace DAO
 "  INNER JOIN pessoa p (NOLOCK) ON (p.pessoa_id = CP.pessoa_id ) " +
 "  INNER JOIN pessoa E (NOLOCK) ON (E.pessoa_id = CP.emitente_id ) ";
 
+        public ContaPagarReceberDAO() { }
+
         public ContaPagarReceberDAO(SqlConnection connection)
         {
             _connection = connection;

@@ -387,6 +387,45 @@ namespace DAO
             Executar("DELETE FROM nf_saida WHERE nf_saida_id IN (" + notas + ")", null, "@di", DataInicial, "@df", DataFinal);
         }
 
+        public void AlteraTerminalNf(int IdTerminal, int IdNfSaida, SqlTransaction tran) { AtualizaCampo("terminal_id", IdTerminal, IdNfSaida, tran); }
+
+        public void AlteraTurnoNf(int IdCaixaTurnos, int IdNfSaida, SqlTransaction tran) { AtualizaCampo("caixa_turnos_id", IdCaixaTurnos, IdNfSaida, tran); }
+
+        /// <summary>
+        /// Marks a sale imported from the POS as taken over by the till (status_pos 'S').
+        /// </summary>
+        public void AlteraStatusPOS(int IdNfSaida, SqlTransaction tran) { AtualizaCampo("status_pos", "S", IdNfSaida, tran); }
+
+        /// <summary>
+        /// Route of the customer (pessoa_venda.rota_id), 0 when none.
+        /// </summary>
+        public int RetornaRota(int IdPessoa, SqlTransaction tran)
+        {
+            return Convert.ToInt32(Escalar("SELECT TOP 1 rota_id FROM pessoa_venda (NOLOCK) WHERE pessoa_id = @id", tran, "@id", IdPessoa) ?? 0);
+        }
+
+        /// <summary>
+        /// Number of finished invoices of the company (of the model, when given) still to be sent
+        /// to SEFAZ (status_sefaz 1 or 2). Opens its own connection.
+        /// </summary>
+        public static int RetornaNotasNaoEmitidas(int IdEmpresa, string Modelo = "")
+        {
+            using (SqlConnection con = new DB.ConexaoSql().Open())
+                return Convert.ToInt32(ComandoSql.Escalar(con, "SELECT COUNT(*) FROM nf_saida (NOLOCK) WHERE empresa_id = @empresa AND status_nf_saida = 'F' " +
+                    " AND status_sefaz IN (1, 2) AND (@modelo = '' OR modelo = @modelo)", null, "@empresa", IdEmpresa, "@modelo", Modelo ?? ""));
+        }
+
+        /// <summary>
+        /// Total of the invoice computed from its items, as valor_nf is: products less discount plus
+        /// ICMS ST, IPI, freight, expenses, insurance and FCP ST. Opens its own connection.
+        /// </summary>
+        public static decimal RetornaValorNfItens(int IdNfSaida)
+        {
+            using (SqlConnection con = new DB.ConexaoSql().Open())
+                return Convert.ToDecimal(ComandoSql.Escalar(con, "SELECT SUM(ROUND((quantidade * preco_venda) - valor_desconto + valor_icms_st + valor_ipi + valor_frete " +
+                    " + valor_despesas + valor_seguro + valor_FCP_ST, 2)) FROM nf_saida_itens (NOLOCK) WHERE nf_saida_id = @id", null, "@id", IdNfSaida) ?? 0m);
+        }
+
         #endregion
 
         #region << XML >>
@@ -503,6 +542,7 @@ namespace DAO
         public IEnumerable<RelVendaPdvAnalitico> RelVendasPdvAnalitico(string Sql) { return Lista<RelVendaPdvAnalitico>(Sql, null); }
         public IEnumerable<RelVendaPdvAnalitico> ListaIdNotaFerramentaArrasto(string Sql) { return Lista<RelVendaPdvAnalitico>(Sql, null); }
         public IEnumerable<RelVendasProduto> RelVendasProdutoArrasto(string Sql) { return Lista<RelVendasProduto>(Sql, null); }
+        public IEnumerable<VendasResumoPDV> RelVendasResumoPDV(string Sql) { return Lista<VendasResumoPDV>(Sql, null); }
         public IEnumerable<RelVendasProduto> RelVendasProdutoTributacao(string Sql) { return Lista<RelVendasProduto>(Sql, null); }
         public IEnumerable<RelVendasFormaPagamentoData> RelVendasFormaPagamentoMensal(string Sql) { return Lista<RelVendasFormaPagamentoData>(Sql, null); }
         public IEnumerable<RelLucroLiquido> RelVendasLucroLiquidoAnualValviRia(string Sql) { return Lista<RelLucroLiquido>(Sql, null); }

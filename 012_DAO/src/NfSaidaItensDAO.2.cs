@@ -6,6 +6,8 @@ namespace DAO
 {
     public partial class NfSaidaItensDAO
     {
+        public NfSaidaItensDAO() { }
+
         /// <summary>
         /// Distinct products of the finished sales made on or after the date.
         /// </summary>

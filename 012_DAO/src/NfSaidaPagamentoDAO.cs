@@ -40,6 +40,8 @@ namespace DAO
 
         #endregion
 
+        public NfSaidaPagamentoDAO() { }
+
         public NfSaidaPagamentoDAO(SqlConnection connection)
         {
             _connection = connection;

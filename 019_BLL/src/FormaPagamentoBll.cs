@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
@@ -106,7 +107,7 @@ namespace BLL
                     // null key becomes an empty string, so a key such as A'B is matched as the
                     // literal A''B inside the quoted value.
                     string filtro = " WHERE tecla_fechamento='" + (Tecla ?? "").Replace("'", "''") + "'";
-                    List<FormaPagamento> Forma = FormaPagamentoDAO.TodosRegistros(filtro);
+                    List<FormaPagamento> Forma = FormaPagamentoDAO.TodosRegistros(filtro).ToList();
                     // Any record holding this key with a different id makes the key taken. The
                     // record being edited is skipped by comparing ids as strings, so "07" would
                     // not match id 7. If no record uses the key, the result stays true.
@@ -216,7 +217,7 @@ namespace BLL
                     BandeiraCartaoDAO rmBandeiraCartaoDAO = new BandeiraCartaoDAO(c);
                     // An empty filter reads all brands. If there are none, no links are written
                     // and no error is raised.
-                    List<BandeiraCartao> Lista = rmBandeiraCartaoDAO.TodosRegistros("");
+                    List<BandeiraCartao> Lista = rmBandeiraCartaoDAO.TodosRegistros("").ToList();
                     foreach (BandeiraCartao regLista in Lista)
                     {
                         FormaPagamentoCartao Registro = new FormaPagamentoCartao();

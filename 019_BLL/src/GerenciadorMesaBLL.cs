@@ -1416,5 +1416,27 @@ namespace BLL
         }
 
 
+        /// <summary>
+        /// Sector of the table, which picks the kitchen printers; 0 when the table is not found.
+        /// </summary>
+        public int RetornaSetorMesa(string nomeMesa)
+        {
+            Mesa rmMesa = LocalizarRegistroMesa(nomeMesa);
+            return rmMesa != null ? rmMesa.setor_id : 0;
+        }
+
+        /// <summary>
+        /// Id of the person whose mobile phone is the one given; 0 when there is none.
+        /// </summary>
+        public int BuscaPessoaPorTelefone(string Telefone)
+        {
+            using (var cn = new ConexaoSql().Open())
+            {
+                Pessoa rmPessoa = new PessoaDAO(cn).LocalizarRegistroTelefone(Telefone);
+                return rmPessoa != null ? rmPessoa.pessoa_id : 0;
+            }
+        }
+
+
     }
 }

@@ -2,6 +2,7 @@ using DAO;
 using DB;
 using POJOS;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
@@ -38,7 +39,7 @@ namespace BLL
                 using (SqlConnection vConn = conn.Open())
                 {
                     GrupoDAO GrupoDAO = new GrupoDAO(vConn);
-                    IList<Grupo> lista = GrupoDAO.TodosRegistros(sSql);
+                    IList<Grupo> lista = GrupoDAO.TodosRegistros(sSql).ToList();
                     
                     foreach (Grupo grupo in lista)
                     {
@@ -79,7 +80,7 @@ namespace BLL
                 using (SqlConnection vConn = conn.Open())
                 {
                     SubGrupoDAO subGrupoDAO = new SubGrupoDAO(vConn);
-                    IList<SubGrupo> lista = subGrupoDAO.TodosRegistros(sSql);
+                    IList<SubGrupo> lista = subGrupoDAO.TodosRegistros(sSql).ToList();
 
                     foreach (SubGrupo subGrupo in lista)
                     {
@@ -112,7 +113,7 @@ namespace BLL
                 using (SqlConnection vConn = conn.Open())
                 {
                     CategoriaDAO categoriaDAO = new CategoriaDAO(vConn);
-                    IList<Categoria> lista = categoriaDAO.TodosRegistros(sSql);
+                    IList<Categoria> lista = categoriaDAO.TodosRegistros(sSql).ToList();
 
                     foreach (Categoria categoria in lista)
                     {

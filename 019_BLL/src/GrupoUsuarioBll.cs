@@ -15,6 +15,10 @@ namespace BLL
     /// </summary>
     public class GrupoUsuarioBll : IBLL<GrupoUsuario>
     {
+        public void Dispose()
+        {
+        }
+
         public bool ExcluirRegistro(GrupoUsuario model, string NomeForm)
         {
 

@@ -14,6 +14,10 @@ namespace BLL
     /// </summary>
     public class GuiaBll : IBLL<Guia>
     {
+        public void Dispose()
+        {
+        }
+
         public bool ExcluirRegistro(Guia model, string NomeForm)
         {
             bool retorno = false;

@@ -14,6 +14,10 @@ namespace BLL
     /// </summary>
     public class HistoricoBll : IBLL<Historico>
     {
+        public void Dispose()
+        {
+        }
+
         public bool ExcluirRegistro(Historico model, string NomeForm)
         {
             bool retorno = false;

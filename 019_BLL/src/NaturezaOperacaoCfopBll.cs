@@ -2,6 +2,7 @@ using DAO;
 using DB;
 using POJOS;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
@@ -190,7 +191,7 @@ namespace BLL
                 ConexaoSql conn = new ConexaoSql();
                 using (SqlConnection conexao = conn.Open())
                 {
-                    List<NaturezaOperacao> _ListaNatureza = new NaturezaOperacaoDAO(conexao).TodosRegistros(strSql);
+                    List<NaturezaOperacao> _ListaNatureza = new NaturezaOperacaoDAO(conexao).TodosRegistros(strSql).ToList();
 
                         foreach (NaturezaOperacao item in _ListaNatureza)
                         {
@@ -227,7 +228,7 @@ namespace BLL
                 ConexaoSql conn = new ConexaoSql();
                 using (SqlConnection conexao = conn.Open())
                 {
-                    List<NaturezaOperacaoCfop> _ListaCfopItem = new NaturezaOperacaoCfopDAO(conexao).TodosRegistros(strSql);
+                    List<NaturezaOperacaoCfop> _ListaCfopItem = new NaturezaOperacaoCfopDAO(conexao).TodosRegistros(strSql).ToList();
 
                     foreach (NaturezaOperacaoCfop item in _ListaCfopItem)
                     {

@@ -2,6 +2,7 @@ using DAO;
 using DB;
 using POJOS;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
@@ -248,7 +249,7 @@ namespace BLL
                     // Kit rows come from a filter string built from the company id and the kit
                     // product id; every component of this kit in the current company becomes one
                     // quote item.
-                    List<ProdutoKit> _listaProdutoKit = _rmKitDAO.TodosRegistros(" WHERE pc.empresa_id= " + UteisEmpresa.IdEmpresa.ToString() + " and pk.produto_id = " + IdProdutoKit.ToString());
+                    List<ProdutoKit> _listaProdutoKit = _rmKitDAO.TodosRegistros(" WHERE pc.empresa_id= " + UteisEmpresa.IdEmpresa.ToString() + " and pk.produto_id = " + IdProdutoKit.ToString()).ToList();
 
                     foreach (ProdutoKit rmKitProduto in _listaProdutoKit)
                     {

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Data;
 using DB;
@@ -274,7 +275,7 @@ namespace BLL
                     ProdutoKitDAO rmProdutoKitDAO = new ProdutoKitDAO(conn);
                     // Both values are concatenated into the SQL filter. They are integers here, so
                     // only digits can reach the text.
-                    List<ProdutoKit> lista = rmProdutoKitDAO.TodosRegistros(" WHERE pc.empresa_id = " + UteisEmpresa.IdEmpresa + "  and pk.produto_id = " + IdProdutoKit);
+                    List<ProdutoKit> lista = rmProdutoKitDAO.TodosRegistros(" WHERE pc.empresa_id = " + UteisEmpresa.IdEmpresa + "  and pk.produto_id = " + IdProdutoKit).ToList();
                     foreach (var item in lista)
                     {
                         decimal PrecoVendaPadrao = 0;

@@ -1120,7 +1120,7 @@ namespace BLL
                 using (SqlConnection conn = conexaoSQL.Open())
                 {
                     rmDAO = new LocalEstoqueDAO(conn);
-                    List<LocalEstoque> lista = rmDAO.TodosRegistros("");
+                    List<LocalEstoque> lista = rmDAO.TodosRegistros("").ToList();
                     foreach (LocalEstoque obj in lista)
                     {
                         AtualizarProdutos(obj.local_estoque_id, IdProduto);
@@ -1197,7 +1197,7 @@ namespace BLL
                     strSQL = "SELECT tamanho FROM PRODUTO_GRADE (NOLOCK) WHERE produto_id = " + ProdutoId.ToString() +
                         " group by tamanho order by tamanho";
                     arraTamanho.Clear();
-                    List<ProdutoGrade> listaTamanho = rmDAO.ListaTamanho(strSQL);
+                    List<ProdutoGrade> listaTamanho = rmDAO.ListaTamanho(strSQL).ToList();
                     foreach (ProdutoGrade obj in listaTamanho)
                     {
                         arraTamanho.Add(obj.Tamanho.ToString());
@@ -1224,7 +1224,7 @@ namespace BLL
                     strSQL = "SELECT b.nome_cor FROM PRODUTO_GRADE a (NOLOCK) INNER JOIN " +
                         " COR b (NOLOCK) ON a.cor_id = b.cor_id WHERE " +
                         " a.produto_id = " + ProdutoId.ToString() + " group by b.nome_cor order by b.nome_cor";
-                    List<Cor> listaCores = rmDAO.ListaCores(strSQL);
+                    List<Cor> listaCores = rmDAO.ListaCores(strSQL).ToList();
                     foreach (Cor obj in listaCores)
                     {
                         arrayCor.Add(obj.nome_cor.ToString());
@@ -3420,7 +3420,7 @@ namespace BLL
                 using (var conn = new ConexaoSql().Open())
                 {
                     CardapioImpressoraDAO rmDAO = new CardapioImpressoraDAO(conn);
-                    List<CardapioImpressora> lstCardapioImpressora = rmDAO.TodosRegistros(" WHERE C.cardapio_id  = " + IdCardapio);
+                    List<CardapioImpressora> lstCardapioImpressora = rmDAO.TodosRegistros(" WHERE C.cardapio_id  = " + IdCardapio).ToList();
                     foreach (CardapioImpressora obj in lstCardapioImpressora)
                     {
                         listaItens.Add(obj);

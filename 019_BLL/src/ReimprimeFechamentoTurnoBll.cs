@@ -339,5 +339,73 @@ namespace BLL
         }
 
 
+
+        /// <summary>
+        /// Runs a query whose only value is the shift id, sent as the parameter @turno.
+        /// </summary>
+        private static DataTable ConsultaTurno(string sql, int IdTurno)
+        {
+            DataTable dt = new DataTable();
+            using (SqlConnection conexao = new ConexaoSql().Open())
+            using (SqlCommand cmd = new SqlCommand(sql, conexao))
+            {
+                cmd.Parameters.Add("@turno", SqlDbType.Int).Value = IdTurno;
+                new SqlDataAdapter(cmd).Fill(dt);
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// Table accounts closed in the shift (conta_mesa.turno_id is set when the account is closed).
+        /// </summary>
+        public DataTable CarregaVendasContas(int IdTurno)
+        {
+            return ConsultaTurno(" SELECT C.nome_mesa, C.conta_mesa_id, C.vendedor_id, C.valor_total, C.valor_couvert, C.valor_taxa_servico, C.valor_desconto " +
+                                 " FROM conta_mesa C (NOLOCK) WHERE C.turno_id = @turno AND C.conta_mesa_status = 'F' ORDER BY C.conta_mesa_id ", IdTurno);
+        }
+
+        public DataTable CarregaVendasGarcom(int IdTurno)
+        {
+            return ConsultaTurno(" SELECT C.vendedor_id, V.nome_pessoa AS nome_vendedor, SUM(C.valor_total) AS valor_total " +
+                                 " FROM conta_mesa C (NOLOCK) INNER JOIN pessoa V (NOLOCK) ON (V.pessoa_id = C.vendedor_id) " +
+                                 " WHERE C.turno_id = @turno AND C.conta_mesa_status = 'F' GROUP BY C.vendedor_id, V.nome_pessoa ORDER BY V.nome_pessoa ", IdTurno);
+        }
+
+        /// <summary>
+        /// Items of the shift's closed accounts by product group; mixed-pizza parts are left out,
+        /// as in the account subtotal.
+        /// </summary>
+        public DataTable CarregaVendasGrupo(int IdTurno)
+        {
+            return ConsultaTurno(" SELECT G.nome_grupo, SUM(I.quantidade * I.preco_venda) AS valor_total " +
+                                 " FROM conta_mesa_itens I (NOLOCK) INNER JOIN conta_mesa C (NOLOCK) ON (C.conta_mesa_id = I.conta_mesa_id) " +
+                                 " INNER JOIN produto P (NOLOCK) ON (P.produto_id = I.cardapio_id) INNER JOIN grupo G (NOLOCK) ON (G.grupo_id = P.grupo_id) " +
+                                 " WHERE C.turno_id = @turno AND C.conta_mesa_status = 'F' AND I.pizza_mista = 'N' GROUP BY G.nome_grupo ORDER BY G.nome_grupo ", IdTurno);
+        }
+
+        public DataTable CarregaVendasProduto(int IdTurno)
+        {
+            return ConsultaTurno(" SELECT P.produto_id, P.nome_produto, SUM(I.quantidade) AS quantidade, SUM(I.quantidade * I.preco_venda) AS valor_total " +
+                                 " FROM conta_mesa_itens I (NOLOCK) INNER JOIN conta_mesa C (NOLOCK) ON (C.conta_mesa_id = I.conta_mesa_id) " +
+                                 " INNER JOIN produto P (NOLOCK) ON (P.produto_id = I.cardapio_id) " +
+                                 " WHERE C.turno_id = @turno AND C.conta_mesa_status = 'F' AND I.pizza_mista = 'N' GROUP BY P.produto_id, P.nome_produto ORDER BY P.nome_produto ", IdTurno);
+        }
+
+        /// <summary>
+        /// Cancellations of the shift: table items for the restaurant terminal (type 4), open
+        /// NFC-e items for the others.
+        /// </summary>
+        public DataTable CarregaCancelamentos(int IdTurno, int TipoTerminal)
+        {
+            if (TipoTerminal == 4)
+                return ConsultaTurno(" SELECT T.nome_mesa, T.produto_id, P.nome_produto, T.quantidade, T.data_cancelamento, S.nome_login AS nome_pessoa, T.motivo AS tipo " +
+                                     " FROM conta_mesa_itens_cancelados T (NOLOCK) INNER JOIN produto P (NOLOCK) ON (P.produto_id = T.produto_id) " +
+                                     " INNER JOIN login S (NOLOCK) ON (S.pessoa_id = T.usuario_id) WHERE T.caixa_turnos_id = @turno ORDER BY T.data_cancelamento ", IdTurno);
+
+            return ConsultaTurno(" SELECT T.produto_id, P.nome_produto, T.quantidade, T.valor, T.data_hora_cancelamento, S.nome_login AS nome_pessoa, T.tipo " +
+                                 " FROM caixa_turnos_cancelamneto_nfce_aberto T (NOLOCK) INNER JOIN produto P (NOLOCK) ON (P.produto_id = T.produto_id) " +
+                                 " INNER JOIN login S (NOLOCK) ON (S.pessoa_id = T.supervisor_id) WHERE T.caixa_turnos_id = @turno ORDER BY T.data_hora_cancelamento ", IdTurno);
+        }
+
     }
 }

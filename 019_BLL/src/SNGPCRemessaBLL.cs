@@ -12,7 +12,7 @@ namespace BLL
     /// Business rules for report delivery records: delete with audit, and lookup by id. Deliveries
     /// are saved through SNGPCMovimentoBLL.GravarDataEntrega.
     /// </summary>
-    public class SNGPCRemessaBLL : IBLL<SNGPC_Remessa>, IDisposable
+    public class SNGPCRemessaBLL : IDisposable
     {
         public void
 

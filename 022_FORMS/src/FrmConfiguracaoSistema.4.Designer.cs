@@ -858,7 +858,7 @@ namespace FORMS
 			this.btnCriarMesa.UseVisualStyleBackColor = true;
 			this.btnCriarMesa.Click += new System.EventHandler(this.btnCriarMesa_Click);
 			this.ctl_taxa_servico.CustomFormat = "0:0";
-			this.ctl_taxa_servico.Format = Componentes.Base.MaskedNumberFormat.Percent;
+			this.ctl_taxa_servico.Format = MaskedNumber.MaskedNumberFormat.Percent;
             this.ctl_taxa_servico.Location = new System.Drawing.Point(200, 21);
             this.ctl_taxa_servico.Name = "ctl_taxa_servico";
             this.ctl_taxa_servico.Size = new System.Drawing.Size(55, 20);
@@ -919,7 +919,7 @@ namespace FORMS
 			this.label132.TabIndex = 33;
 			this.label132.Text = "Alíquota Interna:";
 			this.ctl_aliquota_icms_interna.CustomFormat = "0:0";
-			this.ctl_aliquota_icms_interna.Format = Componentes.Base.MaskedNumberFormat.Decimal;
+			this.ctl_aliquota_icms_interna.Format = MaskedNumber.MaskedNumberFormat.Decimal;
             this.ctl_aliquota_icms_interna.Location = new System.Drawing.Point(251, 13);
             this.ctl_aliquota_icms_interna.Name = "ctl_aliquota_icms_interna";
             this.ctl_aliquota_icms_interna.Size = new System.Drawing.Size(55, 20);

@@ -7,7 +7,7 @@ namespace FORMS {
         /// </summary>
         private void InitializeComponentPart6() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmConfiguracaoSistema));
-            this.ctl_reducao_base_calculo_icms.Format = global::UTEIS.MaskedNumberFormat.Decimal4;
+            this.ctl_reducao_base_calculo_icms.Format = global::MaskedNumber.MaskedNumberFormat.Decimal4;
             this.ctl_reducao_base_calculo_icms.Location = new System.Drawing.Point(251, 91);
             this.ctl_reducao_base_calculo_icms.Name = "ctl_reducao_base_calculo_icms";
             this.ctl_reducao_base_calculo_icms.Size = new System.Drawing.Size(55, 20);
@@ -23,7 +23,7 @@ namespace FORMS {
             this.label117.Text = "Redução de Base Cálculo de ICMS:";
             // txtAliqSimplesNacional
             this.txtAliqSimplesNacional.CustomFormat = "0:0";
-            this.txtAliqSimplesNacional.Format = global::UTEIS.MaskedNumberFormat.Integer;
+            this.txtAliqSimplesNacional.Format = global::MaskedNumber.MaskedNumberFormat.Integer;
             this.txtAliqSimplesNacional.Location = new System.Drawing.Point(251, 65);
             this.txtAliqSimplesNacional.Name = "txtAliqSimplesNacional";
             this.txtAliqSimplesNacional.Size = new System.Drawing.Size(55, 20);
@@ -46,7 +46,7 @@ namespace FORMS {
             this.label14.Text = "Alíquota Interestadual:";
             // txtAliquotaInterEstadual
             this.txtAliquotaInterEstadual.CustomFormat = "0:0";
-            this.txtAliquotaInterEstadual.Format = global::UTEIS.MaskedNumberFormat.Integer;
+            this.txtAliquotaInterEstadual.Format = global::MaskedNumber.MaskedNumberFormat.Integer;
             this.txtAliquotaInterEstadual.Location = new System.Drawing.Point(251, 39);
             this.txtAliquotaInterEstadual.Name = "txtAliquotaInterEstadual";
             this.txtAliquotaInterEstadual.Size = new System.Drawing.Size(55, 20);
@@ -88,7 +88,7 @@ namespace FORMS {
             this.label13.Text = "Alíquota UF Destino";
             // txtUfDestino
             this.txtUfDestino.CustomFormat = "0:0";
-            this.txtUfDestino.Format = global::UTEIS.MaskedNumberFormat.Integer;
+            this.txtUfDestino.Format = global::MaskedNumber.MaskedNumberFormat.Integer;
             this.txtUfDestino.Location = new System.Drawing.Point(130, 23);
             this.txtUfDestino.Name = "txtUfDestino";
             this.txtUfDestino.Size = new System.Drawing.Size(55, 20);
@@ -104,7 +104,7 @@ namespace FORMS {
             this.label12.Text = "Alíquota UF Origem";
             // txtUfOrigem
             this.txtUfOrigem.CustomFormat = "0:0";
-            this.txtUfOrigem.Format = global::UTEIS.MaskedNumberFormat.Integer;
+            this.txtUfOrigem.Format = global::MaskedNumber.MaskedNumberFormat.Integer;
             this.txtUfOrigem.Location = new System.Drawing.Point(130, 49);
             this.txtUfOrigem.Name = "txtUfOrigem";
             this.txtUfOrigem.Size = new System.Drawing.Size(55, 20);
@@ -169,7 +169,7 @@ namespace FORMS {
             // txtSimplesNacional
             this.txtSimplesNacional.CustomFormat = "0:0";
             this.txtSimplesNacional.Enabled = false;
-            this.txtSimplesNacional.Format = global::UTEIS.MaskedNumberFormat.Percent;
+            this.txtSimplesNacional.Format = global::MaskedNumber.MaskedNumberFormat.Percent;
             this.txtSimplesNacional.Location = new System.Drawing.Point(115, 127);
             this.txtSimplesNacional.Name = "txtSimplesNacional";
             this.txtSimplesNacional.Size = new System.Drawing.Size(49, 20);
@@ -178,7 +178,7 @@ namespace FORMS {
             this.txtSimplesNacional.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // txtContribuicaoSocial
             this.txtContribuicaoSocial.CustomFormat = "0:0";
-            this.txtContribuicaoSocial.Format = global::UTEIS.MaskedNumberFormat.Percent;
+            this.txtContribuicaoSocial.Format = global::MaskedNumber.MaskedNumberFormat.Percent;
             this.txtContribuicaoSocial.Location = new System.Drawing.Point(115, 101);
             this.txtContribuicaoSocial.Name = "txtContribuicaoSocial";
             this.txtContribuicaoSocial.Size = new System.Drawing.Size(49, 20);
@@ -194,7 +194,7 @@ namespace FORMS {
             this.label6.Text = "I.R :";
             // txtIr
             this.txtIr.CustomFormat = "0:0";
-            this.txtIr.Format = global::UTEIS.MaskedNumberFormat.Percent;
+            this.txtIr.Format = global::MaskedNumber.MaskedNumberFormat.Percent;
             this.txtIr.Location = new System.Drawing.Point(115, 75);
             this.txtIr.Name = "txtIr";
             this.txtIr.Size = new System.Drawing.Size(49, 20);
@@ -210,7 +210,7 @@ namespace FORMS {
             this.label3.Text = "COFINS :";
             // txtCofinsDebito
             this.txtCofinsDebito.CustomFormat = "0:0";
-            this.txtCofinsDebito.Format = global::UTEIS.MaskedNumberFormat.Percent;
+            this.txtCofinsDebito.Format = global::MaskedNumber.MaskedNumberFormat.Percent;
             this.txtCofinsDebito.Location = new System.Drawing.Point(115, 49);
             this.txtCofinsDebito.Name = "txtCofinsDebito";
             this.txtCofinsDebito.ReadOnly = true;
@@ -227,7 +227,7 @@ namespace FORMS {
             this.label4.Text = "PIS :";
             // txtPisDebito
             this.txtPisDebito.CustomFormat = "0:0";
-            this.txtPisDebito.Format = global::UTEIS.MaskedNumberFormat.Percent;
+            this.txtPisDebito.Format = global::MaskedNumber.MaskedNumberFormat.Percent;
             this.txtPisDebito.Location = new System.Drawing.Point(115, 23);
             this.txtPisDebito.Name = "txtPisDebito";
             this.txtPisDebito.ReadOnly = true;
@@ -256,7 +256,7 @@ namespace FORMS {
             // txtCofinsCredito
             this.txtCofinsCredito.CustomFormat = "0:0";
             this.txtCofinsCredito.Enabled = false;
-            this.txtCofinsCredito.Format = global::UTEIS.MaskedNumberFormat.Percent;
+            this.txtCofinsCredito.Format = global::MaskedNumber.MaskedNumberFormat.Percent;
             this.txtCofinsCredito.Location = new System.Drawing.Point(65, 49);
             this.txtCofinsCredito.Name = "txtCofinsCredito";
             this.txtCofinsCredito.Size = new System.Drawing.Size(49, 20);
@@ -273,7 +273,7 @@ namespace FORMS {
             // txtPisCredito
             this.txtPisCredito.CustomFormat = "0:0";
             this.txtPisCredito.Enabled = false;
-            this.txtPisCredito.Format = global::UTEIS.MaskedNumberFormat.Percent;
+            this.txtPisCredito.Format = global::MaskedNumber.MaskedNumberFormat.Percent;
             this.txtPisCredito.Location = new System.Drawing.Point(65, 23);
             this.txtPisCredito.Name = "txtPisCredito";
             this.txtPisCredito.Size = new System.Drawing.Size(49, 20);
@@ -322,7 +322,7 @@ namespace FORMS {
             this.txtLucroPressumido.Click += new System.EventHandler(this.txtLucroPressumido_Click);
             // txtDespesaOperacional
             this.txtDespesaOperacional.CustomFormat = "0:0";
-            this.txtDespesaOperacional.Format = global::UTEIS.MaskedNumberFormat.Percent;
+            this.txtDespesaOperacional.Format = global::MaskedNumber.MaskedNumberFormat.Percent;
             this.txtDespesaOperacional.Location = new System.Drawing.Point(139, 331);
             this.txtDespesaOperacional.Name = "txtDespesaOperacional";
             this.txtDespesaOperacional.Size = new System.Drawing.Size(55, 20);

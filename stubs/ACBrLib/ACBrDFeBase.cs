@@ -24,10 +24,12 @@ namespace ACBrLib.Core
 
         public void LimparLista() => Documentos.Clear();
 
-        /// <summary>Events are printed straight from the XML handed to ImprimirEvento, so there is no event list to keep.</summary>
-        public void LimparListaEventos() { }
+        /// <summary>The events loaded by CarregarEventoINI, each its [EVENTOnnn] section, for EnviarEvento.</summary>
+        internal readonly List<ACBrIniSection> Eventos = new List<ACBrIniSection>();
 
-        static string Conteudo(string arquivoOuTexto)
+        public void LimparListaEventos() => Eventos.Clear();
+
+        internal static string Conteudo(string arquivoOuTexto)
         {
             var t = (arquivoOuTexto ?? "").Trim();
             return !t.StartsWith("<") && !t.Contains("\n") && t.Length > 0 && File.Exists(Caminho(t)) ? File.ReadAllText(Caminho(t), Encoding.UTF8) : t;
@@ -89,7 +91,7 @@ namespace ACBrLib.Core
             return arq;
         }
 
-        static void Cabecalho(ACBrIniSection s, int cStat, string xMotivo, string cUF, string dh)
+        internal static void Cabecalho(ACBrIniSection s, int cStat, string xMotivo, string cUF, string dh)
         {
             s["Versao"] = "4.00"; s["TpAmb"] = "2"; s["VerAplic"] = Sefaz.VerAplic; s["CStat"] = cStat.ToString(); s["XMotivo"] = xMotivo;
             s["CUF"] = cUF; s["DhRecbto"] = dh;
@@ -138,13 +140,8 @@ namespace ACBrLib.Core
         /// <summary>Joins the authorization to the document (the {tipo}Proc XML) and saves it to the configured folder.</summary>
         void Autorizado(DocumentoDFe d, Sefaz.Retorno r)
         {
-            XNamespace ns = Modelo.Ns;
             d.Protocolo = r.NProt;
-            d.XmlProc = new XElement(ns + (Modelo.Tipo.ToLower() + "Proc"), new XAttribute("versao", Modelo.Versao), d.Raiz,
-                new XElement(ns + ("prot" + Modelo.Tipo), new XAttribute("versao", Modelo.Versao), new XElement(ns + "infProt", new XAttribute("Id", "ID" + r.NProt),
-                    new XElement(ns + "tpAmb", "2"), new XElement(ns + "verAplic", Sefaz.VerAplic), new XElement(ns + ("ch" + Modelo.Tipo), r.Chave),
-                    new XElement(ns + "dhRecbto", r.DhRecbto), new XElement(ns + "nProt", r.NProt), new XElement(ns + "digVal", r.DigVal),
-                    new XElement(ns + "cStat", r.CStat), new XElement(ns + "xMotivo", r.XMotivo)))).ToString(SaveOptions.DisableFormatting);
+            d.XmlProc = Sefaz.Proc(Modelo, d.Raiz, r);
             if (Pasta(d) != null) Gravar(Documentos.IndexOf(d), "", "");
         }
 

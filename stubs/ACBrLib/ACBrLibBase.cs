@@ -64,7 +64,10 @@ namespace ACBrLib.Core
             config[eSessao.ToString()][eChave] = s;
         }
 
-        internal string Ler(ACBrSessao sessao, string chave) => config.Secao(sessao.ToString())?[chave] ?? "";
+        internal string Ler(ACBrSessao sessao, string chave) => Ler(sessao.ToString(), chave);
+
+        /// <summary>A section the ACBrSessao enum does not name (e.g. the SAT's).</summary>
+        internal string Ler(string secao, string chave) => config.Secao(secao)?[chave] ?? "";
 
         internal bool LerBool(ACBrSessao sessao, string chave) => ConfigLerValor<bool>(sessao, chave);
 

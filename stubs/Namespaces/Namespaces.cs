@@ -16,3 +16,9 @@ namespace ACBr.Net.NFe { }
 namespace ACBrImportaXML { }
 namespace BALNFe { }
 namespace SISPDV.Pafecf.ACBrSat { }
+namespace POS.UTIL { }
+namespace MercaFacilv2 { }
+namespace POJOS.Enumeracoes { }
+namespace DAO.OAUTH { }
+namespace BLL.AdminWS { }
+namespace Bll { }
