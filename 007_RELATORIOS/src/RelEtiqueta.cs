@@ -25,6 +25,16 @@ namespace RELATORIOS
             rptDsPadrao.Value = _Resultado;
         }
 
+        /// <summary>
+        /// Same report as the three-argument form. MudarOrientacao is asked only by the one-column
+        /// label template, whose page is printed across (landscape); the viewer here has no page
+        /// settings to turn, so the flag changes nothing on screen.
+        /// </summary>
+        public RelEtiqueta(string _NomeRelatorio, string _DataSource, ArrayList _Resultado, bool MudarOrientacao)
+            : this(_NomeRelatorio, _DataSource, _Resultado)
+        {
+        }
+
         private void RelEtiqueta_Load(object sender, EventArgs e)
         {
             this.rptPadrao.RefreshReport();

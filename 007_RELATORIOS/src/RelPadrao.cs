@@ -34,7 +34,7 @@ namespace RELATORIOS
         /// DadosEmpresa needs at least 8 entries (indexes 0 to 7). With fewer, the indexer throws,
         /// the catch shows the message, and the window still opens without parameters.
         /// </summary>
-        public RelPadrao(ArrayList DadosEmpresa, ArrayList Resultado, string NomeRelatorio, string DataSource, string Filtro, string TituloRelatorio) // usado quando tem 1 relatorio em FORM
+        public RelPadrao(ArrayList DadosEmpresa, ArrayList Resultado, string NomeRelatorio, string DataSource, string Filtro = "", string TituloRelatorio = "") // usado quando tem 1 relatorio em FORM
         {
             try
             {

@@ -128,6 +128,7 @@ namespace RELATORIOS
                 // The file name is fixed, so each export overwrites the previous PDF on the
                 // desktop.
                 var filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "Relatorio_Exportado.pdf");
+                Directory.CreateDirectory(Path.GetDirectoryName(filePath));
                 File.WriteAllBytes(filePath, bytes);
                 MessageBox.Show("PDF gerado: " + filePath, "Exportado", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 toolStripStatusLabel1.Text = "PDF salvo em Desktop";

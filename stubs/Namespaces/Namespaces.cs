@@ -22,3 +22,5 @@ namespace POJOS.Enumeracoes { }
 namespace DAO.OAUTH { }
 namespace BLL.AdminWS { }
 namespace Bll { }
+namespace RELATORIOS.DataSetRelatoriosTableAdapters { }
+namespace RELATORIOS.SINTEGRA { }
