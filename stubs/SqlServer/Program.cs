@@ -1,9 +1,10 @@
 // Stands in for Microsoft SQL Server: listens for TDS clients on 127.0.0.1 and keeps one PostgreSQL database per
-// SQL Server database (created with its helpers on first login).
-// Usage: SqlServer [--port 1433] [--pg "Host=...;Port=...;Username=postgres"]
+// SQL Server database (created with its helpers on first login). With --init-sql, each user database it creates first
+// runs the *.sql files of that folder in name order, split at GO lines as sqlcmd does, through its own T-SQL path.
+// Usage: SqlServer [--port 1433] [--pg "Host=...;Port=...;Username=postgres"] [--init-sql DIR] [--create DB[,DB...]]
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -14,8 +15,8 @@ namespace SqlServer
     class Server
     {
         readonly string pgcs;
+        string initDir;
         readonly HashSet<string> ready = new();
-        readonly ConcurrentDictionary<(string, string), List<(string, bool)>> columns = new();
         long tranIds;
 
         public Server(string cs) { pgcs = cs; }
@@ -23,10 +24,11 @@ namespace SqlServer
 
         static void Main(string[] args)
         {
-            int port = 1433; string cs = "Host=127.0.0.1;Port=5432;Username=postgres";
+            int port = 1433; string cs = "Host=127.0.0.1;Port=5432;Username=postgres", init = null, create = "";
             for (int i = 0; i + 1 < args.Length; i += 2)
-                if (args[i] == "--port") port = int.Parse(args[i + 1]); else if (args[i] == "--pg") cs = args[i + 1];
-            var srv = new Server(cs);
+                switch (args[i]) { case "--port": port = int.Parse(args[i + 1]); break; case "--pg": cs = args[i + 1]; break; case "--init-sql": init = args[i + 1]; break; case "--create": create = args[i + 1]; break; }
+            var srv = new Server(cs) { initDir = init };
+            foreach (var d in create.Split(',', StringSplitOptions.RemoveEmptyEntries)) srv.Open(d).Dispose();
             var l = new TcpListener(IPAddress.Loopback, port);
             l.Start();
             Console.WriteLine($"SQL Server stand-in listening on 127.0.0.1:{port}");
@@ -52,25 +54,62 @@ namespace SqlServer
                         using var q = new NpgsqlCommand("SELECT count(*) FROM pg_database WHERE datname = $1", admin);
                         q.Parameters.Add(new NpgsqlParameter { Value = name });
                         if (Convert.ToInt64(q.ExecuteScalar()) == 0)
-                        {
-                            var n = Translator.Q(name);
-                            using var c = new NpgsqlCommand($"CREATE DATABASE {n} TEMPLATE template0 ENCODING 'UTF8' LC_COLLATE 'C.UTF-8' LC_CTYPE 'C.UTF-8'", admin);
-                            c.ExecuteNonQuery();
-                            using var d = new NpgsqlCommand($"ALTER DATABASE {n} SET DateStyle = 'ISO, DMY'", admin);
-                            d.ExecuteNonQuery();
+                        {   // a database to be loaded is built under a working name and renamed once loaded
+                            bool load = initDir != null && name is not ("master" or "tempdb" or "model" or "msdb");
+                            var work = load ? name + "$loading" : name;
+                            void run(string sql) { using var c = new NpgsqlCommand(sql, admin); c.ExecuteNonQuery(); }
+                            if (load) run($"DROP DATABASE IF EXISTS {Translator.Q(work)} WITH (FORCE)");
+                            run($"CREATE DATABASE {Translator.Q(work)} TEMPLATE template0 ENCODING 'UTF8' LC_COLLATE 'C.UTF-8' LC_CTYPE 'C.UTF-8'");
+                            run($"ALTER DATABASE {Translator.Q(work)} SET DateStyle = 'ISO, DMY'");
+                            Helpers(work);
+                            if (load)
+                            {
+                                Load(work, name);
+                                for (int i = 0; ; i++) // the loader's connections may take a moment to end
+                                    try { run($"ALTER DATABASE {Translator.Q(work)} RENAME TO {Translator.Q(name)}"); break; }
+                                    catch (PostgresException e) when (e.SqlState == "55006" && i < 50) { Thread.Sleep(100); }
+                            }
                         }
-                    }
-                    using (var conn = new NpgsqlConnection(Cs(name)))
-                    {
-                        conn.Open();
-                        using var init = new NpgsqlCommand(InitSql, conn);
-                        init.ExecuteNonQuery();
+                        else Helpers(name);
                     }
                     ready.Add(name);
                 }
             var pg = new NpgsqlConnection(Cs(name));
             pg.Open();
             return pg;
+        }
+
+        void Helpers(string db)
+        {
+            using var conn = new NpgsqlConnection(Cs(db));
+            conn.Open();
+            using var init = new NpgsqlCommand(InitSql, conn);
+            init.ExecuteNonQuery();
+        }
+
+        /// <summary>Runs the --init-sql scripts on a new database, batch by batch, as a client session would; a failed
+        /// statement is logged and the rest goes on, as with sqlcmd.</summary>
+        void Load(string work, string name)
+        {
+            var pg = new NpgsqlConnection(Cs(work));
+            pg.Open();
+            try
+            {
+                var s = new Session(this, name, pg);
+                foreach (var f in System.IO.Directory.GetFiles(initDir, "*.sql").OrderBy(f => f, StringComparer.Ordinal))
+                {
+                    int line = 1;
+                    foreach (var b in System.Text.RegularExpressions.Regex.Split(System.IO.File.ReadAllText(f), @"^[ \t]*GO[ \t]*\r?$",
+                        System.Text.RegularExpressions.RegexOptions.Multiline | System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                    {
+                        if (b.Trim().Length > 0)
+                            foreach (var e in s.Script(b)) Console.Error.WriteLine($"init {name}: {System.IO.Path.GetFileName(f)}:{line + b.TakeWhile(char.IsWhiteSpace).Count(c => c == '\n')}: {e}");
+                        line += b.Count(c => c == '\n');
+                    }
+                }
+                Console.Error.WriteLine($"init {name}: loaded from {initDir}");
+            }
+            finally { pg.Dispose(); NpgsqlConnection.ClearPool(pg); }
         }
 
         public bool Exists(string db)
@@ -96,29 +135,27 @@ namespace SqlServer
             return (p.ExitCode, err.Result);
         }
 
-        public void ClearCache(string db) { columns.Clear(); types.Clear(); }
-        readonly ConcurrentDictionary<(uint, short), string> types = new();
-
+        // Neither look-up is cached: tables change under ALTER TABLE, in rolled-back transactions and through other
+        // stand-in instances on the same cluster, and a stale column list turns into wrong INSERTs.
         /// <summary>The declared type of a table column (a domain such as tinyint shows here, not in result metadata).</summary>
-        public string TypeName(uint table, short att, NpgsqlConnection pg) => types.GetOrAdd((table, att), _ =>
+        public string TypeName(uint table, short att, NpgsqlConnection pg)
         {
             using var c = new NpgsqlCommand("SELECT t.typname::text FROM pg_attribute a JOIN pg_type t ON t.oid = a.atttypid WHERE a.attrelid = $1 AND a.attnum = $2", pg);
             c.Parameters.Add(new NpgsqlParameter { Value = table, NpgsqlDbType = NpgsqlTypes.NpgsqlDbType.Oid });
             c.Parameters.Add(new NpgsqlParameter { Value = att });
             return c.ExecuteScalar() as string ?? "";
-        });
+        }
 
         /// <summary>The table's columns in order, with the IDENTITY one marked.</summary>
-        public List<(string Name, bool Identity)> Columns(string db, string table, NpgsqlConnection pg) =>
-            columns.GetOrAdd((db.ToLowerInvariant(), table), _ =>
-            {
-                var l = new List<(string, bool)>();
-                using var c = new NpgsqlCommand("SELECT attname, attidentity <> '' FROM pg_attribute WHERE attrelid = to_regclass($1) AND attnum > 0 AND NOT attisdropped ORDER BY attnum", pg);
-                c.Parameters.Add(new NpgsqlParameter { Value = Translator.Q(table) });
-                using var r = c.ExecuteReader();
-                while (r.Read()) l.Add((r.GetString(0), r.GetBoolean(1)));
-                return l;
-            });
+        public List<(string Name, bool Identity)> Columns(string table, NpgsqlConnection pg)
+        {
+            var l = new List<(string, bool)>();
+            using var c = new NpgsqlCommand("SELECT attname, attidentity <> '' FROM pg_attribute WHERE attrelid = to_regclass($1) AND attnum > 0 AND NOT attisdropped ORDER BY attnum", pg);
+            c.Parameters.Add(new NpgsqlParameter { Value = Translator.Q(table) });
+            using var r = c.ExecuteReader();
+            while (r.Read()) l.Add((r.GetString(0), r.GetBoolean(1)));
+            return l;
+        }
 
         /// <summary>What each database needs to read T-SQL: a case-insensitive collation, + on strings, datetime +/- days,
         /// implicit varchar/int and bit/int comparisons, and the catalog functions and views the program asks for.</summary>
@@ -169,17 +206,23 @@ END $$;
 UPDATE pg_cast SET castcontext = 'a' WHERE castsource = 'integer'::regtype AND casttarget = 'boolean'::regtype AND castcontext = 'e';
 CREATE OR REPLACE FUNCTION isnumeric(text) RETURNS integer LANGUAGE sql IMMUTABLE AS
   $f$ SELECT CASE WHEN $1 COLLATE ""C"" ~ '^\s*[-+]?\$?(\d+\.?\d*|\.\d+)([eEdD][-+]?\d+)?\s*$' THEN 1 ELSE 0 END $f$;
+CREATE SCHEMA IF NOT EXISTS sys;
+CREATE OR REPLACE VIEW sys.tsql_modules AS SELECT p.proname::text AS name, p.oid, (CASE p.prokind WHEN 'p' THEN 'P ' ELSE 'IF' END)::char(2) AS type, d.description AS definition
+  FROM pg_proc p JOIN pg_description d ON d.objoid = p.oid AND d.classoid = 'pg_proc'::regclass WHERE p.pronamespace = 'public'::regnamespace AND d.description LIKE 'CREATE %';
 CREATE OR REPLACE FUNCTION object_id(text, text DEFAULT NULL) RETURNS integer LANGUAGE sql STABLE AS
   $f$ SELECT c.oid::integer FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
       WHERE n.nspname = 'public' AND c.relname = lower(regexp_replace(regexp_replace($1 COLLATE ""C"", '^.*\.', ''), '[\[\]]', '', 'g'))
-        AND ($2 IS NULL OR upper($2) = 'U' AND c.relkind IN ('r','p') OR upper($2) = 'V' AND c.relkind = 'v') $f$;
+        AND ($2 IS NULL OR upper($2) = 'U' AND c.relkind IN ('r','p') OR upper($2) = 'V' AND c.relkind = 'v')
+      UNION ALL SELECT oid::integer FROM sys.tsql_modules WHERE name = lower(regexp_replace(regexp_replace($1 COLLATE ""C"", '^.*\.', ''), '[\[\]]', '', 'g'))
+        AND ($2 IS NULL OR upper($2) IN ('P', 'PC') AND type = 'P ' OR upper($2) IN ('IF', 'TF', 'FN') AND type = 'IF') $f$;
 CREATE OR REPLACE FUNCTION col_length(text, text) RETURNS smallint LANGUAGE sql STABLE AS
   $f$ SELECT (CASE WHEN a.atttypmod > 0 AND t.typname IN ('varchar','bpchar') THEN a.atttypmod - 4 WHEN t.typlen > 0 THEN t.typlen ELSE -1 END)::smallint
       FROM pg_attribute a JOIN pg_type t ON t.oid = a.atttypid WHERE a.attrelid = object_id($1) AND a.attname = lower($2) AND a.attnum > 0 AND NOT a.attisdropped $f$;
 CREATE SCHEMA IF NOT EXISTS sys;
 CREATE OR REPLACE VIEW sys.objects AS SELECT c.relname::varchar(128) COLLATE ci AS name, c.oid::integer AS object_id,
   (CASE c.relkind WHEN 'v' THEN 'V ' ELSE 'U ' END)::char(2) AS type
-  FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace WHERE n.nspname = 'public' AND c.relkind IN ('r','p','v');
+  FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace WHERE n.nspname = 'public' AND c.relkind IN ('r','p','v')
+  UNION ALL SELECT name::varchar(128) COLLATE ci, oid::integer, type FROM sys.tsql_modules;
 CREATE OR REPLACE VIEW sys.tables AS SELECT name, object_id FROM sys.objects WHERE type = 'U';
 ";
     }

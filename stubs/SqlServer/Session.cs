@@ -34,6 +34,17 @@ namespace SqlServer
         readonly Translator tr;
 
         public Session(Server s, TcpClient c) { srv = s; client = c; tr = new Translator(this); }
+        /// <summary>A session of the server's own, on an open connection: it loads the --init-sql scripts.</summary>
+        public Session(Server s, string database, NpgsqlConnection conn) : this(s, null) { db = database; pg = conn; }
+        List<string> errors; readonly List<string> notices = new(); // RAISERROR below severity 11 and PRINT in triggers
+        void Notices(TdsWriter w) { foreach (var n in notices) w.Message(false, 50000, 1, 0, n); notices.Clear(); }
+        /// <summary>Runs one batch and returns its error messages.</summary>
+        public List<string> Script(string sql)
+        {
+            errors = new();
+            try { Batch(sql, new TdsWriter(), false); } catch (SqlError e) { errors.Add(e.Message); }
+            return errors;
+        }
 
         public void Run()
         {
@@ -134,7 +145,7 @@ namespace SqlServer
             size = BitConverter.ToInt32(d, 8);
             db = str(68); if (db == "") db = "master";
             var w = new TdsWriter();
-            try { pg = srv.Open(db); }
+            try { pg = srv.Open(db); pg.Notice += (_, n) => { if (n.Notice.SqlState == "TS001") notices.Add(n.Notice.MessageText); }; }
             catch (Exception e)
             {
                 Console.Error.WriteLine("login: " + e.Message);
@@ -166,13 +177,19 @@ namespace SqlServer
             }
             if (procId != 10 && !string.Equals(proc?.Replace("[", "").Replace("]", ""), "sp_executesql", StringComparison.OrdinalIgnoreCase))
             {
-                Error(w, new SqlError(2812, $"Could not find stored procedure '{proc ?? procId.ToString()}'."), true);
-                w.Done(0xFE, DoneError, 0xE0, 0); return;
+                if (!Procedure(proc ?? "", ps, w))
+                {
+                    Error(w, new SqlError(2812, $"Could not find stored procedure '{proc ?? procId.ToString()}'."), true);
+                    w.Done(0xFE, DoneError, 0xE0, 0); return;
+                }
             }
-            vars = new(StringComparer.OrdinalIgnoreCase);
-            for (int i = 2; i < ps.Count; i++)
-                vars[ps[i].Name] = new Var { Name = ps[i].Name, Value = ps[i].Value, Tds = ps[i].Type, Pg = PgTypeOf(ps[i].Type), Output = (ps[i].Status & 1) != 0, Ordinal = i };
-            Batch(ps[0].Value as string ?? "", w, true);
+            else
+            {
+                vars = new(StringComparer.OrdinalIgnoreCase);
+                for (int i = 2; i < ps.Count; i++)
+                    vars[ps[i].Name] = new Var { Name = ps[i].Name, Value = ps[i].Value, Tds = ps[i].Type, Pg = PgTypeOf(ps[i].Type), Output = (ps[i].Status & 1) != 0, Ordinal = i };
+                Batch(ps[0].Value as string ?? "", w, true);
+            }
             w.Byte(0x79); w.I32(0);
             foreach (var v in vars.Values.Where(v => v.Output).OrderBy(v => v.Ordinal))
             {
@@ -180,6 +197,36 @@ namespace SqlServer
                 w.TypeInfo(v.Tds); w.Value(v.Tds, v.Value);
             }
             w.Done(0xFE, hadError ? DoneError : 0, 0xE0, 0);
+        }
+
+        /// <summary>Runs a procedure made by CREATE PROCEDURE: its parameters from the call (by name) or their defaults.</summary>
+        bool Procedure(string name, List<(string Name, byte Status, TdsType Type, object Value)> ps, TdsWriter w)
+        {
+            string text;
+            using (var c = new NpgsqlCommand("SELECT definition FROM sys.tsql_modules WHERE name = $1 AND type = 'P '", pg))
+            {
+                c.Parameters.Add(new NpgsqlParameter { Value = Regex.Replace(name, @"^.*\.|[\[\]]", "").ToLowerInvariant() });
+                text = c.ExecuteScalar() as string;
+            }
+            if (text == null) return false;
+            var cp = (CreateProcedureStatement)((TSqlScript)new TSql160Parser(true).Parse(new StringReader(text), out _)).Batches[0].Statements[0];
+            vars = new(StringComparer.OrdinalIgnoreCase); scopeIdentity = null;
+            try
+            {
+                foreach (var p in cp.Parameters)
+                {
+                    var (pgt, tds) = TypeOf(p.DataType);
+                    int i = ps.FindIndex(x => x.Name.Trim().Equals(p.VariableName.Value, StringComparison.OrdinalIgnoreCase));
+                    if (i >= 0) vars[p.VariableName.Value] = new Var { Name = ps[i].Name, Value = ps[i].Value, Tds = ps[i].Type, Pg = pgt, Output = (ps[i].Status & 1) != 0, Ordinal = i };
+                    else if (p.Value != null) vars[p.VariableName.Value] = new Var { Name = p.VariableName.Value, Value = Scalar(tr.Select(p.Value, false)), Tds = tds, Pg = pgt };
+                    else throw new SqlError(201, $"Procedure or function '{cp.ProcedureReference.Name.BaseIdentifier.Value}' expects parameter '{p.VariableName.Value}', which was not supplied.");
+                }
+                ExecList(cp.StatementList.Statements, w, true, false);
+            }
+            catch (SqlError e) { Error(w, e, true); }
+            catch (BatchAbort) { }
+            catch (ReturnSignal) { }
+            return true;
         }
 
         void Tm(TdsReader r, TdsWriter w)
@@ -230,7 +277,7 @@ namespace SqlServer
 
         void Error(TdsWriter w, SqlError e, bool inProc)
         {
-            hadError = true; lastError = e.Number;
+            Notices(w); hadError = true; lastError = e.Number; errors?.Add(e.Number + ": " + e.Message);
             w.Message(true, e.Number, 1, e.Class, e.Message);
             w.Done(inProc ? (byte)0xFF : (byte)0xFD, DoneError | DoneMore, 0, 0);
         }
@@ -307,12 +354,48 @@ namespace SqlServer
                 case BackupTransactionLogStatement:
                     throw new SqlError(4208, "The statement BACKUP LOG is not allowed while the recovery model is SIMPLE. Use BACKUP DATABASE or change the recovery model using ALTER DATABASE.");
                 case RestoreStatement { Kind: RestoreStatementKind.VerifyOnly } rv: Verify(rv, w); Done(w, inProc); return;
+                case CreateFunctionStatement { ReturnType: SelectFunctionReturnType } cf: CreateFunction(cf); Done(w, inProc); return;
+                case CreateTriggerStatement ct:
+                    {
+                        var sqls = tr.Trigger(ct);
+                        Guard(() => { foreach (var q in sqls) Simple(q); return 0; });
+                        Done(w, inProc); return;
+                    }
+                case CreateProcedureStatement cp:
+                    {   // the body stays T-SQL, kept as the comment of an empty PostgreSQL procedure; a call runs it here
+                        var n = Translator.Q(Translator.TableName(cp.ProcedureReference.Name));
+                        Guard(() => { Simple($"CREATE PROCEDURE {n}() LANGUAGE sql AS ''"); Simple($"COMMENT ON PROCEDURE {n} IS {Definition(cp)}"); return 0; });
+                        Done(w, inProc); return;
+                    }
                 case ReturnStatement: throw new ReturnSignal();
                 case ExecuteStatement ex:
                     throw new SqlError(2812, $"Could not find stored procedure '{(ex.ExecuteSpecification.ExecutableEntity as ExecutableProcedureReference)?.ProcedureReference?.ProcedureReference?.Name?.BaseIdentifier?.Value}'.");
             }
             RunPg(tr.Translate(s), w, inProc);
         }
+
+        /// <summary>An inline table-valued function becomes a SQL function returning the columns its query gives.</summary>
+        void CreateFunction(CreateFunctionStatement cf)
+        {
+            var f = tr.InlineFunction(cf);
+            Guard(() =>
+            {
+                var cols = new List<string>();
+                Simple("CREATE TEMP VIEW tsql_function_probe AS " + f.Probe);
+                try
+                {
+                    using var c = new NpgsqlCommand("SELECT attname, format_type(atttypid, atttypmod) FROM pg_attribute WHERE attrelid = 'tsql_function_probe'::regclass AND attnum > 0 ORDER BY attnum", pg);
+                    using (var r = c.ExecuteReader()) while (r.Read()) cols.Add(Translator.Q(r.GetString(0).ToLowerInvariant()) + " " + r.GetString(1));
+                }
+                finally { Simple("DROP VIEW tsql_function_probe"); }
+                Simple($"CREATE FUNCTION {f.Name}({f.Args}) RETURNS TABLE ({string.Join(", ", cols)}) LANGUAGE sql STABLE AS $tsql$ {f.Body} $tsql$");
+                Simple($"COMMENT ON FUNCTION {f.Name} IS {Definition(cf)}");
+                return 0;
+            });
+        }
+
+        static string Definition(TSqlFragment f) => "'" + string.Concat(Enumerable.Range(f.FirstTokenIndex, f.LastTokenIndex - f.FirstTokenIndex + 1)
+            .Select(i => f.ScriptTokenStream[i].Text)).Replace("'", "''") + "'";
 
         string Text(ScalarExpression e) => e switch
         {
@@ -398,6 +481,7 @@ namespace SqlServer
                 catch (PostgresException e)
                 {
                     if (sp) Simple("ROLLBACK TO SAVEPOINT tsql_stmt");
+                    if (e.SqlState == "TS609" && tran != null) { try { tran.Rollback(); } catch { } tran = null; } // ROLLBACK TRAN in a trigger ends the transaction
                     if (attention) throw new AttentionSignal();
                     if (e.SqlState is "42P18" or "42P08" && attempt == 0 && current != null)
                     {   // a string parameter with nothing around it to give it a type: it is text
@@ -432,8 +516,8 @@ namespace SqlServer
                         return 0;
                     });
                 }
-                finally { current = null; if (q.Ddl) srv.ClearCache(db); }
-            rowCount = (int)count;
+                finally { current = null; }
+            rowCount = (int)count; Notices(w);
             if (q.CurCmd != 0) status |= DoneCount;
             w.Done(inProc ? (byte)0xFF : (byte)0xFD, status, q.CurCmd, count);
         }
@@ -611,16 +695,28 @@ namespace SqlServer
                 case "22012": return new SqlError(8134, "Divide by zero error encountered.");
                 case "22003": return new SqlError(8115, "Arithmetic overflow error converting expression to data type numeric.");
                 case "22P02": case "22007": case "22008": return new SqlError(245, "Conversion failed: " + e.MessageText, 16, true);
+                case "42P01" or "42704" when Regex.IsMatch(sql ?? "", @"^\s*DROP\s+(TABLE|VIEW|INDEX)", RegexOptions.IgnoreCase):
+                    var what = Regex.Match(sql, @"^\s*DROP\s+(\w+)").Groups[1].Value.ToLowerInvariant();
+                    return new SqlError(3701, $"Cannot drop the {what} '{Regex.Match(e.MessageText, "\"([^\"]+)\"").Groups[1].Value.Replace('$', '.')}', because it does not exist or you do not have permission.");
+                case "42703" when Regex.Match(e.MessageText, "^column \"([^\"]+)\" of relation \"([^\"]+)\"") is { Success: true } dc && Regex.IsMatch(sql ?? "", @"\bDROP\s+COLUMN\b"):
+                    return new SqlError(4924, $"ALTER TABLE DROP COLUMN failed because column '{dc.Groups[1].Value}' does not exist in table '{dc.Groups[2].Value}'.");
+                case "TS609": return new SqlError(3609, e.MessageText, 16, true);
+                case "TS000": return new SqlError(50000, e.MessageText);
+                case "42702": return new SqlError(209, $"Ambiguous column name '{Regex.Match(e.MessageText, "\"([^\"]+)\"").Groups[1].Value}'.", 16, true);
                 case "42P01": return new SqlError(208, $"Invalid object name '{Regex.Match(e.MessageText, "\"([^\"]+)\"").Groups[1].Value}'.", 16, true);
-                case "42703": return new SqlError(207, $"Invalid column name '{Regex.Match(e.MessageText, "column \"([^\"]+)\"").Groups[1].Value.Split('.').Last()}'.", 16, true);
+                case "42703": return new SqlError(207, $"Invalid column name '{Regex.Match(e.MessageText, "column \"?([^\" ]+)").Groups[1].Value.Split('.').Last()}'.", 16, true);
                 case "42P07" when e.MessageText.Contains('$'):
                     var ix = Regex.Match(e.MessageText, "\"([^\"$]+)\\$([^\"]+)\"");
                     return new SqlError(1913, $"The operation failed because an index or statistics with name '{ix.Groups[2].Value}' already exists on table 'dbo.{ix.Groups[1].Value}'.");
-                case "42P07": case "42710": return new SqlError(2714, $"There is already an object named '{Regex.Match(e.MessageText, "\"([^\"]+)\"").Groups[1].Value}' in the database.");
+                case "42P07": case "42710": case "42723": return new SqlError(2714, $"There is already an object named '{Regex.Match(e.MessageText, "\"([^\"]+)\"").Groups[1].Value}' in the database.");
                 case "42701": return new SqlError(2705, $"Column names in each table must be unique. Column name '{Regex.Match(e.MessageText, "\"([^\"]+)\"").Groups[1].Value}' is specified more than once.");
                 case "42704": return new SqlError(3728, $"'{Regex.Match(e.MessageText, "\"([^\"]+)\"").Groups[1].Value}' is not a constraint.");
                 case "57014": return new SqlError(0, "Operation cancelled by user.", 11, true);
                 case "42P16" when e.MessageText.Contains("multiple primary keys"): return new SqlError(1779, $"Table '{obj ?? Regex.Match(e.MessageText, "\"([^\"]+)\"").Groups[1].Value}' already has a primary key defined on it.");
+                case "42601" when e.MessageText.StartsWith("INSERT has more target columns"):
+                    return new SqlError(109, "There are more columns in the INSERT statement than values specified in the VALUES clause. The number of values in the VALUES clause must match the number of columns specified in the INSERT statement.", 15);
+                case "42601" when e.MessageText.StartsWith("INSERT has more expressions"):
+                    return new SqlError(110, "There are fewer columns in the INSERT statement than values specified in the VALUES clause. The number of values in the VALUES clause must match the number of columns specified in the INSERT statement.", 15);
                 case "42601": return new SqlError(102, "Incorrect syntax: " + e.MessageText, 15, true);
             }
             return new SqlError(50000, e.MessageText, 16, e.SqlState.StartsWith("42"));
@@ -634,7 +730,15 @@ namespace SqlServer
             return Conv(v.Value, type);
         }
 
-        static object Conv(object v, NpgsqlDbType t)
+        /// <summary>A string read as a date the way the database reads it (DateStyle DMY).</summary>
+        DateTime DateOf(string s)
+        {
+            using var c = new NpgsqlCommand("SELECT $1::timestamp", pg);
+            c.Parameters.Add(new NpgsqlParameter { Value = s, NpgsqlDbType = NpgsqlDbType.Text });
+            return Guard(() => (DateTime)c.ExecuteScalar());
+        }
+
+        object Conv(object v, NpgsqlDbType t)
         {
             if (v == null || v is DBNull) return null;
             try
@@ -644,6 +748,7 @@ namespace SqlServer
                     NpgsqlDbType.Smallint => Convert.ToInt16(v), NpgsqlDbType.Integer => Convert.ToInt32(v), NpgsqlDbType.Bigint => Convert.ToInt64(v),
                     NpgsqlDbType.Numeric => Convert.ToDecimal(v), NpgsqlDbType.Double => Convert.ToDouble(v), NpgsqlDbType.Real => Convert.ToSingle(v),
                     NpgsqlDbType.Boolean => v is bool ? v : Convert.ToInt32(v) != 0,
+                    NpgsqlDbType.Date or NpgsqlDbType.Timestamp when v is string s => DateOf(s),
                     NpgsqlDbType.Unknown => Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture),
                     _ => v
                 };
@@ -669,7 +774,7 @@ namespace SqlServer
             throw new SqlError(137, $"Must declare the scalar variable \"{name}\".", 15, true);
         }
 
-        public List<(string Name, bool Identity)> Columns(string table) => srv.Columns(db, table, pg);
+        public List<(string Name, bool Identity)> Columns(string table) => srv.Columns(table, pg);
         public bool HasDefault(string table, string col)
         {
             using var c = new NpgsqlCommand("SELECT count(*) FROM pg_attrdef d JOIN pg_attribute a ON a.attrelid = d.adrelid AND a.attnum = d.adnum WHERE d.adrelid = to_regclass($1) AND a.attname = $2", pg);

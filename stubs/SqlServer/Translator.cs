@@ -156,8 +156,10 @@ namespace SqlServer
             st.Args.Add(new NpgsqlParameter { Value = v ?? DBNull.Value, NpgsqlDbType = t });
             return "$" + st.Args.Count;
         }
+        Dictionary<string, string> fnArgs; // inside CREATE FUNCTION a parameter is written as its name, or as a typed NULL
         string Var(string name)
         {
+            if (fnArgs != null && fnArgs.TryGetValue(name, out var fa)) return fa;
             if (argIndex.TryGetValue(name, out var k)) return "$" + k;
             var v = cat.Variable(name, out var t);
             var p = Param(v, t);
@@ -202,11 +204,14 @@ namespace SqlServer
                     {
                         st.Ddl = true;
                         var table = TableName(drop.SchemaObjectName);
-                        foreach (var e in drop.AlterTableDropTableElements.Where(e => e.TableElementType == TableElementType.Column))
-                            if (cat.HasDefault(table, Lower(e.Name)))
-                                throw new SqlError(5074, $"The object 'DF__{table}__{Lower(e.Name)}' is dependent on column '{e.Name.Value}'.");
-                        return "ALTER TABLE " + ObjName(drop.SchemaObjectName) + " " + string.Join(", ", drop.AlterTableDropTableElements.Select(e =>
-                            (e.TableElementType == TableElementType.Column ? "DROP COLUMN " : "DROP CONSTRAINT ") + (e.IsIfExists ? "IF EXISTS " : "") + Name(e.Name)));
+                        // DROP COLUMN a, b drops two columns: a name with no keyword of its own takes the one before it
+                        var kind = TableElementType.Constraint;
+                        var dels = drop.AlterTableDropTableElements.Select(e => (E: e, Column: (kind = e.TableElementType == TableElementType.NotSpecified ? kind : e.TableElementType) == TableElementType.Column)).ToList();
+                        foreach (var e in dels.Where(e => e.Column))
+                            if (cat.HasDefault(table, Lower(e.E.Name)))
+                                throw new SqlError(5074, $"The object 'DF__{table}__{Lower(e.E.Name)}' is dependent on column '{e.E.Name.Value}'.");
+                        return "ALTER TABLE " + ObjName(drop.SchemaObjectName) + " " + string.Join(", ", dels.Select(e =>
+                            (e.Column ? "DROP COLUMN " : "DROP CONSTRAINT ") + (e.E.IsIfExists ? "IF EXISTS " : "") + Name(e.E.Name)));
                     }
                 case CreateIndexStatement ci:
                     st.Ddl = true;
@@ -230,6 +235,79 @@ namespace SqlServer
                 case AlterTableConstraintModificationStatement: return "SELECT WHERE false"; // CHECK / NOCHECK CONSTRAINT: PostgreSQL always checks new rows
             }
             throw new SqlError(40000, "This statement is not supported by the SQL Server stand-in: " + s.GetType().Name.Replace("Statement", "") + ".", 16);
+        }
+
+        /// <summary>An inline table-valued function: its name, its PostgreSQL parameters, its body, and the body with typed
+        /// NULLs for the parameters, whose columns give the function's result columns.</summary>
+        public (string Name, string Args, string Body, string Probe) InlineFunction(CreateFunctionStatement cf)
+        {
+            var sel = ((SelectFunctionReturnType)cf.ReturnType).SelectStatement;
+            var ps = cf.Parameters.Select(p => (Name: p.VariableName.Value, // bit as integer: a call passes 0 or 1
+                Type: p.DataType is SqlDataTypeReference { SqlDataTypeOption: SqlDataTypeOption.Bit } ? "integer" : PgType(p.DataType, false))).ToList();
+            string body(Func<(string Name, string Type), string> arg)
+            {
+                fnArgs = ps.ToDictionary(p => p.Name, arg, StringComparer.OrdinalIgnoreCase);
+                try { return Translate(sel).Sql; } finally { fnArgs = null; }
+            }
+            return (ObjName(cf.Name), string.Join(", ", ps.Select(p => Q(p.Name.ToLowerInvariant()) + " " + p.Type)),
+                body(p => Q(p.Name.ToLowerInvariant())), body(p => "CAST(NULL AS " + p.Type + ")"));
+        }
+
+        Dictionary<string, string> trigRows; // inside CREATE TRIGGER: deleted and inserted are the row the trigger fires for
+        /// <summary>CREATE TRIGGER: a PL/pgSQL row trigger from the simple bodies the program writes (DECLARE, SELECT @v = ...,
+        /// IF/ELSE, RAISERROR, ROLLBACK TRAN and DML). INSTEAD OF runs before the row and skips it; DML on the same table
+        /// from inside the trigger does not fire it again, as in SQL Server.</summary>
+        public List<string> Trigger(CreateTriggerStatement t)
+        {
+            var events = t.TriggerActions.Select(a => a.TriggerActionType.ToString().ToUpperInvariant()).ToList();
+            bool instead = t.TriggerType == TriggerType.InsteadOf;
+            var decls = new List<string>();
+            fnArgs = new(StringComparer.OrdinalIgnoreCase);
+            trigRows = new(StringComparer.OrdinalIgnoreCase);
+            if (!events.SequenceEqual(new[] { "INSERT" })) trigRows["deleted"] = "OLD";
+            if (!events.SequenceEqual(new[] { "DELETE" })) trigRows["inserted"] = "NEW";
+            string expr(TSqlFragment e) => Run(e, () => Frag(e)).Sql;
+            string body(TSqlStatement s)
+            {
+                switch (s)
+                {
+                    case BeginEndBlockStatement b: return string.Concat(b.StatementList.Statements.Select(body));
+                    case DeclareVariableStatement d:
+                        foreach (var e in d.Declarations)
+                        {
+                            fnArgs[e.VariableName.Value] = Q(e.VariableName.Value.ToLowerInvariant());
+                            decls.Add(fnArgs[e.VariableName.Value] + " " + PgType(e.DataType, false) + (e.Value != null ? " := " + expr(e.Value) : "") + ";");
+                        }
+                        return "";
+                    case SetVariableStatement sv: return Var(sv.Variable.Name) + " := " + expr(sv.Expression) + "; ";
+                    case IfStatement i: return "IF " + expr(i.Predicate) + " THEN " + body(i.ThenStatement) + (i.ElseStatement != null ? " ELSE " + body(i.ElseStatement) : "") + " END IF; ";
+                    case RaiseErrorStatement r:
+                        return "RAISE " + (r.SecondParameter is IntegerLiteral { Value: var sev } && int.Parse(sev) < 11 ? "NOTICE '%', " + expr(r.FirstParameter) + " USING ERRCODE = 'TS001'"
+                            : "EXCEPTION '%', " + expr(r.FirstParameter) + " USING ERRCODE = 'TS000'") + "; ";
+                    case PrintStatement p: return "RAISE NOTICE '%', " + expr(p.Expression) + " USING ERRCODE = 'TS001'; ";
+                    case RollbackTransactionStatement: return "RAISE EXCEPTION 'The transaction ended in the trigger. The batch has been aborted.' USING ERRCODE = 'TS609'; ";
+                    case PredicateSetStatement: case SetOnOffStatement: return "";
+                    case SelectStatement { QueryExpression: QuerySpecification q } when q.SelectElements.All(e => e is SelectSetVariable):
+                        var set = q.SelectElements.Cast<SelectSetVariable>().ToList();
+                        return "SELECT " + string.Join(", ", set.Select(e => expr(e.Expression))) + " INTO " + string.Join(", ", set.Select(e => Var(e.Variable.Name)))
+                            + (q.FromClause != null ? " " + Run(q, () => Range(q.FromClause.FirstTokenIndex, q.LastTokenIndex)).Sql : "") + "; ";
+                }
+                var st = Translate(s);
+                if (st.Args.Count > 0) throw new SqlError(40000, "This statement is not supported inside a trigger by the SQL Server stand-in.");
+                return st.Sql + "; ";
+            }
+            try
+            {
+                var name = ObjName(t.Name);
+                var code = string.Concat(t.StatementList.Statements.Select(body));
+                return new List<string>
+                {
+                    $"CREATE FUNCTION {name}() RETURNS trigger LANGUAGE plpgsql AS $tsql$ DECLARE {string.Join(" ", decls)} BEGIN "
+                        + (instead ? "IF pg_trigger_depth() > 1 THEN RETURN COALESCE(NEW, OLD); END IF; " : "") + code + " RETURN NULL; END $tsql$",
+                    $"CREATE TRIGGER {name} {(instead ? "BEFORE" : "AFTER")} {string.Join(" OR ", events)} ON {ObjName(t.TriggerObject.Name)} FOR EACH ROW EXECUTE FUNCTION {name}()"
+                };
+            }
+            finally { fnArgs = null; trigRows = null; }
         }
 
         string AlterAdd(AlterTableAddTableElementStatement a)
@@ -350,6 +428,8 @@ namespace SqlServer
             switch (f)
             {
                 case SchemaObjectName so: return ObjName(so);
+                case NamedTableReference t when trigRows != null && trigRows.TryGetValue(TableName(t.SchemaObject), out var row):
+                    return "(SELECT " + row + ".*) AS " + Name(t.Alias ?? t.SchemaObject.BaseIdentifier);
                 case NamedTableReference t: return ObjName(t.SchemaObject) + (t.Alias != null ? " AS " + Name(t.Alias) : "");
                 case DataTypeReference d: return PgType(d, true);
                 case ConstraintDefinition k: return Constraint(k);

@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Stands in for SQL Server: brings up the stand-in's own PostgreSQL 15 cluster (in data/, git-ignored) and the
 # TDS server on 127.0.0.1:PORT (default 14330), building it first if needed. Does nothing when both already run.
-# Usage: stubs/SqlServer/start.sh [PORT]
+# Each database the server creates (on first login, or DB here, default erp) is loaded first with 016_DB/sql/*.sql.
+# Usage: stubs/SqlServer/start.sh [PORT] [DB]
 set -euo pipefail
 here="$(cd "$(dirname "$0")" && pwd)"
 port="${1:-${SQLSERVER_PORT:-14330}}"
@@ -30,6 +31,6 @@ dll="$here/bin/SqlServer.dll"
 if [ ! -f "$dll" ] || [ -n "$(find "$here" -name '*.cs' -newer "$dll" -not -path '*/obj/*' -not -path '*/data/*' | head -1)" ]; then
   dotnet build "$here/SqlServer.csproj" -nologo -v q -nodeReuse:false >"$data/build.log" 9>&- || { cat "$data/build.log"; exit 1; }
 fi
-nohup dotnet "$dll" --port "$port" --pg "Host=$sock;Port=$pgport;Username=postgres" >>"$data/server.log" 2>&1 9>&- &
+nohup dotnet "$dll" --port "$port" --init-sql "${here%/stubs/SqlServer}/016_DB/sql" --create "${2:-erp}" --pg "Host=$sock;Port=$pgport;Username=postgres" >>"$data/server.log" 2>&1 9>&- &
 for _ in $(seq 1 120); do answers && exit 0; sleep 0.5; done
 echo "SqlServer stand-in did not answer on port $port; see $data/server.log" >&2; exit 1
