@@ -122,8 +122,8 @@ namespace DAO
         public NfSaida LocalizarRegistro(params object[] Keys)
         {
             SqlTransaction tran = Keys.Length > 1 ? Keys[1] as SqlTransaction : null;
-            return Primeiro<NfSaida>("SELECT " + sCamposPadrao + ", NS.xml_envio, NS.xml_retorno, NS.xml_cancelamento " + sFromPadrao +
-                " WHERE NS.nf_saida_id = @id", tran, "@id", Convert.ToInt32(Keys[0]));
+            return Primeiro<NfSaida>("SELECT " + sCamposPadrao + ", X.xml_envio, X.xml_retorno, X.xml_cancelamento " + sFromPadrao +
+                " LEFT JOIN nf_saida_xml X (NOLOCK) ON (X.nf_saida_id = NS.nf_saida_id) WHERE NS.nf_saida_id = @id", tran, "@id", Convert.ToInt32(Keys[0]));
         }
 
         public NfSaida LocalizarRegistroChave(string ChaveNfe)
@@ -192,12 +192,12 @@ namespace DAO
 
         public IEnumerable<NfSaida> ListaXmlRetorno(string cWHERE)
         {
-            return Lista<NfSaida>("SELECT NS.nf_saida_id, NS.chavenfe, NS.data_emissao, NS.xml_retorno FROM nf_saida NS (NOLOCK) " + cWHERE, null);
+            return Lista<NfSaida>("SELECT NS.nf_saida_id, NS.chavenfe, NS.data_emissao, X.xml_retorno FROM nf_saida NS (NOLOCK)  LEFT JOIN nf_saida_xml X (NOLOCK) ON (X.nf_saida_id = NS.nf_saida_id) " + cWHERE, null);
         }
 
         public IEnumerable<NfSaida> DataEmissaoXmlRetorno(string cWHERE)
         {
-            return Lista<NfSaida>("SELECT NS.nf_saida_id, NS.data_emissao, NS.xml_retorno FROM nf_saida NS (NOLOCK) " + cWHERE, null);
+            return Lista<NfSaida>("SELECT NS.nf_saida_id, NS.data_emissao, X.xml_retorno FROM nf_saida NS (NOLOCK)  LEFT JOIN nf_saida_xml X (NOLOCK) ON (X.nf_saida_id = NS.nf_saida_id) " + cWHERE, null);
         }
 
         public IEnumerable<NfSaida> ConsultaNf_chavenfe(string ChaveNfe)
@@ -330,7 +330,13 @@ namespace DAO
 
         public void AtualizarChaveNfe(int IdNfSaida, string ChaveNfe, SqlTransaction tran) { AtualizaCampo("chavenfe", ChaveNfe, IdNfSaida, tran); }
 
-        public void AtualizarXml(int IdNfSaida, string Xml, SqlTransaction tran) { AtualizaCampo("xml_retorno", Xml, IdNfSaida, tran); }
+        /// <summary>The invoice's XMLs are kept in nf_saida_xml, one row per invoice, made here when missing.</summary>
+        public void AtualizarXml(int IdNfSaida, string Xml, SqlTransaction tran)
+        {
+            Executar("UPDATE nf_saida_xml SET xml_retorno = @xml WHERE nf_saida_id = @id " +
+                " IF @@ROWCOUNT = 0 INSERT INTO nf_saida_xml (nf_saida_id, xml_retorno, chavenfe, data_emissao, empresa_id) " +
+                " SELECT nf_saida_id, @xml, chavenfe, data_emissao, empresa_id FROM nf_saida WHERE nf_saida_id = @id", tran, "@xml", Xml, "@id", IdNfSaida);
+        }
 
         public void AtualizarXmlCancelado(int IdNfSaida, string Xml, SqlTransaction tran) { AtualizaCampo("xml_cancelamento", Xml, IdNfSaida, tran); }
 
@@ -447,17 +453,17 @@ namespace DAO
         }
 
         /// <summary>
-        /// Clears the XML payloads kept on the invoice row.
+        /// Clears the invoice's XML payloads kept in nf_saida_xml.
         /// </summary>
         public void LimpaXml(int IdNfSaida, SqlTransaction tran)
         {
-            Executar("UPDATE nf_saida SET xml_envio = NULL, xml_retorno = NULL, xml_cancelamento = NULL WHERE nf_saida_id = @id", tran, "@id", IdNfSaida);
+            Executar("UPDATE nf_saida_xml SET xml_envio = NULL, xml_retorno = NULL, xml_cancelamento = NULL WHERE nf_saida_id = @id", tran, "@id", IdNfSaida);
         }
 
         public NfSaidaXmlNuvem BuscarParaXmlApi(int IdNfSaida)
         {
-            return Primeiro<NfSaidaXmlNuvem>("SELECT nf_saida_id, chavenfe, data_emissao, valor_nf, xml_retorno, xml_cancelamento FROM nf_saida (NOLOCK) " +
-                " WHERE nf_saida_id = @id", null, "@id", IdNfSaida);
+            return Primeiro<NfSaidaXmlNuvem>("SELECT NS.nf_saida_id, NS.chavenfe, NS.data_emissao, NS.valor_nf, X.xml_retorno, X.xml_cancelamento FROM nf_saida NS (NOLOCK) " +
+                " LEFT JOIN nf_saida_xml X (NOLOCK) ON (X.nf_saida_id = NS.nf_saida_id) WHERE NS.nf_saida_id = @id", null, "@id", IdNfSaida);
         }
 
         /// <summary>

@@ -135,7 +135,7 @@ NS.data_saida, NS.valor_nf
                 using (var command = _connection.CreateCommand())
                 {
                     command.CommandType = CommandType.Text;
-                    command.CommandText = sSqlPadrao + " WHERE nf_saida_id=@Id;";
+                    command.CommandText = sSqlPadrao + " WHERE a.nf_saida_id=@Id;";
                     command.Parameters.Add("@Id", SqlDbType.Int).Value = Keys[0];
                     using (var reader = command.ExecuteReader())
                     {
