@@ -45,6 +45,22 @@ namespace Tests
             }
         }
 
+        static bool preparado;
+
+        /// <summary>Schema and start-up migrations in the database of connection "a", once per test run.</summary>
+        internal static void PreparaBanco()
+        {
+            ConexaoSql.SetarConexao = "1";
+            if (preparado) return;
+            using (var c = new ConexaoSql().Open()) CarregaSchema(c);
+            // The start-up sequence of the login form (ExecutaScripts) on a database that has never been updated.
+            UteisDB.CriarTabela_Campo("Retaguarda", 0);
+            UteisDB.DeletaValoresDuplicados();
+            UteisDB.ExecutarInsert_Update_Registros("Retaguarda", 0);
+            UteisDB.DeletaValoresDuplicados();
+            preparado = true;
+        }
+
         [Fact]
         public void SelectPadraoDeCadaDaoRodaNoSchema()
         {
@@ -56,13 +72,7 @@ namespace Tests
 
         static void Verifica()
         {
-            ConexaoSql.SetarConexao = "1";
-            using (var c = new ConexaoSql().Open()) CarregaSchema(c);
-            // The start-up sequence of the login form (ExecutaScripts) on a database that has never been updated.
-            UteisDB.CriarTabela_Campo("Retaguarda", 0);
-            UteisDB.DeletaValoresDuplicados();
-            UteisDB.ExecutarInsert_Update_Registros("Retaguarda", 0);
-            UteisDB.DeletaValoresDuplicados();
+            PreparaBanco();
 
             var falhas = new List<string>();
             var flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
