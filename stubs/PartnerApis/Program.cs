@@ -23,6 +23,7 @@ namespace PartnerApis
             ["solvevio"] = SolveVio.Atender,
             ["mercafacil"] = MercaFacil.Atender,
             ["sendgrid"] = SendGrid.Atender,
+            ["llm"] = LlmApi.Atender,
         };
 
         public static void Main(string[] args)

@@ -63,12 +63,13 @@ namespace AGENTEIA.Services
                 throw new Exception("Erro na API de IA (" + agente + "): " + resposta.erro);
 
             var json = resposta.conteudo.Trim();
-            // Keeps only the text from the first '{' to the last '}', so prose or code fences
-            // around the object are dropped. Arrays are tried only when no braces are found at
-            // all.
+            // Keeps only the text from the first '{' to the last '}', or from the first '[' to the
+            // last ']' when a '[' comes first (a list of objects), so prose or code fences around
+            // the JSON are dropped.
             var inicioJson = json.IndexOf('{');
             var fimJson = json.LastIndexOf('}');
-            if (inicioJson < 0 || fimJson < 0)
+            var inicioArray = json.IndexOf('[');
+            if (inicioJson < 0 || fimJson < 0 || (inicioArray >= 0 && inicioArray < inicioJson))
             {
                 inicioJson = json.IndexOf('[');
                 fimJson = json.LastIndexOf(']');
