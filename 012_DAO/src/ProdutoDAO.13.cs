@@ -201,5 +201,14 @@ namespace DAO
                 "@cst", CstIbsCbs ?? "", "@cclass", CClassTrib ?? "", "@cbs", AliquotaCbs, "@cbs_red", ReducaoCbs, "@ibs", AliquotaIbs, "@ibs_red", ReducaoIbs,
                 "@empresa", IdEmpresa, "@ean", Ean);
         }
+
+        /// <summary>Active products of the store with an EAN to send to iMendes; with SomenteNovosEPendentes only those not yet concluded (status_envio_imendes other than "C").</summary>
+        public List<Produto> ListaProdutosEnvioImendes(int IdEmpresa, bool SomenteNovosEPendentes)
+        {
+            return ComandoSql.Lista<Produto>(_connection, "SELECT P.produto_id, P.ean_principal, P.nome_produto, P.ncm, P.cest FROM produto P (NOLOCK) " +
+                " INNER JOIN produto_custo PC (NOLOCK) ON (PC.produto_id = P.produto_id) WHERE PC.empresa_id = @empresa AND P.inativo = 'N' " +
+                " AND ISNULL(P.ean_principal, '') <> '' " + (SomenteNovosEPendentes ? " AND ISNULL(P.status_envio_imendes, '') <> 'C' " : "") +
+                " ORDER BY P.produto_id", null, "@empresa", IdEmpresa);
+        }
     }
 }

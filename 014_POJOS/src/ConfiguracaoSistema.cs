@@ -475,6 +475,12 @@ namespace POJOS
         public static string agencyid_zkong { get; set; }
         public static string external_store_zkong { get; set; }
         public static string timeout_zkong { get; set; }
+        public static string peltezo_habilitar { get; set; }
+        public static string url_peltezo { get; set; }
+        public static string login_peltezo { get; set; }
+        public static string senha_peltezo { get; set; }
+        public static string aud_peltezo { get; set; }
+        public static string timeout_peltezo { get; set; }
         public static string querodelivery_placeId { get; set; }
         public static string querodelivery_token { get; set; }
         public static string buyhelp_habilitar { get; set; }

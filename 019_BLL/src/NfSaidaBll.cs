@@ -1317,6 +1317,22 @@ namespace BLL {
             return validado;
         }
 
+        /// <summary>
+        /// Rewrites the invoice header totals inside the caller's transaction, through the caller's DAO
+        /// (the till and the POS integration call it while the sale is still being written).
+        /// </summary>
+        public void AtualizaCabecalho(int IdNfSaida, string Observacao, int IdLogin, int IdNaturezaOperacao, int Tipo, NfSaidaDAO Dao, NfSaida Model, SqlTransaction Tran) {
+            rmNfSaidaDAO = Dao;
+            tran = Tran;
+            AtualizaCabecalho(IdNfSaida, Observacao);
+        }
+
+        /// <summary>The invoice's item totals, in the order TotaisNfSaida gives them.</summary>
+        public ArrayList RetornaTotaisNfSaida(int IdNfSaida) {
+            using (SqlConnection Conn = new ConexaoSql().Open())
+                return new NfSaidaDAO(Conn).TotaisNfSaida(null, IdNfSaida);
+        }
+
         // Atualiza o cabeçalho da nota fiscal de saida
         private void AtualizaCabecalho(int IdNfsaida, string Observacao) {
             try {

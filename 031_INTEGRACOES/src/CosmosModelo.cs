@@ -2,6 +2,8 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 
+namespace INTEGRACOES.iMendes.Model;
+
 // ======================================================
 // REQUISIÇÃO
 // ======================================================
@@ -61,7 +63,7 @@ public class ProdutoRetorno
 // ======================================================
 // RESPOSTA COMPLETA
 // ======================================================
-public class RespostaApi
+public class RetornoAlteradosApi
 {
     [JsonProperty("cabecalho")]
     public CabecalhoResposta Cabecalho { get; set; }

@@ -23,6 +23,17 @@ namespace PartnerApis
             ["solvevio"] = SolveVio.Atender,
             ["mercafacil"] = MercaFacil.Atender,
             ["sendgrid"] = SendGrid.Atender,
+            ["zkong"] = ZKong.Atender,
+            ["peltezo"] = PelteZo.Atender,
+            ["pixgateway"] = PixGateway.Atender,
+            ["rallavik"] = Rallavik.Atender,
+            ["buyhelp"] = BuyHelp.Atender,
+            ["orders"] = Quero.Atender,
+            ["v2"] = RenmeRex.Atender,
+            ["mercadapp"] = Mercadapp.Atender,
+            ["imendes"] = IMendes.Atender,
+            ["crescevendas"] = CresceVendas.Atender,
+            ["cltv2"] = CltV2.Atender,
             ["llm"] = LlmApi.Atender,
         };
 

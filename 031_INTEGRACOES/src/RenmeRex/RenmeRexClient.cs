@@ -9,7 +9,7 @@ namespace RenmeRex
     public class RenmeRexClient
 	{
 		HttpClient httpClient;
-		public readonly Uri BaseUri = new Uri("https://api.renmerex.com.br");
+		public readonly Uri BaseUri = new Uri(System.Configuration.ConfigurationManager.AppSettings["RenmeRex.Url"] ?? "https://api.renmerex.com.br");
 
         readonly string _subscriptionKey;
 		readonly string _username;

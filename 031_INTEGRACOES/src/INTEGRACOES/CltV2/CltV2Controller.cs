@@ -15,10 +15,10 @@ namespace INTEGRACOES.CltV2
     /// </summary>
     public class CltV2Controller
     {
-        public const string BASE_URL = "https://coleta.example/api";
+        public static readonly string BASE_URL = System.Configuration.ConfigurationManager.AppSettings["CltV2.Url"] ?? "https://coleta.example/api";
 
-        public const string URL_COLETAS = "https://coleta.example/api/coletas";
-        public const string URL_USUARIOS = "https://coleta.example/api/usuarios";
+        public static readonly string URL_COLETAS = BASE_URL + "/coletas";
+        public static readonly string URL_USUARIOS = BASE_URL + "/usuarios";
 
         /// <summary>
         /// Busca coletas V2 do cliente e filtra as pendentes ainda não importadas localmente,

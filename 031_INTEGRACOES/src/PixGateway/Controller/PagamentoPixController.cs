@@ -430,12 +430,12 @@ namespace PixGateway.Controller
                 @params.client_id = ConfigFrenteCaixa.Client_id_pix;
                 if (UteisEmpresa.NFEAMBIENTE == "1")
                 {
-                    @params.url_base = const_url_base_prod;
+                    @params.url_base = System.Configuration.ConfigurationManager.AppSettings["PixGateway.UrlProducao"] ?? const_url_base_prod;
                     @params.wallet = "pix";
                 }
                 else
                 {
-                    @params.url_base = const_url_base_homolog;
+                    @params.url_base = System.Configuration.ConfigurationManager.AppSettings["PixGateway.UrlHomologacao"] ?? const_url_base_homolog;
                     @params.wallet = "shipay-pagador";
                 }
 

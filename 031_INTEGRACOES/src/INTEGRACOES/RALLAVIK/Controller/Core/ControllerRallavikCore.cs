@@ -17,13 +17,13 @@ namespace INTEGRACOES.RALLAVIK.Controller.Core
     public class ControllerRallavikCore
     {
         // URL base do backend (Core): /auth, /core/grupos, /core/produtos
-        private const string BaseUrl = "https://api.rallavik.example";
-        private const string UrlLogin = BaseUrl + "/api/auth/login";
-        private const string UrlUsuariosLote = BaseUrl + "/api/auth/usuarios/lote";
-        private const string UrlSistemas = BaseUrl + "/api/auth/sistemas";
-        private const string UrlMe = BaseUrl + "/api/auth/me";
-        private const string UrlGrupos = BaseUrl + "/api/core/grupos";
-        private const string UrlProdutos = BaseUrl + "/api/core/produtos";
+        private static readonly string BaseUrl = System.Configuration.ConfigurationManager.AppSettings["Rallavik.Url"] ?? "https://api.rallavik.example";
+        private static readonly string UrlLogin = BaseUrl + "/api/auth/login";
+        private static readonly string UrlUsuariosLote = BaseUrl + "/api/auth/usuarios/lote";
+        private static readonly string UrlSistemas = BaseUrl + "/api/auth/sistemas";
+        private static readonly string UrlMe = BaseUrl + "/api/auth/me";
+        private static readonly string UrlGrupos = BaseUrl + "/api/core/grupos";
+        private static readonly string UrlProdutos = BaseUrl + "/api/core/produtos";
 
         private readonly HttpClient _http;
         private string _token;

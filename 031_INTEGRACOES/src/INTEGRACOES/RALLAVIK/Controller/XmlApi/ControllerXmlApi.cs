@@ -19,10 +19,10 @@ namespace INTEGRACOES.RALLAVIK.Controller.XmlApi
     /// </summary>
     public class ControllerXmlApi
     {
-        private const string BaseUrl = "https://api.rallavik.example";
-        private const string UrlLogin  = BaseUrl + "/api/auth/login";
-        private const string UrlNotas  = BaseUrl + "/api/xml/notas";
-        private const string UrlNotasLote = BaseUrl + "/api/xml/notas/lote";
+        private static readonly string BaseUrl = System.Configuration.ConfigurationManager.AppSettings["Rallavik.Url"] ?? "https://api.rallavik.example";
+        private static readonly string UrlLogin  = BaseUrl + "/api/auth/login";
+        private static readonly string UrlNotas  = BaseUrl + "/api/xml/notas";
+        private static readonly string UrlNotasLote = BaseUrl + "/api/xml/notas/lote";
         private static string UrlNota(string id) { return BaseUrl + "/api/xml/notas/" + id; }
 
         private readonly HttpClient _http;

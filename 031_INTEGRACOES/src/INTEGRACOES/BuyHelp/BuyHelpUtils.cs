@@ -1,0 +1,2 @@
+// Named by the BuyHelp test window in a using only.
+namespace INTEGRACOES.BuyHelp.Utils { }
