@@ -448,7 +448,7 @@ namespace FORMSPADRAO
                 using (SqlConnection conn = bd.Open())
                 {
                     ConfiguracaoSistemaDAO dao = new ConfiguracaoSistemaDAO(conn);
-                    ConfiguracaoSistema[] list = dao.TodosRegistros(UteisEmpresa.IdEmpresa);
+                    ConfiguracaoSistema[] list = dao.TodosRegistros(UteisEmpresa.IdEmpresa).ToArray();
                     foreach (ConfiguracaoSistema registro in list)
                     {
                         if (registro.Parametro == "resolucaofrentecaixa")

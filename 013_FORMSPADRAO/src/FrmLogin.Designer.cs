@@ -1,6 +1,6 @@
-namespace FORMSNFCE
+namespace FORMSPADRAO
 {
-    partial class FrmLoginNfce
+    partial class FrmLogin
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -16,7 +16,7 @@ namespace FORMSNFCE
         #region Windows Form Designer generated code
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmLoginNfce));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmLogin));
             this.btnSair = new System.Windows.Forms.Button();
             this.btnConfirmar = new System.Windows.Forms.Button();
             this.txtSenha = new System.Windows.Forms.TextBox();

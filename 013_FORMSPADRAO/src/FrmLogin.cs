@@ -8,11 +8,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using UTEIS;
 
-namespace FORMSNFCE
+namespace FORMSPADRAO
 {
-    public partial class FrmLoginNfce : Form
+    public partial class FrmLogin : Form
     {
-        public FrmLoginNfce()
+        public FrmLogin()
         {
             InitializeComponent();
 
