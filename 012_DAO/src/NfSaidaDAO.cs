@@ -28,7 +28,7 @@ namespace DAO
             "ipi_naoincluso_baseicms", "frete_naoincluso_baseicms", "despesa_naoincluso_baseicms", "seguro_naoincluso_baseicms",
             "valor_frete_digitado", "valor_despesas_digitado", "valor_seguro_digitado", "valor_desconto_digitado", "tipo_frete",
             "FCPUFDest", "ICMSUFDest", "ICMSUFRemet", "terminal_id", "cpfcnpj", "vendedor_id", "rota_id", "orcamento_id", "pre_venda_id",
-            "tipo_venda_id", "xml_envio", "xml_cancelamento", "xml_retorno", "modelo_importado", "lista_notas_importada", "valor_fcp_st",
+            "tipo_venda_id", "xml_cancelamento", "modelo_importado", "lista_notas_importada", "valor_fcp_st",
             "substituicao_tributacao_nao_incluso_nf", "frete_naoincluso_nf", "despesa_naoincluso_nf", "seguro_naoincluso_nf",
             "descontar_icms_desonerado", "nota_devolvida", "valor_fcp", "clube_desconto_transacao_id", "clube_desconto_sincronizado",
             "clube_desconto_client_id" };

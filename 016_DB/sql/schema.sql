@@ -92,7 +92,6 @@ CREATE TABLE auditoria (
 );
 CREATE TABLE backup_empresa (
   backup_empresa_id int IDENTITY(1,1) NOT NULL,
-  empresa_id int,
   cnpj varchar(20),
   nome_banco varchar(255),
   servidor varchar(100),
@@ -100,12 +99,13 @@ CREATE TABLE backup_empresa (
   senha varchar(200),
   pasta_local varchar(100),
   pasta_rede varchar(100),
-  compactar_zip varchar(100),
-  dias_retencao varchar(100),
+  compactar_zip bit NOT NULL DEFAULT (0),
+  dias_retencao int NOT NULL DEFAULT (0),
+  ativo bit NOT NULL DEFAULT (1),
+  empresa_id int,
   intervalo_retry_ms int,
-  intervalo_minutos varchar(100),
-  tentativas_upload_azure varchar(100),
-  ativo varchar(1),
+  intervalo_minutos int,
+  tentativas_upload_azure int,
   CONSTRAINT PK_backup_empresa PRIMARY KEY (backup_empresa_id)
 );
 CREATE TABLE balanco (
@@ -162,7 +162,7 @@ CREATE TABLE bandeira_cartao (
   CONSTRAINT PK_bandeira_cartao PRIMARY KEY (bandeira_cartao_id)
 );
 CREATE TABLE bandeira_sitef (
-  codigo varchar(60),
+  codigo int,
   bandeira varchar(100),
   tipo varchar(1)
 );
@@ -171,12 +171,12 @@ CREATE TABLE caixa_abertura_fechamento (
   empresa_id int,
   terminal_id int,
   data_movimento date,
-  hora_abertura varchar(100),
+  hora_abertura time(7),
   operador_id int,
   supervisor_id int,
   observacao varchar(5000),
   data_fechamento date,
-  hora_fechamento varchar(100),
+  hora_fechamento time(7),
   sincronizado varchar(1) DEFAULT ('N'),
   CONSTRAINT PK_caixa_abertura_fechamento PRIMARY KEY (caixa_abertura_fechamento_id)
 );
@@ -206,7 +206,7 @@ CREATE TABLE caixa_forma_pagamentos (
 CREATE TABLE caixa_movimento (
   caixa_movimento_id int IDENTITY(1,1) NOT NULL,
   caixa_turnos_id int,
-  tipo_movimento varchar(100),
+  tipo_movimento int,
   operador_id int,
   supervisor_id int,
   forma_pagamento_id int,
@@ -222,9 +222,9 @@ CREATE TABLE caixa_turnos (
   caixa_abertura_fechamento_id int,
   operador_id int,
   supervisor_id int,
-  hora_abertura varchar(100),
+  hora_abertura time(7),
   turno int,
-  hora_fechamento varchar(100),
+  hora_fechamento time(7),
   conferido varchar(1),
   sincronizado varchar(1) DEFAULT ('N'),
   CONSTRAINT PK_caixa_turnos PRIMARY KEY (caixa_turnos_id)
@@ -321,7 +321,7 @@ CREATE TABLE categoria (
   CONSTRAINT PK_categoria PRIMARY KEY (categoria_id)
 );
 CREATE TABLE cenarios (
-  id int NOT NULL,
+  id varchar(255) NOT NULL,
   nome varchar(200),
   CONSTRAINT PK_cenarios PRIMARY KEY (id)
 );
@@ -364,7 +364,7 @@ CREATE TABLE cest (
   cest varchar(20),
   ncm varchar(8),
   descricao varchar(100),
-  item int,
+  item varchar(10),
   categoria varchar(100),
   usuario_cadastro_id int,
   data_vigencia_inicial date,
@@ -629,13 +629,13 @@ CREATE TABLE conta_pagar_receber (
   sincronizado varchar(1),
   conta_emitente varchar(15),
   empresa_id int,
-  alinea varchar(100),
+  alinea varchar(100) DEFAULT (''),
   boleto_enviado varchar(1) DEFAULT ('N'),
   boleto_impresso varchar(1) DEFAULT ('N'),
   data_hora_baixa smalldatetime,
-  situacao varchar(1),
+  situacao varchar(1) DEFAULT ('A'),
   terminal_id int,
-  usuario_baixa_id int,
+  usuario_baixa_id int DEFAULT (0),
   CONSTRAINT PK_conta_pagar_receber PRIMARY KEY (conta_pagar_receber_id)
 );
 CREATE TABLE conta_pagar_receber_rateio (
@@ -651,7 +651,7 @@ CREATE TABLE convenio (
   usuario_cadastro_id int,
   data_cadastro smalldatetime NOT NULL DEFAULT (getdate()),
   data_ultima_alteracao smalldatetime,
-  usuario_alteracao_id int,
+  usuario_alteracao_id int DEFAULT (0),
   CONSTRAINT PK_convenio PRIMARY KEY (convenio_id)
 );
 CREATE TABLE cor (
@@ -757,7 +757,7 @@ CREATE TABLE empresa (
   website varchar(255),
   idtoken varchar(100),
   token varchar(100),
-  logo varchar(100),
+  logo varbinary(max),
   ie_substituto varchar(100),
   suframa varchar(100),
   ind_perfil int,
@@ -816,7 +816,7 @@ CREATE TABLE entrega (
   tipo_fabricante varchar(1),
   tipo_fornecedor varchar(1),
   tipo_vendedor varchar(1),
-  usuario_alteracao_id int,
+  usuario_alteracao_id int DEFAULT (0),
   CONSTRAINT PK_entrega PRIMARY KEY (entrega_id)
 );
 CREATE TABLE entrega_item (
@@ -830,12 +830,13 @@ CREATE TABLE entrega_item (
   usuario_cadastro_id int,
   data_cadastro smalldatetime NOT NULL DEFAULT (getdate()),
   data_ultima_alteracao smalldatetime,
-  usuario_alteracao_id int,
+  usuario_alteracao_id int DEFAULT (0),
   CONSTRAINT PK_entrega_item PRIMARY KEY (entrega_item_id)
 );
 CREATE TABLE estado (
   estado_id int NOT NULL,
   sigla_estado varchar(2) NOT NULL,
+  aliquota_interestadual decimal(15,2) NOT NULL DEFAULT (0),
   CONSTRAINT PK_estado PRIMARY KEY (estado_id)
 );
 CREATE TABLE etiquetas_modelo (
@@ -860,10 +861,12 @@ CREATE TABLE filasyncnuvem (
   empresa_id int,
   nome_tabela varchar(255),
   operacao varchar(100),
-  seq bigint
+  seq bigint IDENTITY(1,1) NOT NULL,
+  data datetime NOT NULL DEFAULT (getdate()),
+  CONSTRAINT PK_filasyncnuvem PRIMARY KEY (seq)
 );
 CREATE TABLE filasyncnuvemstatus (
-  consumidor_id int,
+  consumidor_id varchar(60),
   empresa_id int,
   ultimo_seq_sincronizado bigint,
   data_ultima_sincronizacao datetime,
@@ -1055,13 +1058,13 @@ CREATE TABLE historico_transferencia_mesa_itens (
 CREATE TABLE ia_configuracao (
   id int IDENTITY(1,1) NOT NULL,
   empresa_id int,
-  api_key_encrypted varchar(100),
+  api_key_encrypted varchar(500),
   provider varchar(100),
   modelo_padrao varchar(60),
   modelo_simples varchar(60),
   base_url varchar(255),
   max_tokens int,
-  ativo varchar(1),
+  ativo bit NOT NULL DEFAULT (1),
   data_cadastro smalldatetime NOT NULL DEFAULT (getdate()),
   data_ultima_alteracao smalldatetime,
   CONSTRAINT PK_ia_configuracao PRIMARY KEY (id)
@@ -1115,8 +1118,8 @@ CREATE TABLE ia_mapeamento_produtos (
   confirmado_por_usuario bit,
   origem varchar(150),
   data_ultima_utilizacao datetime,
-  vezes_utilizado int,
-  data_aprendizado datetime,
+  vezes_utilizado int NOT NULL DEFAULT (0),
+  data_aprendizado datetime NOT NULL DEFAULT (getdate()),
   CONSTRAINT PK_ia_mapeamento_produtos PRIMARY KEY (id)
 );
 CREATE TABLE ibpt (
@@ -1130,7 +1133,7 @@ CREATE TABLE ibpt (
   estadual decimal(15,2),
   municipal decimal(15,2),
   vigenciainicio datetime,
-  vigenciafim varchar(100),
+  vigenciafim datetime,
   chave varchar(60),
   versao varchar(100),
   fonte varchar(100),
@@ -1403,7 +1406,7 @@ CREATE TABLE nf_entrada (
   fornecedor_id int,
   chavenfe varchar(50),
   numero_nota int,
-  serie decimal(15,2),
+  serie varchar(5),
   subserie varchar(60),
   valor_produtos decimal(15,2),
   valor_frete decimal(15,2),
@@ -1562,23 +1565,25 @@ CREATE TABLE nf_entrada_itens (
   cbs_ibs_base decimal(15,2) DEFAULT (0),
   cbs_valor decimal(15,2) DEFAULT (0),
   consolida_estoque varchar(1) DEFAULT ('N'),
-  ibs_credito_valor_mun varchar(100),
-  ibs_credito_valor_uf varchar(100),
-  ibs_valor_diferimento_mun varchar(100),
-  ibs_valor_diferimento_uf varchar(100),
-  ibs_valor_mun varchar(100),
-  ibs_valor_tributo_dev_mun varchar(100),
-  ibs_valor_tributo_dev_uf varchar(100),
-  ibs_valor_uf varchar(100),
+  ibs_credito_valor_mun decimal(15,2) DEFAULT (0),
+  ibs_credito_valor_uf decimal(15,2) DEFAULT (0),
+  ibs_valor_diferimento_mun decimal(15,2) DEFAULT (0),
+  ibs_valor_diferimento_uf decimal(15,2) DEFAULT (0),
+  ibs_valor_mun decimal(15,2) DEFAULT (0),
+  ibs_valor_tributo_dev_mun decimal(15,2) DEFAULT (0),
+  ibs_valor_tributo_dev_uf decimal(15,2) DEFAULT (0),
+  ibs_valor_uf decimal(15,2) DEFAULT (0),
   is_base_valor decimal(15,2) DEFAULT (0),
+  is_valor decimal(15,2) DEFAULT (0),
   quantidade_anterior decimal(15,4) DEFAULT (0),
   CONSTRAINT PK_nf_entrada_itens PRIMARY KEY (nf_entrada_itens_id)
 );
 CREATE TABLE nf_entrada_pagamentos (
+  entrada_pagamentos_id int IDENTITY(1,1) NOT NULL,
   valor decimal(12,4),
   forma_pagamento_id int,
   nf_entrada_id int,
-  entrada_pagamentos_id int
+  CONSTRAINT PK_nf_entrada_pagamentos PRIMARY KEY (entrada_pagamentos_id)
 );
 CREATE TABLE nf_saida (
   nf_saida_id int IDENTITY(1,1) NOT NULL,
@@ -1604,6 +1609,8 @@ CREATE TABLE nf_saida (
   fcpufdest decimal(15,2) DEFAULT (0),
   finnfe varchar(1),
   guid_pos varchar(100),
+  status_pos varchar(1),
+  caixa_turnos_id int DEFAULT (0),
   icmsufdest decimal(15,2) DEFAULT (0),
   icmsufremet decimal(15,2) DEFAULT (0),
   ind_compra_gov bit,
@@ -1612,7 +1619,7 @@ CREATE TABLE nf_saida (
   inf_adfisco varchar(100),
   modelo varchar(2),
   natureza_operacao_id int,
-  nf_id int,
+  nf_id bigint,
   nome_pessoa varchar(150),
   numero_nota int,
   observacao varchar(5000),
@@ -1636,7 +1643,7 @@ CREATE TABLE nf_saida (
   valor_cofins decimal(14,2) DEFAULT (0),
   valor_desconto decimal(15,2) DEFAULT (0),
   valor_despesas decimal(15,2) DEFAULT (0),
-  valor_frete int,
+  valor_frete decimal(15,2),
   valor_icms decimal(14,2) DEFAULT (0),
   valor_icms_st decimal(15,2) DEFAULT (0),
   valor_ipi decimal(15,2) DEFAULT (0),
@@ -1765,17 +1772,18 @@ CREATE TABLE nf_saida_itens (
   ibs_aliquota decimal(15,4) DEFAULT (0),
   item_numero int,
   ncm varchar(8),
-  nf_id int,
+  nf_id bigint,
   CONSTRAINT PK_nf_saida_itens PRIMARY KEY (nf_saida_itens_id)
 );
 CREATE TABLE nf_saida_pagamentos (
+  saida_pagamentos_id int IDENTITY(1,1) NOT NULL,
   valor decimal(12,4),
   troco decimal(12,4),
   forma_pagamento_id int,
   cartao varchar(1),
   nf_saida_id int,
   caixa_turnos_id int,
-  saida_pagamentos_id int
+  CONSTRAINT PK_nf_saida_pagamentos PRIMARY KEY (saida_pagamentos_id)
 );
 CREATE TABLE nf_saida_transportador (
   nf_saida_transportador_id int IDENTITY(1,1) NOT NULL,
@@ -1867,7 +1875,7 @@ CREATE TABLE orcamento_item (
   data_validade date,
   reservar_estoque varchar(1),
   observacao varchar(5000),
-  entrega int,
+  entrega int DEFAULT (0),
   CONSTRAINT PK_orcamento_item PRIMARY KEY (orcamento_item_id)
 );
 CREATE TABLE orcamento_pagamentos (
@@ -1912,8 +1920,8 @@ CREATE TABLE pedido_compra (
   data_previsao_entrega datetime,
   fornecedor_id int,
   condicao_pagamento_id int,
-  qte_parcelas varchar(100),
-  numero_pedido_compra varchar(100),
+  qte_parcelas int,
+  numero_pedido_compra int,
   valor_produtos decimal(15,2),
   valor_frete decimal(15,2),
   valor_ipi decimal(15,2),
@@ -2041,9 +2049,9 @@ CREATE TABLE pelagem (
 );
 CREATE TABLE permissao_modelo (
   permissao_modelo_id int IDENTITY(1,1) NOT NULL,
-  nome_form varchar(200) NULL,
-  modulo varchar(10) NULL,
   nome varchar(200) NULL,
+  modulo varchar(10) NULL,
+  nome_form varchar(200) NULL,
   CONSTRAINT PK_permissao_modelo PRIMARY KEY (permissao_modelo_id)
 );
 CREATE TABLE permissoes (
@@ -2406,6 +2414,9 @@ CREATE TABLE produto (
   data_ultima_alteracao smalldatetime,
   descricao varchar(100),
   envio_mercadapp varchar(1),
+  codigo_imendes varchar(60),
+  status_envio_imendes varchar(1),
+  status_envio_peltezo varchar(1),
   estoque_atual decimal(15,4) DEFAULT (0),
   guid_rallavik varchar(100),
   margem_maxima decimal(15,2) DEFAULT (0),
@@ -2430,7 +2441,7 @@ CREATE TABLE produto_alteracao_preco (
 CREATE TABLE produto_custo (
   produto_id int,
   data_compra datetime,
-  qte_emb int,
+  qte_emb decimal(15,4),
   quantidade decimal(18,4),
   nf_entrada_id int,
   custo_fornecedor1 decimal(15,2),
@@ -2554,7 +2565,7 @@ CREATE TABLE produto_promocao_combo (
   tag varchar(100),
   produto_id int,
   percentual_desconto decimal(15,2),
-  quantidade_item decimal(15,4),
+  quantidade_item int,
   inativo varchar(1),
   usuario_cadastro_id int,
   data_cadastro smalldatetime NOT NULL DEFAULT (getdate()),
@@ -2572,10 +2583,12 @@ CREATE TABLE produto_promocao_combo_rateio_temp (
   CONSTRAINT PK_produto_promocao_combo_rateio_temp PRIMARY KEY (produto_promocao_combo_rateio_temp_id)
 );
 CREATE TABLE produto_promocao_combo_temp (
+  produto_promocao_combo_temp_id int IDENTITY(1,1) NOT NULL,
   produto_id int,
   quantidade_item decimal(15,4),
   total_compra_item decimal(15,2),
-  terminal_id int
+  terminal_id int,
+  CONSTRAINT PK_produto_promocao_combo_temp PRIMARY KEY (produto_promocao_combo_temp_id)
 );
 CREATE TABLE produto_recontagem_estoque (
   produto_recontagem_estoque_id int IDENTITY(1,1) NOT FOR REPLICATION NOT NULL,
@@ -2775,7 +2788,9 @@ CREATE TABLE sincronizacao_pendente (
   chave varchar(60),
   nome_tabela varchar(255),
   operacao varchar(100),
-  seq bigint
+  seq bigint IDENTITY(1,1) NOT NULL,
+  data datetime NOT NULL DEFAULT (getdate()),
+  CONSTRAINT PK_sincronizacao_pendente PRIMARY KEY (seq)
 );
 CREATE TABLE sped_filial (
   sped_filial_id int IDENTITY(1,1) NOT NULL,
@@ -2957,8 +2972,8 @@ CREATE TABLE tipo_piscofins (
   nome_tipo varchar(255),
   aliq_pis decimal(15,2),
   aliq_cofins decimal(15,2),
-  cst_entrada varchar(3),
-  cst_saida varchar(3),
+  cst_entrada int,
+  cst_saida int,
   usuario_cadastro_id int,
   aliq_pis_credito DECIMAL (15, 4),
   aliq_cofins_credito DECIMAL (15, 4),
@@ -3003,23 +3018,23 @@ CREATE TABLE transacao_tef (
   transacao_tef_id int IDENTITY(1,1) NOT NULL,
   numcupom int,
   valor decimal(12,4) DEFAULT (0),
-  cod_modalidade int,
+  cod_modalidade varchar(20),
   tipo_modalidade varchar(100),
-  cod_rede int,
-  cod_bandeira int,
+  cod_rede varchar(20),
+  cod_bandeira varchar(20),
   nsu_host varchar(100),
   nsu varchar(15),
-  cod_autorizacao int,
+  cod_autorizacao varchar(20),
   nome_rede varchar(255),
   desconto_cartao decimal(15,2) DEFAULT (0),
   valor_transacao decimal(15,2) DEFAULT (0),
   forma_pagamento_id int,
-  comprovante_cliente varchar(100),
-  comprovante_estabelecimento varchar(100),
+  comprovante_cliente varchar(max),
+  comprovante_estabelecimento varchar(max),
   terminal_id int,
   status_transacao varchar(1),
   data_transacao datetime,
-  hora_transacao varchar(100),
+  hora_transacao time(7),
   sincronizado varchar(1) DEFAULT ('N'),
   CONSTRAINT PK_transacao_tef PRIMARY KEY (transacao_tef_id)
 );
@@ -3034,8 +3049,9 @@ CREATE TABLE transcao_pix (
   status varchar(100),
   status_transacao_local varchar(1),
   terminal_id int,
-  transacao_pix_id int,
-  transacao_uuid varchar(100)
+  transacao_pix_id int IDENTITY(1,1) NOT NULL,
+  transacao_uuid varchar(100),
+  CONSTRAINT PK_transcao_pix PRIMARY KEY (transacao_pix_id)
 );
 CREATE TABLE trib_beneficio (
   beneficio_id int IDENTITY(1,1) NOT NULL,
@@ -3092,7 +3108,7 @@ CREATE TABLE trib_regime_especial (
   perc_reducao decimal(15,4),
   lc_referencia varchar(255),
   vigencia_inicio datetime,
-  ativo varchar(1),
+  ativo bit NOT NULL DEFAULT (1),
   CONSTRAINT PK_trib_regime_especial PRIMARY KEY (regime_especial_id)
 );
 CREATE TABLE troca_produto_fornecedor (
@@ -3166,22 +3182,6 @@ CREATE TABLE video_aula (
   link varchar (300) NOT NULL,
   CONSTRAINT PK_video_aula PRIMARY KEY (video_aula_id)
 );
-CREATE TABLE comandas (
-  comandas_id int IDENTITY(1,1) NOT NULL,
-  codproduto int NOT NULL,
-  codgarcon int NOT NULL,
-  codguia int NOT NULL,
-  quantidade decimal(15,4) NULL,
-  preco_venda decimal(12,4) NULL,
-  n_pessoas int NULL,
-  mesa varchar(100) NULL,
-  lugar varchar(100) NULL,
-  obs varchar(5000) NULL,
-  lista_pizza varchar(5000) NULL,
-  empresa_id int NULL,
-  data_cadastro datetime NOT NULL DEFAULT (getdate()),
-  CONSTRAINT PK_comandas PRIMARY KEY (comandas_id)
-);
 CREATE TABLE trib_credito_presumido (
   codigo varchar(10) NOT NULL,
   descricao varchar(500) NULL,
@@ -3227,6 +3227,75 @@ CREATE TABLE trib_ncm_regra (
   vigencia_inicio date NOT NULL,
   vigencia_fim date NULL,
   CONSTRAINT PK_trib_ncm_regra PRIMARY KEY (ncm_regra_id)
+);
+-- Tables whose DAOs hold their own CREATE TABLE (CriarTabelaSeNaoExistir); most programs never call it before the DAO reads or writes.
+CREATE TABLE ia_log_uso (
+  id int IDENTITY(1,1) NOT NULL,
+  empresa_id int NOT NULL,
+  usuario_id int NOT NULL,
+  agente nvarchar(100) NOT NULL,
+  modelo nvarchar(60) NOT NULL,
+  tokens_input int NOT NULL DEFAULT (0),
+  tokens_output int NOT NULL DEFAULT (0),
+  custo_usd decimal(10,6) NOT NULL DEFAULT (0),
+  tempo_ms int NULL,
+  sucesso bit NOT NULL DEFAULT (1),
+  erro_mensagem nvarchar(500) NULL,
+  dados_extras nvarchar(max) NULL,
+  data_execucao datetime NOT NULL DEFAULT (getdate()),
+  CONSTRAINT PK_ia_log_uso PRIMARY KEY (id)
+);
+CREATE INDEX IX_ia_log_uso_empresa ON ia_log_uso (empresa_id, data_execucao);
+CREATE TABLE ia_assistente_historico (
+  id int IDENTITY(1,1) NOT NULL,
+  empresa_id int NOT NULL,
+  usuario_id int NOT NULL,
+  conversa_id int NULL,
+  pergunta varchar(500) NOT NULL,
+  resposta varchar(max) NULL,
+  consulta varchar(60) NULL,
+  data_hora datetime NOT NULL,
+  CONSTRAINT PK_ia_assistente_historico PRIMARY KEY (id)
+);
+CREATE INDEX IX_ia_assistente_historico_usuario ON ia_assistente_historico (empresa_id, usuario_id, data_hora);
+CREATE TABLE servico_execucao (
+  servico varchar(40) NOT NULL,
+  empresa_id int NOT NULL,
+  ultima_atividade datetime NOT NULL DEFAULT (getdate()),
+  intervalo_segundos int NULL,
+  host varchar(100) NULL,
+  CONSTRAINT PK_servico_execucao PRIMARY KEY (servico, empresa_id)
+);
+CREATE TABLE relatorio_personalizado (
+  relatorio_id int IDENTITY(1,1) NOT NULL,
+  nome varchar(200) NOT NULL,
+  descricao varchar(500) NULL,
+  tabela varchar(200) NULL,
+  consulta_sql varchar(max) NULL,
+  colunas_json varchar(max) NULL,
+  filtro_where varchar(max) NULL,
+  filtros_json varchar(max) NULL,
+  campo_agrupamento varchar(200) NULL,
+  titulo varchar(500) NULL,
+  orientacao varchar(20) NULL CONSTRAINT DF_relatorio_personalizado_orient DEFAULT 'Retrato',
+  max_linhas int NULL CONSTRAINT DF_relatorio_personalizado_maxlin DEFAULT 0,
+  data_criacao datetime NULL CONSTRAINT DF_relatorio_personalizado_dtcri DEFAULT getdate(),
+  data_modificacao datetime NULL CONSTRAINT DF_relatorio_personalizado_dtmod DEFAULT getdate(),
+  CONSTRAINT PK_relatorio_personalizado PRIMARY KEY (relatorio_id)
+);
+CREATE TABLE whatsapp_mensagem_log (
+  whatsapp_mensagem_log_id int IDENTITY(1,1) NOT NULL,
+  empresa_id int NOT NULL,
+  telefone varchar(20) NOT NULL,
+  mensagem_recebida varchar(1000) NOT NULL,
+  consulta_selecionada varchar(50) NULL,
+  parametros_json varchar(500) NULL,
+  resposta_enviada varchar(4000) NULL,
+  sucesso bit NOT NULL DEFAULT (0),
+  erro_mensagem varchar(500) NULL,
+  tempo_total_ms int NULL,
+  data_hora datetime NOT NULL DEFAULT (getdate()),
+  CONSTRAINT PK_whatsapp_mensagem_log PRIMARY KEY (whatsapp_mensagem_log_id)
 );
 CREATE TABLE produtos (
   descricao varchar(200) NULL,

@@ -14,7 +14,7 @@ namespace ACBrConfig
         public static SplashScreenManager Default { get; } = new SplashScreenManager();
 
         /// <summary>Opens a T; with lancarErro true, opening one while another is open throws.</summary>
-        public static void Show<T>(bool lancarErro) where T : Form, new()
+        public static void Show<T>(bool lancarErro = false) where T : Form, new()
         {
             if (formulario != null && !formulario.IsDisposed)
             {
@@ -27,7 +27,7 @@ namespace ACBrConfig
         }
 
         /// <summary>Closes the open wait form; with lancarErro true, closing when none is open throws.</summary>
-        public static void Close(bool lancarErro)
+        public static void Close(bool lancarErro = false)
         {
             if (formulario == null || formulario.IsDisposed)
             {

@@ -251,7 +251,10 @@ namespace ACBrConfig
         /// <summary>The signed XML as it is about to be sent, so a copy exists whatever the answer.</summary>
         private void atualizaXMLEnvio(int IdNotaFiscal, string xml, NfSaidaDAO rmNfSaidaDAO, SqlTransaction Tran)
         {
-            using (var cmd = Comando(Tran, "UPDATE nf_saida SET xml_envio = @xml WHERE nf_saida_id = @id", "@xml", xml, "@id", IdNotaFiscal)) cmd.ExecuteNonQuery();
+            // the invoice's XMLs are kept in nf_saida_xml, one row per invoice
+            using (var cmd = Comando(Tran, "UPDATE nf_saida_xml SET xml_envio = @xml WHERE nf_saida_id = @id " +
+                " IF @@ROWCOUNT = 0 INSERT INTO nf_saida_xml (nf_saida_id, xml_envio, chavenfe, data_emissao, empresa_id) " +
+                " SELECT nf_saida_id, @xml, chavenfe, data_emissao, empresa_id FROM nf_saida WHERE nf_saida_id = @id", "@xml", xml, "@id", IdNotaFiscal)) cmd.ExecuteNonQuery();
         }
 
         private void AtualizaStatusNf(int IdNotaFiscal, NfSaidaDAO rmNfSaidaDAO, SqlTransaction Tran, int StatusSefaz)

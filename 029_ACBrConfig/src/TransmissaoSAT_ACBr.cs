@@ -115,7 +115,7 @@ namespace ACBrConfig
             XMLAutorizado = "";
             string xmlVenda;
             using (SqlConnection conn = new DB.ConexaoSql().Open())
-            using (var cmd = new SqlCommand("SELECT xml_retorno FROM nf_saida (NOLOCK) WHERE chavenfe = @chave", conn))
+            using (var cmd = new SqlCommand("SELECT X.xml_retorno FROM nf_saida NS (NOLOCK) INNER JOIN nf_saida_xml X (NOLOCK) ON (X.nf_saida_id = NS.nf_saida_id) WHERE NS.chavenfe = @chave", conn))
             {
                 cmd.Parameters.AddWithValue("@chave", UTEIS.UteisForms.SoNumeros(Chave));
                 xmlVenda = Convert.ToString(cmd.ExecuteScalar());
