@@ -215,11 +215,11 @@ namespace FORMS
 
         private static DAO.NfSaidaXmlDAO rmNfSaidaXmlDAO;
         private static DAO.NfSaidaXmlDAO rmNfSaidaXmlDAO2;
-        private static ConexaoSql conexaoSQLServer;        
+        private static DB.ConexaoSql conexaoSQLServer;        
         private static System.Data.SqlClient.SqlTransaction tran;
         private static System.Data.SqlClient.SqlConnection connServer;
 
-        private static ConexaoSql conexaoSQLLocal;
+        private static DB.ConexaoSql conexaoSQLLocal;
         private static System.Data.SqlClient.SqlTransaction tran_local;
         private static System.Data.SqlClient.SqlConnection connLocal;
         private System.Windows.Forms.Label label1;

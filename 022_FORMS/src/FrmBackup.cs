@@ -426,7 +426,7 @@ namespace FORMS
                 using (SqlConnection conn = new ConexaoSql().Open())
                 {
                     ConfigBackupLocalDAO objConfigBackupLocalDAO = new ConfigBackupLocalDAO(conn);
-                    List<ConfigBackupLocal> ListConfigBackupLocal = objConfigBackupLocalDAO.TodosRegistros(" WHERE config_backup_id = " + IdBackup);
+                    List<ConfigBackupLocal> ListConfigBackupLocal = new List<ConfigBackupLocal>(objConfigBackupLocalDAO.TodosRegistros(" WHERE config_backup_id = " + IdBackup));
                     // With no destination rows, the loop never runs, so not even the local backup
                     // is made.
                     foreach (var itemLocalBackup in ListConfigBackupLocal)

@@ -592,7 +592,7 @@ namespace FORMS
                         // The second database is backed up without verification or e-mail. A
                         // failure still shows its message box and marks the worker cancelled. It
                         // also overwrites backupRealizado and mensagemErroBackup.
-                        BackupDatabase(ConexaoSql.NomeBancoXML, CaminhoBackupLocal, Compressao);
+                        BackupDatabase(ConexaoSql.NomeBancoDados, CaminhoBackupLocal, Compressao);
                         ConfigRetaguarda.backpLocal = true;
                     }
                     else
@@ -604,7 +604,7 @@ namespace FORMS
                 using (SqlConnection cn = new ConexaoSql().Open())
                 {
                     ConfigBackupLocalDAO obj = new ConfigBackupLocalDAO(cn);
-                    List<ConfigBackupLocal> m_Backup = obj.TodosRegistros(" WHERE config_backup_id = " + IdBackup);
+                    List<ConfigBackupLocal> m_Backup = new List<ConfigBackupLocal>(obj.TodosRegistros(" WHERE config_backup_id = " + IdBackup));
 
                     foreach (ConfigBackupLocal item in m_Backup)
                     {
@@ -660,7 +660,7 @@ namespace FORMS
 
                             EnviarEmailMicrosoft(objEmailbackup2);
                         }
-                        BackupDatabase(ConexaoSql.NomeBancoXML, CaminhoBackupLocal, Compressao);
+                        BackupDatabase(ConexaoSql.NomeBancoDados, CaminhoBackupLocal, Compressao);
                         Mensagem = "Backup Concluído !";
                     }
                 }

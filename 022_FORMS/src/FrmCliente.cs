@@ -96,7 +96,7 @@ namespace FORMS
                 using (System.Data.SqlClient.SqlConnection con = DB.Open())
                 {
                     DAO.FormataGradeDAO dao = new DAO.FormataGradeDAO(con);
-                    List<POJOS.FormataGrade> lista = dao.TodosRegistros(nomeFormulario);
+                    List<POJOS.FormataGrade> lista = new List<POJOS.FormataGrade>(dao.TodosRegistros(nomeFormulario));
 
                     foreach (POJOS.FormataGrade pojoFormataGrade in lista)
                     {

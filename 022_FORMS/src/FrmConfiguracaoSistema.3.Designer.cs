@@ -75,7 +75,7 @@ namespace FORMS
                         // ctl_quantidade_maxima_item
                         // 
                         this.ctl_quantidade_maxima_item.CustomFormat = "0:0";
-                        this.ctl_quantidade_maxima_item.Format = MaskedNumberFormat.Real;
+                        this.ctl_quantidade_maxima_item.Format = global::MaskedNumber.MaskedNumberFormat.Real;
                         this.ctl_quantidade_maxima_item.Location = new System.Drawing.Point(198, 446);
                         this.ctl_quantidade_maxima_item.Name = "ctl_quantidade_maxima_item";
                         this.ctl_quantidade_maxima_item.Size = new System.Drawing.Size(75, 20);
@@ -86,7 +86,7 @@ namespace FORMS
                         // ctl_aviso_sangria
                         // 
                         this.ctl_aviso_sangria.CustomFormat = "0:0";
-                        this.ctl_aviso_sangria.Format = MaskedNumberFormat.Real;
+                        this.ctl_aviso_sangria.Format = global::MaskedNumber.MaskedNumberFormat.Real;
                         this.ctl_aviso_sangria.Location = new System.Drawing.Point(198, 423);
                         this.ctl_aviso_sangria.Name = "ctl_aviso_sangria";
                         this.ctl_aviso_sangria.Size = new System.Drawing.Size(75, 20);
@@ -97,7 +97,7 @@ namespace FORMS
                         // ctl_valor_venda_sem_cpf
                         // 
                         this.ctl_valor_venda_sem_cpf.CustomFormat = "0:0";
-                        this.ctl_valor_venda_sem_cpf.Format = MaskedNumberFormat.Real;
+                        this.ctl_valor_venda_sem_cpf.Format = global::MaskedNumber.MaskedNumberFormat.Real;
                         this.ctl_valor_venda_sem_cpf.Location = new System.Drawing.Point(198, 400);
                         this.ctl_valor_venda_sem_cpf.Name = "ctl_valor_venda_sem_cpf";
                         this.ctl_valor_venda_sem_cpf.Size = new System.Drawing.Size(75, 20);
@@ -108,7 +108,7 @@ namespace FORMS
                         // ctl_valor_maximo_venda_nfce
                         // 
                         this.ctl_valor_maximo_venda_nfce.CustomFormat = "0:0";
-                        this.ctl_valor_maximo_venda_nfce.Format = MaskedNumberFormat.Real;
+                        this.ctl_valor_maximo_venda_nfce.Format = global::MaskedNumber.MaskedNumberFormat.Real;
                         this.ctl_valor_maximo_venda_nfce.Location = new System.Drawing.Point(198, 376);
                         this.ctl_valor_maximo_venda_nfce.Name = "ctl_valor_maximo_venda_nfce";
                         this.ctl_valor_maximo_venda_nfce.Size = new System.Drawing.Size(75, 20);
@@ -194,7 +194,7 @@ namespace FORMS
                         // ctl_cte_aliquota_icms
                         // 
                         this.ctl_cte_aliquota_icms.CustomFormat = "0:0";
-                        this.ctl_cte_aliquota_icms.Format = MaskedNumberFormat.Real;
+                        this.ctl_cte_aliquota_icms.Format = global::MaskedNumber.MaskedNumberFormat.Real;
                         this.ctl_cte_aliquota_icms.Location = new System.Drawing.Point(85, 101);
                         this.ctl_cte_aliquota_icms.Name = "ctl_cte_aliquota_icms";
                         this.ctl_cte_aliquota_icms.Size = new System.Drawing.Size(45, 20);
@@ -735,7 +735,7 @@ namespace FORMS
                         // ctl_antecipacao_parcial_varejo
                         // 
                         this.ctl_antecipacao_parcial_varejo.CustomFormat = "0:0";
-                        this.ctl_antecipacao_parcial_varejo.Format = MaskedNumberFormat.Real;
+                        this.ctl_antecipacao_parcial_varejo.Format = global::MaskedNumber.MaskedNumberFormat.Real;
                         this.ctl_antecipacao_parcial_varejo.Location = new System.Drawing.Point(183, 50);
                         this.ctl_antecipacao_parcial_varejo.Name = "ctl_antecipacao_parcial_varejo";
                         this.ctl_antecipacao_parcial_varejo.Size = new System.Drawing.Size(55, 20);
@@ -755,7 +755,7 @@ namespace FORMS
                         // ctl_antecipacao_parcial_industria
                         // 
                         this.ctl_antecipacao_parcial_industria.CustomFormat = "0:0";
-                        this.ctl_antecipacao_parcial_industria.Format = MaskedNumberFormat.Real;
+                        this.ctl_antecipacao_parcial_industria.Format = global::MaskedNumber.MaskedNumberFormat.Real;
                         this.ctl_antecipacao_parcial_industria.Location = new System.Drawing.Point(183, 27);
                         this.ctl_antecipacao_parcial_industria.Name = "ctl_antecipacao_parcial_industria";
                         this.ctl_antecipacao_parcial_industria.Size = new System.Drawing.Size(55, 20);
@@ -888,7 +888,7 @@ namespace FORMS
                         // ctl_desconto_padrao_subtotal
                         // 
                         this.ctl_desconto_padrao_subtotal.CustomFormat = "0:0";
-                        this.ctl_desconto_padrao_subtotal.Format = MaskedNumberFormat.Porcentagem3;
+                        this.ctl_desconto_padrao_subtotal.Format = global::MaskedNumber.MaskedNumberFormat.Porcentagem3;
                         this.ctl_desconto_padrao_subtotal.Location = new System.Drawing.Point(215, 65);
                         this.ctl_desconto_padrao_subtotal.Name = "ctl_desconto_padrao_subtotal";
                         this.ctl_desconto_padrao_subtotal.Size = new System.Drawing.Size(65, 20);
@@ -919,7 +919,7 @@ namespace FORMS
                         // ctl_desconto_maximo_subtotal
                         // 
                         this.ctl_desconto_maximo_subtotal.CustomFormat = "0:0";
-                        this.ctl_desconto_maximo_subtotal.Format = MaskedNumberFormat.Porcentagem3;
+                        this.ctl_desconto_maximo_subtotal.Format = global::MaskedNumber.MaskedNumberFormat.Porcentagem3;
                         this.ctl_desconto_maximo_subtotal.Location = new System.Drawing.Point(215, 42);
                         this.ctl_desconto_maximo_subtotal.Name = "ctl_desconto_maximo_subtotal";
                         this.ctl_desconto_maximo_subtotal.Size = new System.Drawing.Size(65, 20);
@@ -990,7 +990,7 @@ namespace FORMS
                         // txtPrecoVenda5
                         // 
                         this.txtPrecoVenda5.CustomFormat = "0:0";
-                        this.txtPrecoVenda5.Format = MaskedNumberFormat.Porcentagem3;
+                        this.txtPrecoVenda5.Format = global::MaskedNumber.MaskedNumberFormat.Porcentagem3;
                         this.txtPrecoVenda5.Location = new System.Drawing.Point(335, 35);
                         this.txtPrecoVenda5.Name = "txtPrecoVenda5";
                         this.txtPrecoVenda5.Size = new System.Drawing.Size(90, 20);
@@ -1010,7 +1010,7 @@ namespace FORMS
                         // txtPrecoVenda4
                         // 
                         this.txtPrecoVenda4.CustomFormat = "0:0";
-                        this.txtPrecoVenda4.Format = MaskedNumberFormat.Porcentagem3;
+                        this.txtPrecoVenda4.Format = global::MaskedNumber.MaskedNumberFormat.Porcentagem3;
                         this.txtPrecoVenda4.Location = new System.Drawing.Point(230, 35);
                         this.txtPrecoVenda4.Name = "txtPrecoVenda4";
                         this.txtPrecoVenda4.Size = new System.Drawing.Size(90, 20);
@@ -1030,7 +1030,7 @@ namespace FORMS
                         // txtPrecoVenda3
                         // 
                         this.txtPrecoVenda3.CustomFormat = "0:0";
-                        this.txtPrecoVenda3.Format = MaskedNumberFormat.Porcentagem3;
+                        this.txtPrecoVenda3.Format = global::MaskedNumber.MaskedNumberFormat.Porcentagem3;
                         this.txtPrecoVenda3.Location = new System.Drawing.Point(120, 35);
                         this.txtPrecoVenda3.Name = "txtPrecoVenda3";
                         this.txtPrecoVenda3.Size = new System.Drawing.Size(90, 20);
@@ -1050,7 +1050,7 @@ namespace FORMS
                         // txtPrecoVenda2
                         // 
                         this.txtPrecoVenda2.CustomFormat = "0:0";
-                        this.txtPrecoVenda2.Format = MaskedNumberFormat.Porcentagem3;
+                        this.txtPrecoVenda2.Format = global::MaskedNumber.MaskedNumberFormat.Porcentagem3;
                         this.txtPrecoVenda2.Location = new System.Drawing.Point(17, 35);
                         this.txtPrecoVenda2.Name = "txtPrecoVenda2";
                         this.txtPrecoVenda2.Size = new System.Drawing.Size(90, 20);

@@ -189,7 +189,7 @@ namespace FORMS
 			label171.TabIndex = 1601;
 			label171.Text = "Segundos";
 			ctl_pix_timeout.CustomFormat = "0:0";
-			ctl_pix_timeout.Format = MaskedNumberFormat.Integer;
+			ctl_pix_timeout.Format = global::MaskedNumber.MaskedNumberFormat.Integer;
 			((Control)ctl_pix_timeout).Location = new System.Drawing.Point(207, 138);
 			((Control)ctl_pix_timeout).Name = "ctl_pix_timeout";
 			((Control)ctl_pix_timeout).Size = new System.Drawing.Size(55, 20);
@@ -776,7 +776,7 @@ namespace FORMS
 			txtLocalPagamento.Size = new System.Drawing.Size(255, 21);
 			txtLocalPagamento.TabIndex = 202;
 			txtTaxaJuros.CustomFormat = "0:0";
-			txtTaxaJuros.Format = MaskedNumberFormat.Money;
+			txtTaxaJuros.Format = global::MaskedNumber.MaskedNumberFormat.Money;
 			((Control)txtTaxaJuros).Location = new System.Drawing.Point(395, 30);
 			((Control)txtTaxaJuros).Name = "txtTaxaJuros";
 			((Control)txtTaxaJuros).Size = new System.Drawing.Size(53, 20);

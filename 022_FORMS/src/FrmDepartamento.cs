@@ -38,7 +38,7 @@ namespace FORMS
 
                 POJOS.Parametro pParametro = UTEIS.UteisForms.carregaParametro();
                 int totalMaximoRegistroPesquisa = pParametro.TotalMaximoRegistroPesquisa;
-                int pesquisaInstantanea = pParametro.PesquisaInstanea;
+                string pesquisaInstantanea = pParametro.PesquisaInstanea;
                 string rSelect = "";
                 DAO.FormataGradeDAO DAOGrade = new DAO.FormataGradeDAO(conexao);
                 rSelect = DAOGrade.RetornaSql(this.Name);
@@ -90,7 +90,7 @@ namespace FORMS
 
                     ArrayList arFormataGrade = new ArrayList();
 
-                    arFormataGrade = DAOGrade.TodosRegistros(FormName);
+                    arFormataGrade = new ArrayList(new System.Collections.Generic.List<POJOS.FormataGrade>(DAOGrade.TodosRegistros(FormName)));
 
                     foreach (POJOS.FormataGrade PFormataGrad in arFormataGrade)
                     {

@@ -102,7 +102,7 @@ namespace FORMS
                 ConexaoSql conexaoSql = new ConexaoSql();
                 using (SqlConnection conexao = conexaoSql.Open())
                 {
-                    List<FormataGrade> al_ExigenciaNfe = new FormataGradeDAO(conexao).TodosRegistros(nameTela);
+                    List<FormataGrade> al_ExigenciaNfe = new List<FormataGrade>(new FormataGradeDAO(conexao).TodosRegistros(nameTela));
 
                     foreach (FormataGrade pojo in al_ExigenciaNfe)
                     {

@@ -31,7 +31,7 @@ namespace FORMS
 
                 POJOS.Parametro parametro = UteisForms.carregaParametro();
                 int TotalMaximoRegistroPesquisa = parametro.TotalMaximoRegistroPesquisa;
-                bool PesquisaInstanea = parametro.PesquisaInstanea;
+                string PesquisaInstanea = parametro.PesquisaInstanea;
 
 
                 // The select list comes from the grid layout stored for this form's Name, so

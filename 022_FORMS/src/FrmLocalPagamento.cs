@@ -27,7 +27,7 @@ namespace FORMS
                 Parametro parametro = UteisForms.carregaParametro();
 
                 int totalMaximoRegistroPesquisa = parametro.TotalMaximoRegistroPesquisa;
-                int pesquisaInstanea = parametro.PesquisaInstanea;
+                string pesquisaInstanea = parametro.PesquisaInstanea;
 
                 string Sql = new FormataGradeDAO(con).RetornaSql(Name);
 
@@ -71,7 +71,7 @@ namespace FORMS
                 {
                     FormataGradeDAO formataGradeDAO = new FormataGradeDAO(con);
 
-                    ArrayList arrayColunasGrid = formataGradeDAO.TodosRegistros(operacao);
+                    ArrayList arrayColunasGrid = new ArrayList(new System.Collections.Generic.List<POJOS.FormataGrade>(formataGradeDAO.TodosRegistros(operacao)));
                     foreach (FormataGrade formataGrade in arrayColunasGrid)
                     {
                         formataColunaDataGrid = new FormataColunaDataGrid();

@@ -40,7 +40,7 @@ namespace FORMS
                 Parametro linhaParametro = UteisForms.carregaParametro();
 
                 int totalGrade = linhaParametro.TotalMaximoRegistroPesquisa;
-                int pesquisaInstantanea = linhaParametro.PesquisaInstanea;
+                string pesquisaInstantanea = linhaParametro.PesquisaInstanea;
 
                 // The select list is read from the stored grid format for this form's Name, so
                 // renaming the form changes which column set is used.

@@ -268,14 +268,14 @@ namespace FORMS
                             rm.data_ultima_alteracao = UteisForms.DataServidor();
                             rm.usuario_alteracao_id =  POJOS.ConfigRetaguarda.IdUsuario;
                             rm.plano_conta_id = int.Parse(txtCodigo.Text);
-                            liRetorno = prdao.AtualizarRegistro(rm);
+                            prdao.AtualizarRegistro(rm);
 
                             MessageBox.Show("Plano de Conta: " + rm.cod_conta+" - "+ txtDescricao.Text + " alterado com sucesso!");
                             sAltDelInc = "";
                         }
                         else
                         {
-                            liRetorno = prdao.InserirRegistro(rm);
+                            prdao.InserirRegistro(rm);
                             MessageBox.Show("Plano de Conta: " + rm.cod_conta+" - " + txtDescricao.Text + " incluído com sucesso!");
                             sAltDelInc = "";
                         }
@@ -480,7 +480,7 @@ namespace FORMS
                     using (SqlConnection con = bd.Open())
                     {
                         PlanoContaDAO prdao = new PlanoContaDAO(con);
-                        IList<POJOS.PlanoConta> lista = prdao.TodosRegistros(Filtrar);
+                        IList<POJOS.PlanoConta> lista = new List<POJOS.PlanoConta>(prdao.TodosRegistros(Filtrar));
 
                         foreach (POJOS.PlanoConta rm in lista)
                         {
@@ -693,7 +693,7 @@ namespace FORMS
                 using (SqlConnection con = bd.Open())
                 {
                     PlanoContaDAO prdao = new PlanoContaDAO(con);
-                    IList<POJOS.PlanoConta> lista = prdao.TodosRegistros(Filtrar);
+                    IList<POJOS.PlanoConta> lista = new List<POJOS.PlanoConta>(prdao.TodosRegistros(Filtrar));
 
                     foreach (POJOS.PlanoConta rm in lista)
                     {

@@ -151,7 +151,7 @@ namespace FORMS
             // 
             this.txtTotal.CustomFormat = "0:0";
             this.txtTotal.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtTotal.Format = MaskedNumberFormat.Decimal;
+            this.txtTotal.Format = global::MaskedNumber.MaskedNumberFormat.Decimal;
             this.txtTotal.Location = new System.Drawing.Point(666, 480);
             this.txtTotal.Name = "txtTotal";
             this.txtTotal.ReadOnly = true;
@@ -175,7 +175,7 @@ namespace FORMS
             // 
             this.txtTotalCaixaForma.CustomFormat = "0:0";
             this.txtTotalCaixaForma.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtTotalCaixaForma.Format = MaskedNumberFormat.Decimal;
+            this.txtTotalCaixaForma.Format = global::MaskedNumber.MaskedNumberFormat.Decimal;
             this.txtTotalCaixaForma.Location = new System.Drawing.Point(260, 481);
             this.txtTotalCaixaForma.Name = "txtTotalCaixaForma";
             this.txtTotalCaixaForma.ReadOnly = true;
@@ -414,7 +414,7 @@ namespace FORMS
             this.txtTotalCancelamento.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtTotalCancelamento.CustomFormat = "0:0";
             this.txtTotalCancelamento.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtTotalCancelamento.Format = MaskedNumberFormat.Decimal;
+            this.txtTotalCancelamento.Format = global::MaskedNumber.MaskedNumberFormat.Decimal;
             this.txtTotalCancelamento.Location = new System.Drawing.Point(683, 74);
             this.txtTotalCancelamento.Name = "txtTotalCancelamento";
             this.txtTotalCancelamento.ReadOnly = true;
@@ -614,7 +614,7 @@ namespace FORMS
             this.ctl_diferenca.CustomFormat = "0:0";
             this.ctl_diferenca.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ctl_diferenca.ForeColor = System.Drawing.Color.Red;
-            this.ctl_diferenca.Format = MaskedNumberFormat.Decimal;
+            this.ctl_diferenca.Format = global::MaskedNumber.MaskedNumberFormat.Decimal;
             this.ctl_diferenca.Location = new System.Drawing.Point(663, 268);
             this.ctl_diferenca.Name = "ctl_diferenca";
             this.ctl_diferenca.ReadOnly = true;
@@ -638,7 +638,7 @@ namespace FORMS
             // 
             this.ctl_total_conferido.CustomFormat = "0:0";
             this.ctl_total_conferido.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.ctl_total_conferido.Format = MaskedNumberFormat.Decimal;
+            this.ctl_total_conferido.Format = global::MaskedNumber.MaskedNumberFormat.Decimal;
             this.ctl_total_conferido.Location = new System.Drawing.Point(489, 268);
             this.ctl_total_conferido.Name = "ctl_total_conferido";
             this.ctl_total_conferido.ReadOnly = true;
@@ -652,7 +652,7 @@ namespace FORMS
             // 
             this.ctl_total_caixa.CustomFormat = "0:0";
             this.ctl_total_caixa.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.ctl_total_caixa.Format = MaskedNumberFormat.Decimal;
+            this.ctl_total_caixa.Format = global::MaskedNumber.MaskedNumberFormat.Decimal;
             this.ctl_total_caixa.Location = new System.Drawing.Point(244, 268);
             this.ctl_total_caixa.Name = "ctl_total_caixa";
             this.ctl_total_caixa.ReadOnly = true;

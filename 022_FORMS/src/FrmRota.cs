@@ -30,7 +30,7 @@ namespace FORMS
                 UteisForms uteisForms = new UteisForms(vConexao);
                 Parametro parametro = UteisForms.carregaParametro();
                 int vtotmax = parametro.TotalMaximoRegistroPesquisa;
-                int vPesquisaInstanea = parametro.PesquisaInstanea;
+                string vPesquisaInstanea = parametro.PesquisaInstanea;
 
                 FormataGradeDAO formataGradeDAO = new FormataGradeDAO(vConexao);
 

@@ -753,7 +753,7 @@ namespace FORMS
                 {
 
                     //Todos os produtos
-                    foreach (var _rmProduto in new ProdutoDAO(conn).TodosRegistros(" WHERE P.inativo = 'N' ORDER BY P.produto_id "))
+                    foreach (POJOS.Produto _rmProduto in new ProdutoDAO(conn).TodosRegistros(" WHERE P.inativo = 'N' ORDER BY P.produto_id "))
                     {
                         //Buscar primeiro na nota de entrada
                         ProdutoCusto _rmNfEntrada = new ProdutoCusto();
@@ -785,7 +785,7 @@ namespace FORMS
                 {
 
                     //Todos os produtos
-                    foreach (var _rmProduto in new ProdutoDAO(conn).TodosRegistros(" WHERE P.inativo = 'N' ORDER BY P.produto_id "))
+                    foreach (POJOS.Produto _rmProduto in new ProdutoDAO(conn).TodosRegistros(" WHERE P.inativo = 'N' ORDER BY P.produto_id "))
                     {
                         //Buscar na nota de Saída
                         ProdutoCusto _rmNfVenda = new ProdutoCusto();
@@ -822,7 +822,7 @@ namespace FORMS
                 {
                     
                     //Todos os produtos
-                    foreach (var _rmProduto in new ProdutoDAO(conn).TodosRegistros(" WHERE P.inativo = 'N' ORDER BY P.produto_id "))
+                    foreach (POJOS.Produto _rmProduto in new ProdutoDAO(conn).TodosRegistros(" WHERE P.inativo = 'N' ORDER BY P.produto_id "))
                     {
                        
                         cont++;

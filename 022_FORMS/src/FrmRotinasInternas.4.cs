@@ -123,7 +123,7 @@ namespace FORMS
                     // end up partial.
                     _DAO.ApagaTodosRegistrosEAN();
 
-                    List<Produto> _Lista = _DAO.TodosRegistros_LocalDB(string.Empty, "0");
+                    List<Produto> _Lista = new List<Produto>(_DAO.TodosRegistros_LocalDB(string.Empty, "0"));
 
                     foreach (var item in _Lista)
                     {

@@ -692,7 +692,7 @@ namespace FORMS
                         return false;
                     }
 
-                    foreach (POJOS.NfSaidaItens rowItens in new NfSaidaItensDAO(conn_work).TodosRegistros(idNota))
+                    foreach (POJOS.NfSaidaItens rowItens in new NfSaidaItensDAO(conn_work).TodosRegistros(idNota, null))
                     {
                         if (rowItens.consolida_estoque == "S")
                         {

@@ -64,7 +64,7 @@ namespace FORMS
                     // NOLOCK reads without shared locks, so products being changed while this runs
                     // may be read in an uncommitted state.
                     string strSQL = " SELECT produto_id , ean_principal   FROM produto (NOLOCK) ORDER BY produto_id ";
-                    List<POJOS.Produto> lstProdutos = businessProduto.ProdutosCadastrados(strSQL);
+                    List<POJOS.Produto> lstProdutos = new List<POJOS.Produto>(businessProduto.ProdutosCadastrados(strSQL));
 
                     foreach (POJOS.Produto i in lstProdutos)
                     {

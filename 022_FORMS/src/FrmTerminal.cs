@@ -33,7 +33,7 @@ namespace FORMS
                 // ConfiguracaoSistema for the limit.
                 int maximoRegistros = pp.TotalMaximoRegistroPesquisa;
 
-                int pesquisaInstantanea = pp.PesquisaInstanea;
+                string pesquisaInstantanea = pp.PesquisaInstanea;
 
                 string colunas = new FormataGradeDAO(conSql).RetornaSql(this.Name);
 

@@ -41,3 +41,7 @@ namespace ESTOQUE.Utilitarios.Lotes { }
 namespace ESTOQUE.gtin { }
 namespace ESTOQUE.OBJ { }
 namespace ESTOQUE.Relatorios { }
+namespace FORMS.FormsUtil { }
+namespace FORMS.Procedimentos { }
+namespace FORMSPADRAO.Config.DFe { }
+namespace ERP { }

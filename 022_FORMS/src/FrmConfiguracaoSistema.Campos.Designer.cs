@@ -1,0 +1,141 @@
+// Field declarations of FrmConfiguracaoSistema: the controls its InitializeComponent parts create (FrmConfiguracaoSistema.Designer.cs, .2-.6), declared here with the types those parts give them.
+using System.Windows.Forms;
+
+namespace FORMS
+{
+    partial class FrmConfiguracaoSistema
+    {
+        private System.ComponentModel.IContainer components = null;
+        private ACBrLib.NFe.ACBrNFe ACBrNFe;
+        protected override void Dispose(bool disposing) { if (disposing && (components != null)) components.Dispose(); base.Dispose(disposing); }
+        private Button btnSalvar, btnSair, btnConversorTxt, button1, btnObterCertificados, button10,
+            button11, btnAplicarTipoPreco, btnCriarMesa, btnAplicar, button3, btnSelecionarImagem,
+            button4, button2, button9, button8, button7, button6,
+            button5, button21;
+        private OpenFileDialog openFileDialog1;
+        private TabPage tabProjetoFENRETEC, tabPageCresceVendas, tabPageFENRETEC, tabPageMercaFacil, tabPageMixFiscal, tabPageNorth,
+            tabPagePixGateway, tabPageScannTech, tabColetores, tabNotificacao, tabModulos, tabRecebimento,
+            tabNotaServico, tabConcentradores, tabNotaFiscalSaida, tabNfe, tabNfce, tabCte,
+            tabAcbr, tabPage3, tabPage5, tbpNFeWebservice, tabNotaEntrada, tabVendas,
+            TabPDVGeral, TabPDVConfig, tabPage4, tabPage2, tabProdutos, tabRestaurante,
+            tabFiscal, tabPage1, tabSpedFiscal, tabPisCofins, tabPage6, tabGeral,
+            tabBoleto, tabPlanoContas, tabFarmacia, tabSNGPC, tabFarmaciaPopular, tabCartaoFidelidade,
+            tabMobile, tabGerencial;
+        private TabControl tabControlIntegracoes, tabControl2, tabControl4, tabPDV, tabControl1, tbConfig,
+            tabControl3;
+        private GroupBox groupBox71, groupBox66, groupBox70, groupBox67, groupBox75, groupBox68,
+            groupBox49, groupBox31, groupBox25, groupBox23, groupBox32, groupBox21,
+            groupBox22, gbEnergia, gbAgua, gbNotaTelecomunicacao, groupBox63, groupBox51,
+            groupBox40, groupBox38, groupBox37, groupBox3, groupBox69, groupBox65,
+            groupBox64, groupBox53, gbContigencia, groupBox7, groupBox20, groupBox16,
+            groupBox26, groupBox14, groupBox13, groupBox57, groupBox59, groupBox42,
+            groupBox34, groupBox8, groupBox41, groupBox27, groupBox47, groupBox18,
+            gbCliente, groupBox17, groupBox11, groupBox9, groupBox24, groupBox15,
+            groupBox73, groupBox72, groupBox10, groupBox74, groupBox61, groupBox54,
+            groupBox2, gbEstoque, groupBox5, groupBox4, gbPizzaGrande, gbPizzaMedia,
+            gbPizzaPequena, gbCriarMesas, groupBox52, groupBox48, groupBox6, gbImpostoFederal,
+            gbDebitos, gbCréditos, groupBox1, gbContasSped, groupBox29, groupBox62,
+            groupBox60, groupBox50, groupBox36, gbRomaneio, groupBox30, groupBox28,
+            gbLinguagem, groupBox19, groupBox12, groupBox45, groupBox44, groupBox39,
+            groupBox33, groupBox35, groupBox43, groupBox46, groupBox58, groupBox56,
+            groupBox55, groupBox76;
+        private TextBox ctl_urlBase_cresceVendas, ctl_email_cresceVendas, ctl_token_cresceVendas, ctl_id_cliente_fenretec, ctl_token_cliente_fenretec, ctl_url_mercafacil_pdv,
+            ctl_token_integracao_pdv_mercafacil, ctl_secret_key_mercafacil, ctl_token_mercafacil, ctl_url_base_mix_fiscal, ctl_token_mix_fiscal, ctl_url_delivery_north,
+            ctl_pix_chave, ctl_pix_tokenbasic, ctl_pix_token, ctl_caminho_integrador_scanntech, ctl_scantech_codigo_local, ctl_scantech_codigo_empresa,
+            ctl_scantech_url4, ctl_scantech_url3, ctl_scantech_url2, ctl_scantech_url1, ctl_scantech_intervalo_tempo, ctl_scantech_timeout,
+            ctl_scantech_senha, ctl_scantech_login, ctl_terminal_elgin, ctl_terminal_gertec, ctl_caminho_balanca_micheletti_txt, ctl_caminho_balanca_ramuza_txt,
+            ctl_caminho_balanca_toledo_txt, ctl_caminho_balanca_txt, ctl_produto_id_energia, ctl_nome_produto_energia, ctl_ean_energia, ctl_produto_id_agua,
+            ctl_nome_produto_agua, ctl_ean_agua, ctl_produto_id_telecominicacao, ctl_nome_produto_telecomunicacao, ctl_ean_telecomunicacao, ctl_terminal_concentrador_comandas,
+            txtTempoConsultaConcentradorComandas, ctl_terminal_gerenciador_backup, ctl_terminal_agendador_tarefas, ctl_terminal_pdv, ctl_tempoconsultaconcentradorpdv, ctl_nome_terminal_buscaxml,
+            ctl_tempo_buscaxml, ctl_nome_terminal_concentrador, txtTempoConsultaConcentrador, ctl_cfop_entrada_producao, ctl_cfop_baixa_insumos, txtDhCont,
+            txtXjust, ctl_quantidade_via_nota_entrega, ctl_aviso_contingencia, ctl_prazo_parcelas_nfce, ctl_qtde_notas_carga_rapida, ctl_qtde_dias_carga_produtos_alterados,
+            ctl_tempo_carga_produto, ctl_caminho_balanco, ctl_caminho_server_xml, txtCaminhoExportacaoXml, txtInutilizacao, txtMotivo,
+            ctl_cte_cst, ctl_rntrc, ctl_versao_cte, txtDadosPFX, txtCertNumero, txtCertPassword,
+            txtCertPath, ctl_tempo_download_manifestacao, ctl_caminho_txt_pre_venda, txtQuantidadeDiasAtraso, txtPrevisaoEntrega, ctl_calcular_custo_medio_com_base_ultimas_compras,
+            ctl_caradapio_id_grande, ctl_nome_cardapio_grande, ctl_ean_grande, ctl_caradapio_id_media, ctl_nome_cardapio_media, ctl_ean_media,
+            ctl_caradapio_id_pequena, ctl_nome_cardapio_pequena, ctl_ean_pequena, ctl_quantidade_mesas, ctl_codigo_receita_sped_fiscal, ctl_versao_sped_fiscal,
+            ctl_codigo_receita_registro_M605, ctl_codigo_receita_registro_M205, ctl_versao_sped_pis_cofins, ctl_caminhotabelassped, ctl_imagem_fundo, txtIpServidorTef,
+            txtIdLoja, txtRegistroPesqPadrao, txtSenhaEmail, txtUsuarioEmail, txtPortaEmail, txtServidorEmail,
+            txtResolucaoRetaguarda, txtResolucaoFrente, txtEmail_Transmissor, txtSenhaTransmissor, txtCPF_Transmissor, ctl_usuario_farmacia_popular,
+            ctl_senha_farmacia_popular, ctl_cartao_fidelidade_quantidade_minima_pontos_resgate, ctl_qte_funcionarios;
+        private Label label178, label175, label176, label48, label47, label172,
+            label174, label165, label164, lbl_token_mix_fiscal, lbl_url_base_mix_fiscal, label173,
+            label171, label170, label169, label168, label167, label166,
+            label134, label130, label129, label128, label127, label126,
+            label125, label124, label123, label122, label121, label119,
+            label120, label56, label55, label54, label53, label52,
+            label51, label15, label64, label65, label66, label61,
+            label62, label63, label58, label59, label60, label79,
+            label80, label158, label137, label94, label87, label88,
+            label89, label86, label83, label84, label85, label9,
+            label10, label162, label163, label161, label160, label113,
+            label114, lbl_tpEmis, label159, label155, label153, label133,
+            label131, label81, label78, label57, label39, label37,
+            label36, label102, label101, label96, label95, label146,
+            label147, label148, label103, label107, label108, label140,
+            label143, label144, label145, label149, label150, label151,
+            label152, label97, label98, label82, label154, label77,
+            label20, label19, label18, label17, label16, label118,
+            label31, label21, label157, label156, label34, label33,
+            label35, label32, label112, label67, label68, label69,
+            label70, label71, label72, label73, label74, label75,
+            label132, label117, label11, label14, label13, label12,
+            label8, label7, label5, label6, label3, label4,
+            label2, label1, label91, label41, label38, label50,
+            label49, label46, label45, lbl_ind_apro_cred_pis_cofins, lbl_cod_inc_trib_pis_cofins, label44,
+            label43, label42, lblServidorTef, label29, label30, label135,
+            label40, label27, label28, label26, label25, label24,
+            label23, label90, label92, label93, label76, lbl_tipo_documento_id,
+            lbl_departamento_id, lbl_centro_receita_id, lbl_plano_conta_id, label104, label100, label99,
+            label105, label106, label111, label110, label109, label116,
+            label115, label141, label142, label139, label138, label136;
+        private MaskedNumber.MaskedNumber ctl_pix_timeout, txtTaxaJuros, ctl_quantidade_maxima_item, ctl_aviso_sangria, ctl_valor_venda_sem_cpf, ctl_valor_maximo_venda_nfce,
+            ctl_cte_aliquota_icms, ctl_antecipacao_parcial_varejo, ctl_antecipacao_parcial_industria, ctl_desconto_padrao_subtotal, ctl_desconto_maximo_subtotal, txtPrecoVenda5,
+            txtPrecoVenda4, txtPrecoVenda3, txtPrecoVenda2, ctl_taxa_servico, ctl_aliquota_icms_interna, ctl_reducao_base_calculo_icms,
+            txtAliqSimplesNacional, txtAliquotaInterEstadual, txtUfDestino, txtUfOrigem, txtSimplesNacional, txtContribuicaoSocial,
+            txtIr, txtCofinsDebito, txtPisDebito, txtCofinsCredito, txtPisCredito, txtDespesaOperacional,
+            ctl_cartao_fidelidade_valor_compra, ctl_cartao_fidelidade_valor_ponto, ctl_saldo_inicial_conta_corrente, ctl_tamanho_loja_m2, ctl_curva_abc_c, ctl_curva_abc_b,
+            ctl_curva_abc_a;
+        private ComboBox ctl_pix_integradora, txtLocalPagamento, ctl_natureza_operacao_entrada_producao, ctl_natureza_operacao_baixa_insumos, ctl_tpEmis, cmbXmlSign,
+            cmbHttp, cmbCrypt, ctl_forma_pagamento_id, ctl_modelo_pre_venda_orcamento, ctl_tipo_impressao_orcamento, txtLocalEstoqueOrcamento,
+            txtLocalEstoquePreVenda, txtLocalEstoqueSaida, txtLocalEstoqueEntrada, ctl_contas_sped_inventario_id, ctl_ind_reg_cum_pis_cofins, ctl_cod_tipo_cont_pis_cofins,
+            ctl_ind_apro_cred_pis_cofins, ctl_cod_inc_trib_pis_cofins, ctl_codigo_natureza_sintegra, ctl_codigo_estrutura_sintegra, ctl_provedor_oledb_excel, ctl_modelo_etiqueta,
+            ctl_impressora_gondola, ctl_local_pagamento_id_boleto, ctl_conta_bancaria_id_boleto, ctl_conta_bancaria_conferenciacaixa, ctl_centro_receita_conferenciacaixa, ctl_plano_conta_conferenciacaixa,
+            ctl_plano_contas_cmv, ctl_tipo_documento_id, ctl_departamento_id, ctl_centro_receita_id, ctl_plano_conta_id;
+        private CheckBox ctl_carregar_integrador_scanntech, ctl_notificacao_produto_validade, ctl_aniversariantes_dia, ctl_produto_estoque_minimo, ctl_cheque_emitidos_vencidas_vencer, ctl_cheque_recebidos_vencidas_vencer,
+            ctl_conta_pagar_vencidas_vencer, ctl_conta_receber_vencidas_vencer, ctl_cadastro_cliente_app, ctl_cte, ctl_cubagem, ctl_restaurante,
+            ctl_supermercado, ctl_farmacia, ctl_gerar_conta_filha_com_data_vecimento_original, ctl_carga_smpartphone_conta_receber_todas_empresas, ctl_baixa_cheque_recebidos_1_1, txtReceberConta,
+            txtPagarConta, ctl_carregar_concentrador_comandas, ctl_carregar_gerenciador_backup, ctl_carregar_agendador_tarefas, ctl_carregar_concentrador_pdv, ctl_carregar_busca_xml,
+            ctl_carregar_concentrador_nfe, ctl_embutir_icms_transferencia, ctl_imprimir_natureza_venda_consumidor, ctl_imprimir_espelho_nf_saida, ctl_mudar_regime_devolucao_nota, ctl_imprimir_saldo_comprovante_debito,
+            ctl_imprimir_comprovante_debito_segunda_via, ctl_mostrar_debito_cliente_todas_emrpesas, ctl_controle_entregas, ctl_balanca_ler_produto_id, ctl_ativar_log, ctl_preco_promocao_direto,
+            ctl_informar_nome_arquiva_venda, ctl_conferencia_peso, ctl_escolher_impressora_comprovante_debito, ctl_teclado_smak, ctl_lancar_conta_corrente_fechamento_venda, ctl_tela_caixa_livre,
+            ctl_cartao_desconto_todos_clientes, ctl_imprimir_recebimento_fechamento, ctl_imprimir_sangrias_fechamento, ctl_bloquear_desconto_venda_prazo, ctl_imprimir_pre_venda_modelo_01, ctl_permitir_adicionar_itens_pre_venda,
+            ctl_importar_pre_venda_fechada, ctl_alterar_preco_venda_nfce, ctl_informar_vendedor, ctl_cartao_desconto, ctl_perguntar_impressao_pre_venda, ctl_imprimir_segunda_via_pre_venda,
+            ctl_imprimir_comprovante_debito, ctl_carga_completa_programada, ctl_preco_venda_quatro_casas_decimais, ctl_autorizar_venda_produto_negativo, ctl_verificar_estoque_venda_nfce, ctl_promocao_combo,
+            ctl_venda_parcelada, ctl_tecla_enter_forma_pagamento, ctl_pesquisar_produto_venda_nfce, ctl_digitar_qtde_venda_nfce, ctl_gera_dados_cartao, txtGeraLogVenda,
+            txtExibeValoresFechamentoTurno, txtExibeValoresFechamentoCaixa, ctl_envia_nfe_componente_acbr, ctl_envia_nfce_componente_acbr, ctl_manifestacao_nota_acbr, ckbAjustarAut_NFe,
+            ctl_bloquear_cst_cfop_nf_entrada, ctl_fixar_margem_padrao, ctl_partes_boi_calculo_pv, ctl_alterar_fornecedor_produto, ctl_nf_entrada_permitir_margem_difente, ctl_nf_entrada_alterar_preco_venda,
+            ctl_nf_entrada_exibir_pis_cofins, ctl_nf_entrada_exibir_custos, ctl_nf_entrada_exibir_margens, ctl_cubagem_automatica, ctl_bloquear_edicao_cliente, txtPermitirVendaAcimaDescontoMaximoItem,
+            txtPermiteAlterarPrecoVenda, txtPermitirVendaAbaixoPrecoMinimo, ctl_verificar_permissao_limite_ultrapassado, ctl_verificar_limite_lanc_item, txtVerificarLimite, ctl_solicitar_senha_vendedor,
+            ctl_permitir_trocar_forma_pagamento, ctl_imprimir_fantasia_cabecalho, ctl_imprimir_pre_venda_fechar, ctl_imprimir_localizacao, ctl_fixar_vendedor, ctl_imprimir_ean_bobina,
+            ctl_fixar_cliente, ctl_transferencias_pdv, ctl_orcamento_mostrar_todas_empresas, txtProdutoSemEstoque, ctl_fechar_pre_venda_data_anterior, ctl_escolher_modelo_nfe_devolucao_pdv,
+            ctl_modo_venda_rapido, ctl_gera_nota_interno, ctl_vincular_forma_pagamento_tipo_venda, ctl_pre_venda_mostrar_todas_empresas, ctl_verifica_estoque_pre_venda_aberta, ctl_pdv_mostrar_produtos_sem_estoque,
+            txtProdutoSemEstoquePreVenda, ctl_calcular_custo_medio_ponderado, ctl_consultar_base_north, ctl_calcular_preco_venda_com_base_custo_medio, ctl_unificar_precos_todas_lojas, ctl_calc_pv_nao_aproveitar_cred_piscofins_icms,
+            ctl_separar_promocao_semanal, ctl_mostrar_local_estoque_empresas, ctl_gerar_ean_automatico, ctl_permite_nome_produto_duplicado, ctl_tabela_ean, ctl_carga_produto_automatica,
+            ctl_validade_produto, ctl_estoquegrade, ctl_bloquear_campo_quantidade, ctl_informar_lugar, ctl_quantidade_pessoas, ctl_imprime_conta_fechamento,
+            ctl_painel_comanda_mostrar_produtos_com_impressora, ctl_guia, ctl_garcon, ctl_touch_screen, ctl_registro_1600_manual, ctl_exibir_fantasia_login,
+            ctl_exibir_todas_empresas_login, ctl_imprime_via_estabelecimento_tef, txtTaxaServico, txtSaque, ctl_usar_caracter_coringa_pesquisa, ctl_mostrar_todos_registros_cadastropadrao,
+            ctl_pesquisa_instantanea, ctl_certificado_tls, ctl_certificado_ssl, ctl_gera_boleto_nfce, ctl_gera_boleto_nota_saida, ctl_alterar_valor_conferenciacaixa,
+            ctl_dre_despesas_origem_cp, ctl_exibir_impostos_dre, ctl_cartao_fidelidade_habilitar, ctl_vendedor_grupo_produtos, ctl_ativar_conta_corrente_mobile, ctl_preco_minimo_igual_preco_custo;
+        private RadioButton ctl_micheletti, ctl_toledo, ctl_filizola, ctl_ramuza, ctl_vIPIDevol, ctl_vIPI,
+            ctl_sincrono, ctl_assincrono, ctl_tipo_desconto_forma_pagamento, ctl_tipo_desconto_produto, ctl_tipo_desconto_subtotal, ctl_tipo_pagamento_comissao_recebimento,
+            ctl_tipo_pagamento_comissao_venda, ctl_tipo_comissao_forma_pagamento, ctl_tipo_comissao_grupo, ctl_tipo_comissao_vendedor, ctl_tipo_comissao_produto, ctl_margem_por_produto,
+            ctl_margem_por_categoria, ctl_margem_por_subgrupo, ctl_margem_por_grupo, txtTipoMargemLucro2, txtTipoMargemLucro1, txtSimples,
+            txtLucroReal, txtLucroPressumido, ctl_rota_romaneio, ctl_rota_cliente, ctl_ZPL, ctl_EZPL,
+            ctl_pplb, ctl_ppla, ctl_homologacao_farmacia_popular, ctl_producao_farmacia_popular, ctl_tipo_cartao_fidelidade_acima, ctl_tipo_cartao_fidelidade_acada;
+        private RichTextBox ctl_carta_cobranca, txtObservacaoRecebimento, ctl_info_complementar_nfe, ctl_texto_rodape_orcamento, ctl_texto_reducao_base_calculo_icms;
+        private DataGridView gridCertificados;
+        private NumericUpDown nudIntervalos_NFe, nudTentativas_NFe, nudAguardar_NFe, nudTimeOut_NFe;
+        private ToolTip toolTip1;
+    }
+}
