@@ -592,7 +592,7 @@ CREATE TABLE conta_movimentacao (
 );
 CREATE TABLE conta_pagar_receber (
   conta_pagar_receber_id int IDENTITY(1,1) NOT NULL,
-  tipo varchar(1),
+  tipo varchar(3),
   pessoa_id int,
   plano_conta_id int,
   centro_receita_id int,

@@ -1417,7 +1417,8 @@ namespace UTEIS
         {
             foreach (Control c in controle.Controls)
             {
-                if (c is TextBoxBase) c.Text = c.GetType().Name == "MaskedNumber" ? "0" : "";
+                // the key box of the record being loaded carries Tag "0" and keeps its value
+                if (c is TextBoxBase) { if (!Equals(c.Tag, "0")) c.Text = c.GetType().Name == "MaskedNumber" ? "0" : ""; }
                 else if (c is ComboBox) ((ComboBox)c).SelectedIndex = -1;
                 else if (c is CheckBox) ((CheckBox)c).Checked = false;
                 else if (c is RadioButton) ((RadioButton)c).Checked = false;

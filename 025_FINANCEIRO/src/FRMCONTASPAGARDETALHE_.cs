@@ -567,8 +567,8 @@ namespace FINANCEIRO
             // This comes after TravaDestravaCampos, so the document value stays disabled even on a
             // new entry.
             ctl_valor_documento.Enabled = false;
-            ctl_data_emissao.Text = UteisForms.DataServidor().ToString();
-            ctl_data_vencimento.Text = UteisForms.DataServidor().ToString();
+            ctl_data_emissao.Value = UteisForms.DataServidor();
+            ctl_data_vencimento.Value = UteisForms.DataServidor();
 
         }
 
@@ -773,7 +773,7 @@ namespace FINANCEIRO
                 ContaPagarReceberPojo.empresa_id = UteisEmpresa.IdEmpresa;
                 ContaPagarReceberPojo.sincronizado = "S";
 
-                DAO.ContaPagarReceberRateio contaPagarReceberRateioDAO = new DAO.ContaPagarReceberRateio();
+                POJOS.ContaPagarReceberRateio contaPagarReceberRateioDAO = new POJOS.ContaPagarReceberRateio();
 
                 // -1 is the centre-of-cost id used when the combo is empty. The whole amount goes
                 // to one centre at 100 percent.

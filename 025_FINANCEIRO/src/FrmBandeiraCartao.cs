@@ -30,7 +30,7 @@ namespace FINANCEIRO
                 UteisForms formpadrao = new UteisForms(ConexaoAberta);
                 Parametro _param = UteisForms.carregaParametro();
                 int TotalPesquisa = _param.TotalMaximoRegistroPesquisa;
-                Boolean PesquisaInstanea = _param.PesquisaInstanea;
+                string PesquisaInstanea = _param.PesquisaInstanea;
                 // Columns come from the grid layout stored under this form's name, so renaming the
                 // form changes which layout is used.
                 String StringColum = new FormataGradeDAO(ConexaoAberta).RetornaSql(this.Name);

@@ -25,7 +25,7 @@ namespace FINANCEIRO
                 UteisForms u = new UteisForms(conn); 
                 Parametro param = UteisForms.carregaParametro();
                 int p = param.TotalMaximoRegistroPesquisa;
-                bool pi = param.PesquisaInstanea;
+                string pi = param.PesquisaInstanea;
 
                 FormataGradeDAO objFormataGradeDAO = new FormataGradeDAO(conn);
                 string campos = objFormataGradeDAO.RetornaSql(this.Name);

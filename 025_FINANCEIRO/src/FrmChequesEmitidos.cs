@@ -33,7 +33,7 @@ namespace FINANCEIRO
                 Parametro parametro = UteisForms.carregaParametro();
 
                 int totMaximo =  parametro.TotalMaximoRegistroPesquisa;
-                bool Instantaneo = parametro.PesquisaInstanea;
+                string Instantaneo = parametro.PesquisaInstanea;
 
                 FormataGradeDAO dao = new FormataGradeDAO(conn);
                 string Colunas = dao.RetornaSql(this.Name);

@@ -440,8 +440,8 @@ namespace FINANCEIRO
       this.ctl_pessoa_id.Focus();
       this.carregaChequeAberto(-1);
       this.TravaDestravaCampos();
-      this.ctl_data_emissao.Text = UteisForms.DataServidor().ToString();
-      this.ctl_data_vencimento.Text = UteisForms.DataServidor().ToString();
+      this.ctl_data_emissao.Value = UteisForms.DataServidor();
+      this.ctl_data_vencimento.Value = UteisForms.DataServidor();
     }
 
     /// <summary>
@@ -807,8 +807,8 @@ namespace FINANCEIRO
           ((Control) this.ctl_valor_nota).Text = pagarReceber.valor_nota.ToString();
           this.ctl_plano_conta_id.SelectedValue = (object) pagarReceber.plano_conta_id;
           this.ctl_numero_documento.Text = pagarReceber.numero_documento;
-          this.ctl_data_emissao.Text = pagarReceber.data_emissao.ToString();
-          this.ctl_data_vencimento.Text = pagarReceber.data_vencimento.ToString();
+          this.ctl_data_emissao.Value = pagarReceber.data_emissao ?? DateTime.Now;
+          this.ctl_data_vencimento.Value = pagarReceber.data_vencimento ?? DateTime.Now;
           ((Control) this.ctl_valor_documento).Text = pagarReceber.valor_documento.ToString();
           ((Control) this.ctl_valor).Text = this.ctl_valor.ToString();
           // The loaded due date and value are kept so an update can send the original values with

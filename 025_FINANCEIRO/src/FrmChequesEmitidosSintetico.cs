@@ -59,8 +59,8 @@ namespace FINANCEIRO
             lblPessoa.Text = "";
             // The server date is used instead of the client clock, so both bounds start on the
             // database's current day.
-            ctl_data_inicial.Text = UteisForms.DataServidor().ToString();
-            ctl_data_final.Text = UteisForms.DataServidor().ToString();
+            ctl_data_inicial.Value = UteisForms.DataServidor();
+            ctl_data_final.Value = UteisForms.DataServidor();
             
 
             carregaCombo();

@@ -33,7 +33,7 @@ namespace FINANCEIRO
                 UteisForms uteisForm = new UteisForms(objConn);
                 Parametro objParametro = UteisForms.carregaParametro();
                 long TotalMaximoRegistroPesquisa = objParametro.TotalMaximoRegistroPesquisa;
-                char pesquisaInstanea = objParametro.PesquisaInstanea;
+                string pesquisaInstanea = objParametro.PesquisaInstanea;
 
                 string sqlGrade = new FormataGradeDAO(objConn).RetornaSql(this.Name);
 

@@ -25,8 +25,8 @@ namespace FINANCEIRO
         private void FrmChequesRecebidosAnalitico_Load(object sender, EventArgs e)
         {
             lblPessoa.Text = "";
-            ctl_data_inicial.Text = UteisForms.DataServidor().ToString();
-            ctl_data_final.Text = UteisForms.DataServidor().ToString();
+            ctl_data_inicial.Value = UteisForms.DataServidor();
+            ctl_data_final.Value = UteisForms.DataServidor();
             carregaCombo();
 
         }

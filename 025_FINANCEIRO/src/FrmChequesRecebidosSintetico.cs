@@ -84,8 +84,8 @@ namespace FINANCEIRO
 		{
 			lblPessoa.Text = "";
 			// Both range ends start at the server date rather than the local clock.
-			ctl_data_inicial.Text = UteisForms.DataServidor().ToString();
-			ctl_data_final.Text = UteisForms.DataServidor().ToString();
+			ctl_data_inicial.Value = UteisForms.DataServidor();
+			ctl_data_final.Value = UteisForms.DataServidor();
 			carregaCombo();
 		}
 
@@ -397,7 +397,7 @@ namespace FINANCEIRO
 			};
 			list.Add(item);
 			string consulta = " SELECT pessoa_id , nome_pessoa, razao_social FROM pessoa (NOLOCK)   WHERE tipo_emitente = 'S' ";
-			FrmPesquisaPadrao frmPesquisaPadrao = new FrmPesquisaPadrao("FrmChequesRecebidosSintetico", "detalhe", hashtable, ctl_emitente_id.Text, "Nome", "pessoa", list, consulta, "Nome", "nome_pessoa", 0, "R", "", blProcuraComEnter: true);
+			FrmPesquisaPadrao frmPesquisaPadrao = new FrmPesquisaPadrao("FrmChequesRecebidosSintetico", "detalhe", hashtable, ctl_emitente_id.Text, "Nome", "pessoa", list, consulta, "Nome", "nome_pessoa", 0, "R", "", _RetonarCodigoPublico: true);
 			frmPesquisaPadrao.ShowDialog();
 			// After the search dialog closes, the code it left in
 			// ConfiguracaoSistema.CodigoSelecionado is copied in, which fires TextChanged and
@@ -411,7 +411,7 @@ namespace FINANCEIRO
 			if (e.KeyCode == Keys.Return)
 			{
 				// Enter moves focus like Tab; Shift+Enter moves backwards.
-				SelectNextControl(base.ActiveControl, !e.Shift, forward: true, tabStopOnly: true, nested: true);
+				SelectNextControl(base.ActiveControl, !e.Shift, tabStopOnly: true, nested: true, wrap: true);
 			}
 			if (e.KeyCode == Keys.Escape)
 			{

@@ -30,7 +30,7 @@ namespace FINANCEIRO
             {
                 UteisForms uteis = new UteisForms(conn);
                 int tmax;
-                int pesInstantanea;
+                string pesInstantanea;
 
                 Parametro parametro = UteisForms.carregaParametro();
                 tmax = parametro.TotalMaximoRegistroPesquisa;

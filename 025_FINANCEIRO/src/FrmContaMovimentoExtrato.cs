@@ -276,8 +276,8 @@ namespace FINANCEIRO
         {
             // The period defaults to the server's date, not the workstation's, so every client
             // starts from the same day.
-            this.ctl_data_inicial.Text = UteisForms.DataServidor().ToString();
-            this.ctl_data_final.Text = UteisForms.DataServidor().ToString();
+            this.ctl_data_inicial.Value = UteisForms.DataServidor();
+            this.ctl_data_final.Value = UteisForms.DataServidor();
             // Combos are loaded after the dates so the form appears with a valid period even if a
             // lookup fails.
             this.carregaCombo();

@@ -49,8 +49,8 @@ namespace FINANCEIRO
             // DataServidor() is rendered with the current culture's ToString, which includes the
             // time of day. Both bounds therefore start at the server's current moment, not at
             // midnight.
-            ctl_data_inicial.Text = UteisForms.DataServidor().ToString();
-            ctl_data_final.Text = UteisForms.DataServidor().ToString();
+            ctl_data_inicial.Value = UteisForms.DataServidor();
+            ctl_data_final.Value = UteisForms.DataServidor();
             carregaCombo();
         }
 

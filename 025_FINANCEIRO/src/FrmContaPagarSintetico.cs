@@ -59,8 +59,8 @@ namespace FINANCEIRO
 
             // The period defaults to today's date as read from the server, not from the
             // workstation clock.
-            ctl_data_inicial.Text = UteisForms.DataServidor().ToString() ;
-            ctl_data_final.Text  = UteisForms.DataServidor().ToString();
+            ctl_data_inicial.Value = UteisForms.DataServidor();
+            ctl_data_final.Value = UteisForms.DataServidor();
             carregaCombo();
         }
 

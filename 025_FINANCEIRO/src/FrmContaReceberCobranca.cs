@@ -95,8 +95,8 @@ namespace FINANCEIRO
             this.lblCidade.Text = "";
             this.lblPessoa.Text = "";
             // Both period pickers start at the server date, not the local clock.
-            this.ctl_data_inicial.Text = UteisForms.DataServidor().ToString();
-            this.ctl_data_final.Text = UteisForms.DataServidor().ToString();
+            this.ctl_data_inicial.Value = UteisForms.DataServidor();
+            this.ctl_data_final.Value = UteisForms.DataServidor();
             this.carregaCombo();
         }
 

@@ -315,8 +315,8 @@ namespace FINANCEIRO
                     ctl_plano_conta_id.SelectedValue = conta_pagar_receber.plano_conta_id;
                     ctl_tipo_documento_id.SelectedValue = conta_pagar_receber.tipo_documento_id;
                     ctl_numero_documento.Text = conta_pagar_receber.numero_documento;
-                    ctl_data_emissao.Text = conta_pagar_receber.data_emissao.ToString();
-                    ctl_data_vencimento.Text = conta_pagar_receber.data_vencimento.ToString();
+                    ctl_data_emissao.Value = conta_pagar_receber.data_emissao ?? DateTime.Now;
+                    ctl_data_vencimento.Value = conta_pagar_receber.data_vencimento ?? DateTime.Now;
                     ctl_valor_documento.Text = conta_pagar_receber.valor_documento.ToString();
                     ctl_valor.Text = conta_pagar_receber.valor.ToString();
                     // The due date and value as loaded are kept so later code can compare them

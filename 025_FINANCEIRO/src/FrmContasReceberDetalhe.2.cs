@@ -5,6 +5,8 @@ using POJOS;
 using UTEIS;
 using FORMSPADRAO;
 using RELATORIOS;
+using PDV;
+
 namespace FINANCEIRO
 {
     public partial class FrmContasReceberDetalhe : FrmCadPadraoDetalhes
@@ -615,8 +617,8 @@ namespace FINANCEIRO
             carregaTituloAberto(-1);
             this.TravaDestravaCampos();
             // Emission and due dates default to the server's date, not the local clock.
-            this.ctl_data_emissao.Text = UteisForms.DataServidor().ToString();
-            this.ctl_data_vencimento.Text = UteisForms.DataServidor().ToString();
+            this.ctl_data_emissao.Value = UteisForms.DataServidor();
+            this.ctl_data_vencimento.Value = UteisForms.DataServidor();
             this.gridTitulosAbertos.DataSource = null;
             // The shared boleto list and the local receivables list are emptied as well, so
             // nothing from the previous customer carries over.

@@ -14,6 +14,7 @@ using RELATORIOS;
 using DAO;
 using System.Data.OleDb;
 using System.Linq;
+using PDV;
 
 namespace FINANCEIRO
 {
@@ -500,8 +501,8 @@ namespace FINANCEIRO
                     ctl_plano_conta_id.SelectedValue = objeto.plano_conta_id;
                     ctl_tipo_documento_id.SelectedValue = objeto.tipo_documento_id;
                     ctl_numero_documento.Text = objeto.numero_documento;
-                    ctl_data_emissao.Text = objeto.data_emissao.ToString();
-                    ctl_data_vencimento.Text = objeto.data_vencimento.ToString();
+                    ctl_data_emissao.Value = objeto.data_emissao ?? DateTime.Now;
+                    ctl_data_vencimento.Value = objeto.data_vencimento ?? DateTime.Now;
                     // The original due date and value are kept so that later changes can be
                     // compared with them.
                     data_vencimento_inicial = ctl_data_vencimento.Text;

@@ -9,6 +9,7 @@ using POJOS;
 using System.Data.SqlClient;
 using RELATORIOS;
 using FORMSPADRAO;
+using DB;
 
 namespace FINANCEIRO
 {

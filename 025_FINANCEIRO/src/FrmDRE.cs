@@ -563,8 +563,8 @@ namespace FINANCEIRO
         {
             // Both dates start at the server's date, not the workstation's, so the default period
             // is a single day.
-            ctl_data_inicial.Text = UteisForms.DataServidor().ToString();
-            ctl_data_final.Text = UteisForms.DataServidor().ToString();
+            ctl_data_inicial.Value = UteisForms.DataServidor();
+            ctl_data_final.Value = UteisForms.DataServidor();
         }
 
         private void exibir_somente_vendas_CheckedChanged(object sender, EventArgs e)

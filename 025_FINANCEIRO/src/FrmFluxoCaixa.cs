@@ -246,9 +246,9 @@ namespace FINANCEIRO
 
         private void FrmFluxoCaixa_Load(object sender, EventArgs e)
         {
-            ctl_data_inicial.Text = UteisForms.DataServidor().ToString();
+            ctl_data_inicial.Value = UteisForms.DataServidor();
             // By default the forecast covers the next 30 days.
-            ctl_data_final.Text = UteisForms.DataServidor().AddDays(30).ToString();
+            ctl_data_final.Value = UteisForms.DataServidor().AddDays(30);
 
             // The start date is fixed to the server date, so the forecast always begins today, and
             // only the end date can be changed.
@@ -299,7 +299,7 @@ namespace FINANCEIRO
             // 
             this.ctl_media_vendas.CustomFormat = "0:0";
             this.ctl_media_vendas.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.ctl_media_vendas.Format = MaskedNumberFormat.Decimal;
+            this.ctl_media_vendas.Format = MaskedNumber.MaskedNumberFormat.Decimal;
             this.ctl_media_vendas.Location = new System.Drawing.Point(46, 16);
             this.ctl_media_vendas.Name = "ctl_media_vendas";
             this.ctl_media_vendas.Size = new System.Drawing.Size(108, 20);

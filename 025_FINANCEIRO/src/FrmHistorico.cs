@@ -37,7 +37,7 @@ namespace FINANCEIRO
                 UteisForms uteis = new UteisForms(Conn);
                 Parametro param = UteisForms.carregaParametro();
                 int iTotalMaximoRegistroPesquisa = param.TotalMaximoRegistroPesquisa;
-                bool PesquisaInstantanea = param.PesquisaInstanea;
+                string PesquisaInstantanea = param.PesquisaInstanea;
 
                 FormataGradeDAO form_dao = new FormataGradeDAO(Conn);
 

@@ -29,8 +29,8 @@ namespace FINANCEIRO
             {
                 UTEIS.UteisForms uteisForms = new UTEIS.UteisForms(objConn);
                 POJOS.Parametro objParametros = UTEIS.UteisForms.carregaParametro();
-                int totalRegistroConsulta = objParametros.TotalMaximoRegistroPesquisa,
-                pesquisa_campo_instante = objParametros.PesquisaInstanea;
+                int totalRegistroConsulta = objParametros.TotalMaximoRegistroPesquisa;
+                string pesquisa_campo_instante = objParametros.PesquisaInstanea;
                 string sTemporario = new DAO.FormataGradeDAO(objConn).RetornaSql(this.Name);
                 sSqlPadrao = " SELECT TOP " + POJOS.ConfiguracaoSistema.TotalMaximoRegistroPesquisa + " " + sTemporario + @"           FROM pagamento (NOLOCK) " +
                 " WHERE empresa_id = " + UTEIS.UteisEmpresa.IdEmpresa;
@@ -70,7 +70,7 @@ namespace FINANCEIRO
                 using (System.Data.SqlClient.SqlConnection Objconn = conectaSql.Open())
                 {
                     DAO.FormataGradeDAO formataGradeDAO = new DAO.FormataGradeDAO(Objconn);
-                    List<POJOS.FormataGrade> lista; lista = formataGradeDAO.TodosRegistros(formulario);
+                    List<POJOS.FormataGrade> lista; lista = new List<POJOS.FormataGrade>(formataGradeDAO.TodosRegistros(formulario));
 
                     foreach (POJOS.FormataGrade formataGrade in lista)
                     {

@@ -102,7 +102,7 @@ namespace FINANCEIRO
 
                     ContaPagarReceberDAO dao = new ContaPagarReceberDAO(cn);
                     // Only documents settled by this batch are listed.
-                    List<ContaPagarReceber> rsContaPagarReceber = dao.TodosRegistros(" WHERE CP.pagamento_id = " + _IdPagamento);
+                    List<ContaPagarReceber> rsContaPagarReceber = new List<ContaPagarReceber>(dao.TodosRegistros(" WHERE CP.pagamento_id = " + _IdPagamento));
                     foreach (ContaPagarReceber rm in rsContaPagarReceber)
                     {
 

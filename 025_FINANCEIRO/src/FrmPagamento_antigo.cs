@@ -176,7 +176,7 @@ namespace FINANCEIRO
                     // Only settled entries (data_pagamento set) of the selected type under this
                     // payment are loaded. Single quotes in the type are doubled before it goes
                     // into the SQL text.
-                    listaContasPagarReceber = objContaPagarReceberDAO.TodosRegistros(" WHERE CP.data_pagamento IS NOT NULL AND TIPO = '" + tipo.Replace("'", "''") + "' AND CP.pagamento_id = " + PagamentoId);
+                    listaContasPagarReceber = new List<POJOS.ContaPagarReceber>(objContaPagarReceberDAO.TodosRegistros(" WHERE CP.data_pagamento IS NOT NULL AND TIPO = '" + tipo.Replace("'", "''") + "' AND CP.pagamento_id = " + PagamentoId));
 
                     foreach (POJOS.ContaPagarReceber objContas in listaContasPagarReceber)
                     {

@@ -22,8 +22,8 @@ namespace FINANCEIRO
         MovimentacaoContaCorrenteBll bll = new MovimentacaoContaCorrenteBll();
         private void FrmPlanoContaDemonstrativo_Load(object sender, EventArgs e)
         {
-            ctl_data_inicial.Text = UteisForms.DataServidor().ToString();
-            ctl_data_final.Text = UteisForms.DataServidor().ToString();
+            ctl_data_inicial.Value = UteisForms.DataServidor();
+            ctl_data_final.Value = UteisForms.DataServidor();
             carregaCombo();
         }
 

@@ -71,7 +71,7 @@ namespace FINANCEIRO
             // 
             this.ctl_valor_debito.CustomFormat = "0:0";
             this.ctl_valor_debito.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.ctl_valor_debito.Format = MaskedNumberFormat.Decimal;
+            this.ctl_valor_debito.Format = MaskedNumber.MaskedNumberFormat.Decimal;
             this.ctl_valor_debito.Location = new System.Drawing.Point(159, 112);
             this.ctl_valor_debito.Name = "ctl_valor_debito";
             this.ctl_valor_debito.Size = new System.Drawing.Size(72, 20);
@@ -83,7 +83,7 @@ namespace FINANCEIRO
             // 
             this.ctl_valor_credito.CustomFormat = "0:0";
             this.ctl_valor_credito.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.ctl_valor_credito.Format = MaskedNumberFormat.Decimal;
+            this.ctl_valor_credito.Format = MaskedNumber.MaskedNumberFormat.Decimal;
             this.ctl_valor_credito.Location = new System.Drawing.Point(159, 138);
             this.ctl_valor_credito.Name = "ctl_valor_credito";
             this.ctl_valor_credito.Size = new System.Drawing.Size(72, 20);

@@ -27,7 +27,7 @@ namespace FINANCEIRO
                 new UteisForms(vConn);
                 Parametro parametro = UteisForms.carregaParametro();
                 int totreg = parametro.TotalMaximoRegistroPesquisa;
-                int pesquisainstanea = parametro.PesquisaInstanea;
+                string pesquisainstanea = parametro.PesquisaInstanea;
                 String TELA = this.Name;
                 String SqlGrade = new FormataGradeDAO(vConn).RetornaSql(TELA);
                 sSqlPadrao = " SELECT TOP " + ConfiguracaoSistema.TotalMaximoRegistroPesquisa + " " + SqlGrade + "  FROM tipo_documento ";

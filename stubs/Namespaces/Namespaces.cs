@@ -45,3 +45,4 @@ namespace FORMS.FormsUtil { }
 namespace FORMS.Procedimentos { }
 namespace FORMSPADRAO.Config.DFe { }
 namespace ERP { }
+namespace POJOS.Enumeradores { }
