@@ -23,8 +23,8 @@ namespace FISCAL
         /// </summary>
         void FrmApuracaoPisCofins_Load(object sender, EventArgs e)
         {
-            ctl_data_inicial.Text = UTEIS.UteisForms.DataServidor().ToString();
-            ctl_data_final.Text = UTEIS.UteisForms.DataServidor().ToString();
+            ctl_data_inicial.Value = UTEIS.UteisForms.DataServidor();
+            ctl_data_final.Value = UTEIS.UteisForms.DataServidor();
             // The type combo is loaded with no item selected, so no type filter applies until the
             // user picks one.
             CarregaCombo();

@@ -1,3 +1,4 @@
+using MaskedNumber;
 namespace FISCAL
 {
     partial class FrmCreditoPressumidoEstoqueDetalhe

@@ -15,8 +15,8 @@ namespace FISCAL
 
         private void FrmLivroApuracaoIcms_Load(object sender, EventArgs e) {
             // Both fields start at the server's current date and time rather than the local clock.
-            ctl_data_inicial.Text = UteisForms.DataServidor().ToString();
-            ctl_data_final.Text = UteisForms.DataServidor().ToString();
+            ctl_data_inicial.Value = UteisForms.DataServidor();
+            ctl_data_final.Value = UteisForms.DataServidor();
         }
 
         private void btnAuditoria_Click(object sender, EventArgs e) {

@@ -22,13 +22,13 @@ namespace FISCAL
         }
 
         /// <summary>
-        /// The fields are filled with the full ToString of the server clock, so both ends of the
-        /// range start out as the same moment.
+        /// The fields are filled with the server clock, so both ends of the range start out as the
+        /// same moment.
         /// </summary>
         private void FrmLivroEntradaIcms_Load(object sender, EventArgs e)
         {
-            ctl_data_inicial.Text = UteisForms.DataServidor().ToString();
-            ctl_data_final.Text = UteisForms.DataServidor().ToString();
+            ctl_data_inicial.Value = UteisForms.DataServidor();
+            ctl_data_final.Value = UteisForms.DataServidor();
         }
 
         /// <summary>

@@ -24,8 +24,8 @@ namespace FISCAL
 
         private void FrmLivroSaidaIcms_Load(object sender, EventArgs e)
         {
-            ctl_data_inicial.Text = UteisForms.DataServidor().ToString();
-            ctl_data_final.Text = UteisForms.DataServidor().ToString();
+            ctl_data_inicial.Value = UteisForms.DataServidor();
+            ctl_data_final.Value = UteisForms.DataServidor();
         }
 
         /// <summary>

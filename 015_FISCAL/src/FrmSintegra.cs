@@ -78,8 +78,8 @@ namespace FISCAL
         private void FrmSintegra_Load(object sender, EventArgs e)
         {
             UteisForms.CriarPasta(Pasta);
-            ctl_data_inicial.Text = Convert.ToString(UteisForms.PrimeiroDiaMes());
-            ctl_data_final.Text = Convert.ToString(UteisForms.UltimoDiaMes());
+            ctl_data_inicial.Value = UteisForms.PrimeiroDiaMes();
+            ctl_data_final.Value = UteisForms.UltimoDiaMes();
             // Index 1 is Normal.
             ctl_finalidade.SelectedIndex = 1;
         }

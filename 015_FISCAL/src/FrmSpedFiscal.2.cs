@@ -79,7 +79,7 @@ namespace FISCAL
             try
             {
 
-                List<POJOS.Registro0205> array_Registro0205 = bll.Registro0205(ProdutoId.ToString(), ctl_data_inicial.Text, ctl_data_final.Text);
+                ArrayList array_Registro0205 = bll.Registro0205(ProdutoId.ToString(), ctl_data_inicial.Text, ctl_data_final.Text);
 
                 foreach (POJOS.Registro0205 registro0205 in array_Registro0205)
                 {
@@ -136,7 +136,7 @@ namespace FISCAL
         /// </summary>
         Int32 SomaBlocoC()
         {
-            return ContRegC001 + ContRegC100 + ContRegC170 + ContRegC190 + BlockC191RecordCount + BlockC500RecordCount + BlockC590RecordCount + BlockC800RecordCount + BlockC850RecordCount + BlockC860RecordCount + BlockC870RecordCount + BlockC890RecordCount + BlockC990RecordCount;
+            return ContRegC001 + ContRegC100 + ContRegC140 + ContRegC141 + ContRegC170 + ContRegC190 + BlockC191RecordCount + BlockC500RecordCount + BlockC590RecordCount + BlockC800RecordCount + BlockC850RecordCount + BlockC860RecordCount + BlockC870RecordCount + BlockC890RecordCount + BlockC990RecordCount;
         }
 
         Int32 SomaBlocoD()
@@ -245,6 +245,7 @@ namespace FISCAL
             ContReg0150 = 0;
             ContReg0190 = 0;
             ContReg0200 = 0;
+            ContReg0205 = 0;
             ContReg0220 = 0;
             ContReg0400 = 0;
             ContReg0450 = 0;
@@ -256,11 +257,18 @@ namespace FISCAL
             ContRegC100 = 0;
             ContRegC110 = 0;
             ContRegC113 = 0;
+            ContRegC140 = 0;
+            ContRegC141 = 0;
             ContRegC170 = 0;
             ContRegC190 = 0;
             BlockC191RecordCount = 0;
             BlockC500RecordCount = 0;
             BlockC590RecordCount = 0;
+            BlockC800RecordCount = 0;
+            BlockC850RecordCount = 0;
+            BlockC860RecordCount = 0;
+            BlockC870RecordCount = 0;
+            BlockC890RecordCount = 0;
             ContRegD500 = 0;
             ContRegD590 = 0;
             BlockC990RecordCount = 0;
@@ -287,6 +295,7 @@ namespace FISCAL
             ContRegK990 = 0;
             ContReg1001 = 0;
             ContReg1010 = 0;
+            ContReg1400 = 0;
             ContReg1600 = 0;
             ContReg1601 = 0;
             ContReg1990 = 0;

@@ -862,7 +862,7 @@ namespace FISCAL
 
                 int nf_saida_id = 0;
 
-                foreach (NfSaida rm in spedBll.RegistroC500(rmEmpresa.empresa_id.ToString(), ctl_data_inicial.Text, ctl_data_final.Text))
+                foreach (NfSaida rm in bll.RegistroC500(rmEmpresa.empresa_id.ToString(), ctl_data_inicial.Text, ctl_data_final.Text))
                 {
 
                     EndTime = UteisForms.HoraServidor();

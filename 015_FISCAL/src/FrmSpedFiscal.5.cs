@@ -818,6 +818,39 @@ namespace FISCAL
         }
         #endregion
 
+        #region Registro9900-0015
+
+        /// <summary>
+        /// Reports the ContReg0015 count.
+        /// </summary>
+        private void Registro9900_0015()
+        {
+            try
+            {
+                ContReg9900++;
+
+                Registro9900 rm9900 = new Registro9900();
+
+                rm9900.REG = "9900";
+
+                rm9900.REG_BLC = "0015";
+
+                rm9900.QTD_REG_BLC = ContReg0015.ToString();
+
+                using (writer = File.AppendText(CaminhoGerado))
+                {
+                    writer.WriteLine("|" + rm9900.REG + "|" + rm9900.REG_BLC + "|" + rm9900.QTD_REG_BLC + "|");
+                    writer.Close();
+                    writer.Dispose();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+        #endregion
+
         #region Registro9900-0100
 
         /// <summary>

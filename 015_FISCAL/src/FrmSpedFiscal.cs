@@ -169,8 +169,8 @@ namespace FISCAL
         {
             UTEIS.UteisForms.CriarPasta(Pasta);
 
-            ctl_data_inicial.Text = PrimeiroDiaMes().ToString();
-            ctl_data_final.Text = UltimoDiaMes().ToString();
+            ctl_data_inicial.Value = PrimeiroDiaMes();
+            ctl_data_final.Value = UltimoDiaMes();
 
             // The default reason for the inventory depends on the company's state.
             if (UTEIS.UteisEmpresa.Estado == "RS")
@@ -226,7 +226,7 @@ namespace FISCAL
             {
                 MessageBox.Show("Data Final tem que ser menor que o data atual !", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                ctl_data_final.Text = UTEIS.UteisForms.DataServidor().AddDays(-1).ToString();
+                ctl_data_final.Value = UTEIS.UteisForms.DataServidor().AddDays(-1);
 
                 return;
             }
@@ -537,6 +537,12 @@ namespace FISCAL
             Registro9900_0000();
             Registro9900_0001();
             Registro9900_0005();
+
+            if (rmEmpresa.ie_substituto != "")
+            {
+                Registro9900_0015();
+            }
+
             Registro9900_0100();
             Registro9900_0150();
             Registro9900_0190();

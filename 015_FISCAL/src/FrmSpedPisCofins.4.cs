@@ -30,7 +30,7 @@ namespace FISCAL
             if (ctl_gerar_notas_entrada_sem_credito.Checked) consumidorFinal = true;
             try
             {
-                foreach (var p in bll.Registro0200_PIS_COFINS(Convert.ToString(rm.empresa_id), ctl_data_inicial.Text,
+                foreach (NfSaidaItens p in bll.Registro0200_PIS_COFINS(Convert.ToString(rm.empresa_id), ctl_data_inicial.Text,
                     ctl_data_final.Text, consumidorFinal))
                 {
                     vFim = UteisForms.HoraServidor();
@@ -96,7 +96,7 @@ namespace FISCAL
             var str = "";
             try
             {
-                foreach (var planoContaContabil in bll.Registro0500())
+                foreach (PlanoContaContabil planoContaContabil in bll.Registro0500())
                 {
                     vFim = UteisForms.HoraServidor();
                     vTempo = vFim - vInicio;
@@ -151,7 +151,7 @@ namespace FISCAL
             var str = "";
             try
             {
-                foreach (var centroCustoContabil in bll.Registro0600())
+                foreach (CentroCustoContabil centroCustoContabil in bll.Registro0600())
                 {
                     vFim = UteisForms.HoraServidor();
                     vTempo = vFim - vInicio;

@@ -4,7 +4,6 @@ using FormPadrao;
 using MaskedNumber;
 using System.IO;
 using System.Resources;
-using FISCAL.BLL;
 using UTEIS;
 using DB;
 

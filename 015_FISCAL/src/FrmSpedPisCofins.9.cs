@@ -705,14 +705,15 @@ namespace FISCAL
         }
 
         /// <summary>
-        /// Reads ContReg9990 before Registro9990 has raised it. So the value depends on whether the
-        /// 9990 line has been written yet.
+        /// Raises ContReg9990 before the closing 9990 line exists, as Registro9900_9999 does for
+        /// 9999, so this 9900 line reports 1 and SomaBloco9 already counts the 9990 line.
         /// </summary>
         private void Registro9900_9990()
         {
             try
             {
                 ContReg9900 = ContReg9900 + 1;
+                ContReg9990 = ContReg9990 + 1;
                 Registro9900 reg9900;
                 reg9900 = new Registro9900();
                 reg9900.REG = "9900";
@@ -807,8 +808,7 @@ namespace FISCAL
         {
             try
             {
-                // The 9990 line counts itself, so its counter is raised before SomaBloco9 is read.
-                ContReg9990 = ContReg9990 + 1;
+                // The 9990 line counts itself: its counter was raised in Registro9900_9990.
                 Registro9990 reg9990;
                 reg9990 = new Registro9990();
                 reg9990.REG = "9990";

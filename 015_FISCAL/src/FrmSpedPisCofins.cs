@@ -364,7 +364,7 @@ namespace FISCAL
 			else if (Convert.ToDateTime(UteisForms.DataServidor()) <= Convert.ToDateTime(this.ctl_data_final.Text))
 			{
 				MessageBox.Show("Data Final tem que ser menor que o data atual !", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				this.ctl_data_final.Text = UteisForms.DataServidor().AddDays(-1.0).ToString();
+				this.ctl_data_final.Value = UteisForms.DataServidor().AddDays(-1.0);
 			}
 			else
 			{
@@ -494,7 +494,7 @@ namespace FISCAL
 				ConexaoSql conexaoSql = new ConexaoSql();
 				using (SqlConnection sqlConnection = conexaoSql.Open())
 				{
-					ArrayList arrayList = new DAO.NfEntradaItensDAO(sqlConnection).ValidaUnidadeMedidaEntrada(this.IdEmpresa.ToString(), this.ctl_data_inicial.Text, this.ctl_data_final.Text);
+					var arrayList = new DAO.NfEntradaItensDAO(sqlConnection).ValidaUnidadeMedidaEntrada(this.IdEmpresa.ToString(), this.ctl_data_inicial.Text, this.ctl_data_final.Text);
 					foreach (NfEntradaItens t in arrayList)
 					{
 						str = " CX C/ " + t.quantidade_embalagem.ToString() + " UN";
@@ -522,7 +522,7 @@ namespace FISCAL
 				ConexaoSql conexaoSql = new ConexaoSql();
 				using (SqlConnection sqlConnection = conexaoSql.Open())
 				{
-					ArrayList arrayList = new DAO.NfSaidaItensDAO(sqlConnection).ValidaUnidadeMedidaSaida(this.IdEmpresa.ToString(), this.ctl_data_inicial.Text, this.ctl_data_final.Text);
+					var arrayList = new DAO.NfSaidaItensDAO(sqlConnection).ValidaUnidadeMedidaSaida(this.IdEmpresa.ToString(), this.ctl_data_inicial.Text, this.ctl_data_final.Text);
 					foreach (NfSaidaItens n in arrayList)
 					{
 						str = " UN C/ 1 UN";
@@ -548,7 +548,7 @@ namespace FISCAL
 				ConexaoSql conexaoSql = new ConexaoSql();
 				using (SqlConnection sqlConnection = conexaoSql.Open())
 				{
-					ArrayList arrayList = new DAO.NfSaidaItensDAO(sqlConnection).ValidaContaContabil(this.IdEmpresa.ToString(), this.ctl_data_inicial.Text, this.ctl_data_final.Text);
+					var arrayList = new DAO.NfSaidaItensDAO(sqlConnection).ValidaContaContabil(this.IdEmpresa.ToString(), this.ctl_data_inicial.Text, this.ctl_data_final.Text);
 					foreach (NfSaidaItens nfSaidaItens in arrayList)
 					{
 						UteisForms.ArquivoLog(this.LogErros, "Nenhuma Conta Contábil associada ao  CFOP : " + nfSaidaItens.cfop);
@@ -559,7 +559,7 @@ namespace FISCAL
 				ConexaoSql conexaoSql2 = new ConexaoSql();
 				using (SqlConnection sqlConnection2 = conexaoSql2.Open())
 				{
-					ArrayList arrayList2 = new DAO.CstPisCofinsDAO(sqlConnection2).ValidaContaContabil_CstPisCofins("S");
+					var arrayList2 = new DAO.CstPisCofinsDAO(sqlConnection2).ValidaContaContabil_CstPisCofins("S");
 					foreach (CstPisCofins cstPisCofins in arrayList2)
 					{
 						UteisForms.ArquivoLog(this.LogErros, "Os Registros M400/M800 não serão gerados - Nenhuma Conta Contábil associada ao  CST PIS/COFINS : " + cstPisCofins.cod_cst);
@@ -680,8 +680,8 @@ namespace FISCAL
 		private void FrmSpedPisCofins_Load(object sender, EventArgs e)
 		{
 			UteisForms.CriarPasta(this.Pasta);
-			this.ctl_data_inicial.Text = UteisForms.PrimeiroDiaMes().ToString();
-			this.ctl_data_final.Text = UteisForms.UltimoDiaMes().ToString();
+			this.ctl_data_inicial.Value = UteisForms.PrimeiroDiaMes();
+			this.ctl_data_final.Value = UteisForms.UltimoDiaMes();
 			// Only the user named ADMIN sees the Bloco M log option.
 			if (ConfigRetaguarda.NomeUsuario != "ADMIN")
 			{
@@ -737,7 +737,7 @@ namespace FISCAL
 				using (SqlConnection sqlConnection = conexaoSql.Open())
 				{
 					DAO.EmpresaDAO empresaDAO = new DAO.EmpresaDAO(sqlConnection);
-					ArrayList arrayList = new ArrayList();
+					IEnumerable<POJOS.Empresa> arrayList = new List<POJOS.Empresa>();
 					string sQLComplementoWhereAndAll = " WHERE empresa_id = " + UteisEmpresa.IdEmpresa.ToString();
 					if (this.ctl_filiais.Checked)
 					{

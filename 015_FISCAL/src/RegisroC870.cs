@@ -3,7 +3,7 @@ namespace FISCAL
     /// <summary>
     /// Item line carrying PIS and COFINS bases, rates and amounts; all values are kept as text.
     /// </summary>
-    public class RegisroC870
+    public class RegistroC870
     {
         public string REG { get; set; }
         public string COD_ITEM { get; set; }
@@ -12,6 +12,8 @@ namespace FISCAL
         public string CFOP { get; set; }
         public string CST_ICMS { get; set; }
         public string CST_PIS_COFINS { get; set; }
+        public string VL_ITEM { get; set; }
+        public string VL_DESC { get; set; }
 
         public string VL_BC_PIS { get; set; }
         public string VL_BC_COFINS { get; set; }

@@ -326,7 +326,7 @@ namespace FISCAL
         {
             try
             {
-                foreach (NfEntradaItens r1400 in spedBll.Registro1400(rmEmpresa.empresa_id.ToString(),
+                foreach (NfEntradaItens r1400 in bll.Registro1400(rmEmpresa.empresa_id.ToString(),
                              ctl_data_inicial.Text, ctl_data_final.Text))
                 {
                     // Zero or negative values produce no line and leave ContReg1400 unchanged.

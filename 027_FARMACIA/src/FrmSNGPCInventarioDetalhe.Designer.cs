@@ -1,3 +1,4 @@
+using MaskedNumber;
 namespace FARMACIA
 {
     partial class FrmSNGPCInventarioDetalhe

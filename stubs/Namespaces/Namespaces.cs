@@ -46,3 +46,6 @@ namespace FORMS.Procedimentos { }
 namespace FORMSPADRAO.Config.DFe { }
 namespace ERP { }
 namespace POJOS.Enumeradores { }
+namespace BSTable { }
+namespace FormPadrao { }
+namespace POJOS.Misc { }

@@ -1,0 +1,13 @@
+namespace FISCAL
+{
+    /// <summary>
+    /// Line E200 of the SPED files, with its fields kept as text as the writers fill them.
+    /// </summary>
+    public class RegistroE200
+    {
+        public string REG { get; set; }
+        public string UF { get; set; }
+        public string DT_INI { get; set; }
+        public string DT_FIN { get; set; }
+    }
+}

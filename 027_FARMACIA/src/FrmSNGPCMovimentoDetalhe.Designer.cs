@@ -1,0 +1,487 @@
+using MaskedNumber;
+namespace FARMACIA
+{
+    partial class FrmSNGPCMovimentoDetalhe
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.lbl_sngpc_movimento_id = new System.Windows.Forms.Label();
+            this.ctl_sngpc_movimento_id = new System.Windows.Forms.TextBox();
+            this.lbl_data_movimento = new System.Windows.Forms.Label();
+            this.ctl_data_movimento = new System.Windows.Forms.MaskedTextBox();
+            this.lbl_produto_id = new System.Windows.Forms.Label();
+            this.ctl_produto_id = new System.Windows.Forms.TextBox();
+            this.ctl_nome_produto = new System.Windows.Forms.TextBox();
+            this.lbl_lote = new System.Windows.Forms.Label();
+            this.ctl_lote = new System.Windows.Forms.TextBox();
+            this.lbl_quantidade = new System.Windows.Forms.Label();
+            this.ctl_quantidade = new MaskedNumber.MaskedNumber();
+            this.lbl_pre_venda_id = new System.Windows.Forms.Label();
+            this.ctl_pre_venda_id = new System.Windows.Forms.TextBox();
+            this.lbl_nf_saida_id = new System.Windows.Forms.Label();
+            this.ctl_nf_saida_id = new System.Windows.Forms.TextBox();
+            this.lbl_motivo_baixa = new System.Windows.Forms.Label();
+            this.ctl_motivo_baixa = new System.Windows.Forms.TextBox();
+            this.lbl_tipo_receituario = new System.Windows.Forms.Label();
+            this.ctl_tipo_receituario = new System.Windows.Forms.TextBox();
+            this.lbl_numeracao_notificacao = new System.Windows.Forms.Label();
+            this.ctl_numeracao_notificacao = new System.Windows.Forms.TextBox();
+            this.lbl_data_prescricao = new System.Windows.Forms.Label();
+            this.ctl_data_prescricao = new System.Windows.Forms.MaskedTextBox();
+            this.lbl_medico_id = new System.Windows.Forms.Label();
+            this.ctl_medico_id = new System.Windows.Forms.TextBox();
+            this.txt_nome_medico = new System.Windows.Forms.TextBox();
+            this.lbl_nome_comprador = new System.Windows.Forms.Label();
+            this.ctl_nome_comprador = new System.Windows.Forms.TextBox();
+            this.lbl_tipo_documento = new System.Windows.Forms.Label();
+            this.ctl_tipo_documento = new System.Windows.Forms.TextBox();
+            this.lbl_numero_documento = new System.Windows.Forms.Label();
+            this.ctl_numero_documento = new System.Windows.Forms.TextBox();
+            this.lbl_orgao_expedidor = new System.Windows.Forms.Label();
+            this.ctl_orgao_expedidor = new System.Windows.Forms.TextBox();
+            this.lbl_uf_documento = new System.Windows.Forms.Label();
+            this.ctl_uf_documento = new System.Windows.Forms.TextBox();
+            this.lbl_nome_paciente = new System.Windows.Forms.Label();
+            this.ctl_nome_paciente = new System.Windows.Forms.TextBox();
+            this.lbl_tipo_uso = new System.Windows.Forms.Label();
+            this.ctl_tipo_uso = new System.Windows.Forms.TextBox();
+            this.lbl_idade = new System.Windows.Forms.Label();
+            this.ctl_idade = new System.Windows.Forms.TextBox();
+            this.lbl_sexo = new System.Windows.Forms.Label();
+            this.ctl_sexo = new System.Windows.Forms.TextBox();
+            this.lbl_cid = new System.Windows.Forms.Label();
+            this.ctl_cid = new System.Windows.Forms.TextBox();
+            this.lbl_estoque_lote = new System.Windows.Forms.Label();
+            this.panel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // btnPesquisar
+            // 
+            this.btnPesquisar.Location = new System.Drawing.Point(301, 1);
+            this.btnPesquisar.Visible = false;
+            // 
+            // btnNovo
+            // 
+            this.btnNovo.Location = new System.Drawing.Point(5, 1);
+            this.btnNovo.Click += new System.EventHandler(this.btnNovo_Click);
+            // 
+            // btnSalvar
+            // 
+            this.btnSalvar.Location = new System.Drawing.Point(104, 1);
+            this.btnSalvar.Click += new System.EventHandler(this.btnSalvar_Click);
+            // 
+            // btnExcluir
+            // 
+            this.btnExcluir.Location = new System.Drawing.Point(203, 1);
+            this.btnExcluir.Click += new System.EventHandler(this.btnExcluir_Click);
+            // 
+            // btnAuditoria
+            // 
+            this.btnAuditoria.Location = new System.Drawing.Point(400, 1);
+            // 
+            // btnSair
+            // 
+            this.btnSair.Location = new System.Drawing.Point(541, 1);
+            // 
+            // panel1
+            // 
+            this.panel1.Location = new System.Drawing.Point(1, 371);
+            this.panel1.Size = new System.Drawing.Size(637, 48);
+            this.lbl_sngpc_movimento_id.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_sngpc_movimento_id.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_sngpc_movimento_id.Location = new System.Drawing.Point(12, 15);
+            this.lbl_sngpc_movimento_id.Name = "lbl_sngpc_movimento_id";
+            this.lbl_sngpc_movimento_id.Size = new System.Drawing.Size(105, 20);
+            this.lbl_sngpc_movimento_id.Text = "Id";
+            this.lbl_sngpc_movimento_id.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_sngpc_movimento_id.Location = new System.Drawing.Point(122, 15);
+            this.ctl_sngpc_movimento_id.Name = "ctl_sngpc_movimento_id";
+            this.ctl_sngpc_movimento_id.Size = new System.Drawing.Size(62, 20);
+            this.ctl_sngpc_movimento_id.TabIndex = 0;
+            this.ctl_sngpc_movimento_id.Enabled = false;
+            this.ctl_sngpc_movimento_id.Tag = "0";
+            this.ctl_sngpc_movimento_id.TextChanged += new System.EventHandler(this.ctl_sngpc_movimento_id_TextChanged);
+            this.lbl_data_movimento.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_data_movimento.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_data_movimento.Location = new System.Drawing.Point(330, 15);
+            this.lbl_data_movimento.Name = "lbl_data_movimento";
+            this.lbl_data_movimento.Size = new System.Drawing.Size(105, 20);
+            this.lbl_data_movimento.Text = "Data Movimento";
+            this.lbl_data_movimento.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_data_movimento.Mask = "00/00/0000";
+            this.ctl_data_movimento.Location = new System.Drawing.Point(440, 15);
+            this.ctl_data_movimento.Name = "ctl_data_movimento";
+            this.ctl_data_movimento.Size = new System.Drawing.Size(80, 20);
+            this.ctl_data_movimento.TabIndex = 1;
+            this.ctl_data_movimento.ValidatingType = typeof(System.DateTime);
+            this.lbl_produto_id.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_produto_id.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_produto_id.Location = new System.Drawing.Point(12, 42);
+            this.lbl_produto_id.Name = "lbl_produto_id";
+            this.lbl_produto_id.Size = new System.Drawing.Size(105, 20);
+            this.lbl_produto_id.Text = "Produto";
+            this.lbl_produto_id.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_produto_id.Location = new System.Drawing.Point(122, 42);
+            this.ctl_produto_id.Name = "ctl_produto_id";
+            this.ctl_produto_id.Size = new System.Drawing.Size(62, 20);
+            this.ctl_produto_id.TabIndex = 2;
+            this.ctl_produto_id.TextChanged += new System.EventHandler(this.ctl_produto_id_TextChanged);
+            this.ctl_nome_produto.Location = new System.Drawing.Point(190, 42);
+            this.ctl_nome_produto.Name = "ctl_nome_produto";
+            this.ctl_nome_produto.Size = new System.Drawing.Size(330, 20);
+            this.ctl_nome_produto.TabIndex = 3;
+            this.ctl_nome_produto.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ctl_nome_produto_KeyDown);
+            this.lbl_lote.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_lote.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_lote.Location = new System.Drawing.Point(12, 69);
+            this.lbl_lote.Name = "lbl_lote";
+            this.lbl_lote.Size = new System.Drawing.Size(105, 20);
+            this.lbl_lote.Text = "Lote";
+            this.lbl_lote.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_lote.Location = new System.Drawing.Point(122, 69);
+            this.ctl_lote.Name = "ctl_lote";
+            this.ctl_lote.Size = new System.Drawing.Size(100, 20);
+            this.ctl_lote.TabIndex = 4;
+            this.ctl_lote.Leave += new System.EventHandler(this.ctl_lote_Leave);
+            this.lbl_quantidade.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_quantidade.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_quantidade.Location = new System.Drawing.Point(330, 69);
+            this.lbl_quantidade.Name = "lbl_quantidade";
+            this.lbl_quantidade.Size = new System.Drawing.Size(105, 20);
+            this.lbl_quantidade.Text = "Quantidade";
+            this.lbl_quantidade.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_quantidade.CustomFormat = "0:0";
+            this.ctl_quantidade.Format = MaskedNumberFormat.Number;
+            this.ctl_quantidade.Text = "0,00";
+            this.ctl_quantidade.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.ctl_quantidade.Location = new System.Drawing.Point(440, 69);
+            this.ctl_quantidade.Name = "ctl_quantidade";
+            this.ctl_quantidade.Size = new System.Drawing.Size(100, 20);
+            this.ctl_quantidade.TabIndex = 5;
+            this.lbl_pre_venda_id.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_pre_venda_id.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_pre_venda_id.Location = new System.Drawing.Point(12, 96);
+            this.lbl_pre_venda_id.Name = "lbl_pre_venda_id";
+            this.lbl_pre_venda_id.Size = new System.Drawing.Size(105, 20);
+            this.lbl_pre_venda_id.Text = "Pré-Venda";
+            this.lbl_pre_venda_id.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_pre_venda_id.Location = new System.Drawing.Point(122, 96);
+            this.ctl_pre_venda_id.Name = "ctl_pre_venda_id";
+            this.ctl_pre_venda_id.Size = new System.Drawing.Size(80, 20);
+            this.ctl_pre_venda_id.TabIndex = 6;
+            this.ctl_pre_venda_id.Enabled = false;
+            this.lbl_nf_saida_id.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_nf_saida_id.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_nf_saida_id.Location = new System.Drawing.Point(330, 96);
+            this.lbl_nf_saida_id.Name = "lbl_nf_saida_id";
+            this.lbl_nf_saida_id.Size = new System.Drawing.Size(105, 20);
+            this.lbl_nf_saida_id.Text = "NF Saída";
+            this.lbl_nf_saida_id.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_nf_saida_id.Location = new System.Drawing.Point(440, 96);
+            this.ctl_nf_saida_id.Name = "ctl_nf_saida_id";
+            this.ctl_nf_saida_id.Size = new System.Drawing.Size(80, 20);
+            this.ctl_nf_saida_id.TabIndex = 7;
+            this.ctl_nf_saida_id.Enabled = false;
+            this.lbl_motivo_baixa.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_motivo_baixa.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_motivo_baixa.Location = new System.Drawing.Point(12, 123);
+            this.lbl_motivo_baixa.Name = "lbl_motivo_baixa";
+            this.lbl_motivo_baixa.Size = new System.Drawing.Size(105, 20);
+            this.lbl_motivo_baixa.Text = "Motivo da Baixa";
+            this.lbl_motivo_baixa.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_motivo_baixa.Location = new System.Drawing.Point(122, 123);
+            this.ctl_motivo_baixa.Name = "ctl_motivo_baixa";
+            this.ctl_motivo_baixa.Size = new System.Drawing.Size(180, 20);
+            this.ctl_motivo_baixa.TabIndex = 8;
+            this.lbl_tipo_receituario.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_tipo_receituario.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_tipo_receituario.Location = new System.Drawing.Point(12, 150);
+            this.lbl_tipo_receituario.Name = "lbl_tipo_receituario";
+            this.lbl_tipo_receituario.Size = new System.Drawing.Size(105, 20);
+            this.lbl_tipo_receituario.Text = "Tipo Receituário";
+            this.lbl_tipo_receituario.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_tipo_receituario.Location = new System.Drawing.Point(122, 150);
+            this.ctl_tipo_receituario.Name = "ctl_tipo_receituario";
+            this.ctl_tipo_receituario.Size = new System.Drawing.Size(100, 20);
+            this.ctl_tipo_receituario.TabIndex = 9;
+            this.lbl_numeracao_notificacao.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_numeracao_notificacao.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_numeracao_notificacao.Location = new System.Drawing.Point(330, 150);
+            this.lbl_numeracao_notificacao.Name = "lbl_numeracao_notificacao";
+            this.lbl_numeracao_notificacao.Size = new System.Drawing.Size(105, 20);
+            this.lbl_numeracao_notificacao.Text = "Nº Notificação";
+            this.lbl_numeracao_notificacao.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_numeracao_notificacao.Location = new System.Drawing.Point(440, 150);
+            this.ctl_numeracao_notificacao.Name = "ctl_numeracao_notificacao";
+            this.ctl_numeracao_notificacao.Size = new System.Drawing.Size(150, 20);
+            this.ctl_numeracao_notificacao.TabIndex = 10;
+            this.lbl_data_prescricao.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_data_prescricao.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_data_prescricao.Location = new System.Drawing.Point(12, 177);
+            this.lbl_data_prescricao.Name = "lbl_data_prescricao";
+            this.lbl_data_prescricao.Size = new System.Drawing.Size(105, 20);
+            this.lbl_data_prescricao.Text = "Data Prescrição";
+            this.lbl_data_prescricao.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_data_prescricao.Mask = "00/00/0000";
+            this.ctl_data_prescricao.Location = new System.Drawing.Point(122, 177);
+            this.ctl_data_prescricao.Name = "ctl_data_prescricao";
+            this.ctl_data_prescricao.Size = new System.Drawing.Size(80, 20);
+            this.ctl_data_prescricao.TabIndex = 11;
+            this.ctl_data_prescricao.ValidatingType = typeof(System.DateTime);
+            this.lbl_medico_id.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_medico_id.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_medico_id.Location = new System.Drawing.Point(330, 177);
+            this.lbl_medico_id.Name = "lbl_medico_id";
+            this.lbl_medico_id.Size = new System.Drawing.Size(105, 20);
+            this.lbl_medico_id.Text = "Médico";
+            this.lbl_medico_id.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_medico_id.Location = new System.Drawing.Point(440, 177);
+            this.ctl_medico_id.Name = "ctl_medico_id";
+            this.ctl_medico_id.Size = new System.Drawing.Size(50, 20);
+            this.ctl_medico_id.TabIndex = 12;
+            this.ctl_medico_id.TextChanged += new System.EventHandler(this.ctl_medico_id_TextChanged);
+            this.txt_nome_medico.Location = new System.Drawing.Point(496, 177);
+            this.txt_nome_medico.Name = "txt_nome_medico";
+            this.txt_nome_medico.Size = new System.Drawing.Size(125, 20);
+            this.txt_nome_medico.TabIndex = 13;
+            this.txt_nome_medico.ReadOnly = true;
+            this.txt_nome_medico.TabStop = false;
+            this.lbl_nome_comprador.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_nome_comprador.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_nome_comprador.Location = new System.Drawing.Point(12, 204);
+            this.lbl_nome_comprador.Name = "lbl_nome_comprador";
+            this.lbl_nome_comprador.Size = new System.Drawing.Size(105, 20);
+            this.lbl_nome_comprador.Text = "Comprador";
+            this.lbl_nome_comprador.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_nome_comprador.Location = new System.Drawing.Point(122, 204);
+            this.ctl_nome_comprador.Name = "ctl_nome_comprador";
+            this.ctl_nome_comprador.Size = new System.Drawing.Size(508, 20);
+            this.ctl_nome_comprador.TabIndex = 14;
+            this.lbl_tipo_documento.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_tipo_documento.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_tipo_documento.Location = new System.Drawing.Point(12, 231);
+            this.lbl_tipo_documento.Name = "lbl_tipo_documento";
+            this.lbl_tipo_documento.Size = new System.Drawing.Size(105, 20);
+            this.lbl_tipo_documento.Text = "Tipo Documento";
+            this.lbl_tipo_documento.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_tipo_documento.Location = new System.Drawing.Point(122, 231);
+            this.ctl_tipo_documento.Name = "ctl_tipo_documento";
+            this.ctl_tipo_documento.Size = new System.Drawing.Size(100, 20);
+            this.ctl_tipo_documento.TabIndex = 15;
+            this.lbl_numero_documento.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_numero_documento.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_numero_documento.Location = new System.Drawing.Point(330, 231);
+            this.lbl_numero_documento.Name = "lbl_numero_documento";
+            this.lbl_numero_documento.Size = new System.Drawing.Size(105, 20);
+            this.lbl_numero_documento.Text = "Nº Documento";
+            this.lbl_numero_documento.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_numero_documento.Location = new System.Drawing.Point(440, 231);
+            this.ctl_numero_documento.Name = "ctl_numero_documento";
+            this.ctl_numero_documento.Size = new System.Drawing.Size(150, 20);
+            this.ctl_numero_documento.TabIndex = 16;
+            this.lbl_orgao_expedidor.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_orgao_expedidor.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_orgao_expedidor.Location = new System.Drawing.Point(12, 258);
+            this.lbl_orgao_expedidor.Name = "lbl_orgao_expedidor";
+            this.lbl_orgao_expedidor.Size = new System.Drawing.Size(105, 20);
+            this.lbl_orgao_expedidor.Text = "Órgão Expedidor";
+            this.lbl_orgao_expedidor.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_orgao_expedidor.Location = new System.Drawing.Point(122, 258);
+            this.ctl_orgao_expedidor.Name = "ctl_orgao_expedidor";
+            this.ctl_orgao_expedidor.Size = new System.Drawing.Size(100, 20);
+            this.ctl_orgao_expedidor.TabIndex = 17;
+            this.lbl_uf_documento.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_uf_documento.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_uf_documento.Location = new System.Drawing.Point(330, 258);
+            this.lbl_uf_documento.Name = "lbl_uf_documento";
+            this.lbl_uf_documento.Size = new System.Drawing.Size(105, 20);
+            this.lbl_uf_documento.Text = "UF Documento";
+            this.lbl_uf_documento.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_uf_documento.Location = new System.Drawing.Point(440, 258);
+            this.ctl_uf_documento.Name = "ctl_uf_documento";
+            this.ctl_uf_documento.Size = new System.Drawing.Size(40, 20);
+            this.ctl_uf_documento.TabIndex = 18;
+            this.lbl_nome_paciente.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_nome_paciente.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_nome_paciente.Location = new System.Drawing.Point(12, 285);
+            this.lbl_nome_paciente.Name = "lbl_nome_paciente";
+            this.lbl_nome_paciente.Size = new System.Drawing.Size(105, 20);
+            this.lbl_nome_paciente.Text = "Paciente";
+            this.lbl_nome_paciente.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_nome_paciente.Location = new System.Drawing.Point(122, 285);
+            this.ctl_nome_paciente.Name = "ctl_nome_paciente";
+            this.ctl_nome_paciente.Size = new System.Drawing.Size(508, 20);
+            this.ctl_nome_paciente.TabIndex = 19;
+            this.lbl_tipo_uso.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_tipo_uso.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_tipo_uso.Location = new System.Drawing.Point(12, 312);
+            this.lbl_tipo_uso.Name = "lbl_tipo_uso";
+            this.lbl_tipo_uso.Size = new System.Drawing.Size(105, 20);
+            this.lbl_tipo_uso.Text = "Tipo de Uso";
+            this.lbl_tipo_uso.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_tipo_uso.Location = new System.Drawing.Point(122, 312);
+            this.ctl_tipo_uso.Name = "ctl_tipo_uso";
+            this.ctl_tipo_uso.Size = new System.Drawing.Size(100, 20);
+            this.ctl_tipo_uso.TabIndex = 20;
+            this.lbl_idade.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_idade.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_idade.Location = new System.Drawing.Point(330, 312);
+            this.lbl_idade.Name = "lbl_idade";
+            this.lbl_idade.Size = new System.Drawing.Size(105, 20);
+            this.lbl_idade.Text = "Idade";
+            this.lbl_idade.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_idade.Location = new System.Drawing.Point(440, 312);
+            this.ctl_idade.Name = "ctl_idade";
+            this.ctl_idade.Size = new System.Drawing.Size(40, 20);
+            this.ctl_idade.TabIndex = 21;
+            this.lbl_sexo.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_sexo.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_sexo.Location = new System.Drawing.Point(12, 339);
+            this.lbl_sexo.Name = "lbl_sexo";
+            this.lbl_sexo.Size = new System.Drawing.Size(105, 20);
+            this.lbl_sexo.Text = "Sexo";
+            this.lbl_sexo.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_sexo.Location = new System.Drawing.Point(122, 339);
+            this.ctl_sexo.Name = "ctl_sexo";
+            this.ctl_sexo.Size = new System.Drawing.Size(40, 20);
+            this.ctl_sexo.TabIndex = 22;
+            this.lbl_cid.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.lbl_cid.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lbl_cid.Location = new System.Drawing.Point(330, 339);
+            this.lbl_cid.Name = "lbl_cid";
+            this.lbl_cid.Size = new System.Drawing.Size(105, 20);
+            this.lbl_cid.Text = "CID";
+            this.lbl_cid.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ctl_cid.Location = new System.Drawing.Point(440, 339);
+            this.ctl_cid.Name = "ctl_cid";
+            this.ctl_cid.Size = new System.Drawing.Size(80, 20);
+            this.ctl_cid.TabIndex = 23;
+            this.lbl_estoque_lote.Location = new System.Drawing.Point(330, 126);
+            this.lbl_estoque_lote.Name = "lbl_estoque_lote";
+            this.lbl_estoque_lote.Size = new System.Drawing.Size(200, 13);
+            // 
+            // FrmSNGPCMovimentoDetalhe
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(637, 419);
+            this.Controls.Add(this.lbl_sngpc_movimento_id);
+            this.Controls.Add(this.ctl_sngpc_movimento_id);
+            this.Controls.Add(this.lbl_data_movimento);
+            this.Controls.Add(this.ctl_data_movimento);
+            this.Controls.Add(this.lbl_produto_id);
+            this.Controls.Add(this.ctl_produto_id);
+            this.Controls.Add(this.ctl_nome_produto);
+            this.Controls.Add(this.lbl_lote);
+            this.Controls.Add(this.ctl_lote);
+            this.Controls.Add(this.lbl_quantidade);
+            this.Controls.Add(this.ctl_quantidade);
+            this.Controls.Add(this.lbl_pre_venda_id);
+            this.Controls.Add(this.ctl_pre_venda_id);
+            this.Controls.Add(this.lbl_nf_saida_id);
+            this.Controls.Add(this.ctl_nf_saida_id);
+            this.Controls.Add(this.lbl_motivo_baixa);
+            this.Controls.Add(this.ctl_motivo_baixa);
+            this.Controls.Add(this.lbl_tipo_receituario);
+            this.Controls.Add(this.ctl_tipo_receituario);
+            this.Controls.Add(this.lbl_numeracao_notificacao);
+            this.Controls.Add(this.ctl_numeracao_notificacao);
+            this.Controls.Add(this.lbl_data_prescricao);
+            this.Controls.Add(this.ctl_data_prescricao);
+            this.Controls.Add(this.lbl_medico_id);
+            this.Controls.Add(this.ctl_medico_id);
+            this.Controls.Add(this.txt_nome_medico);
+            this.Controls.Add(this.lbl_nome_comprador);
+            this.Controls.Add(this.ctl_nome_comprador);
+            this.Controls.Add(this.lbl_tipo_documento);
+            this.Controls.Add(this.ctl_tipo_documento);
+            this.Controls.Add(this.lbl_numero_documento);
+            this.Controls.Add(this.ctl_numero_documento);
+            this.Controls.Add(this.lbl_orgao_expedidor);
+            this.Controls.Add(this.ctl_orgao_expedidor);
+            this.Controls.Add(this.lbl_uf_documento);
+            this.Controls.Add(this.ctl_uf_documento);
+            this.Controls.Add(this.lbl_nome_paciente);
+            this.Controls.Add(this.ctl_nome_paciente);
+            this.Controls.Add(this.lbl_tipo_uso);
+            this.Controls.Add(this.ctl_tipo_uso);
+            this.Controls.Add(this.lbl_idade);
+            this.Controls.Add(this.ctl_idade);
+            this.Controls.Add(this.lbl_sexo);
+            this.Controls.Add(this.ctl_sexo);
+            this.Controls.Add(this.lbl_cid);
+            this.Controls.Add(this.ctl_cid);
+            this.Controls.Add(this.lbl_estoque_lote);
+            this.Name = "FrmSNGPCMovimentoDetalhe";
+            this.Text = "SNGPC - Movimento";
+            this.Load += new System.EventHandler(this.FrmSNGPCMovimentoDetalhe_Load);
+            this.panel1.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label lbl_sngpc_movimento_id;
+        private System.Windows.Forms.TextBox ctl_sngpc_movimento_id;
+        private System.Windows.Forms.Label lbl_data_movimento;
+        private System.Windows.Forms.MaskedTextBox ctl_data_movimento;
+        private System.Windows.Forms.Label lbl_produto_id;
+        private System.Windows.Forms.TextBox ctl_produto_id;
+        private System.Windows.Forms.TextBox ctl_nome_produto;
+        private System.Windows.Forms.Label lbl_lote;
+        private System.Windows.Forms.TextBox ctl_lote;
+        private System.Windows.Forms.Label lbl_quantidade;
+        private MaskedNumber.MaskedNumber ctl_quantidade;
+        private System.Windows.Forms.Label lbl_pre_venda_id;
+        private System.Windows.Forms.TextBox ctl_pre_venda_id;
+        private System.Windows.Forms.Label lbl_nf_saida_id;
+        private System.Windows.Forms.TextBox ctl_nf_saida_id;
+        private System.Windows.Forms.Label lbl_motivo_baixa;
+        private System.Windows.Forms.TextBox ctl_motivo_baixa;
+        private System.Windows.Forms.Label lbl_tipo_receituario;
+        private System.Windows.Forms.TextBox ctl_tipo_receituario;
+        private System.Windows.Forms.Label lbl_numeracao_notificacao;
+        private System.Windows.Forms.TextBox ctl_numeracao_notificacao;
+        private System.Windows.Forms.Label lbl_data_prescricao;
+        private System.Windows.Forms.MaskedTextBox ctl_data_prescricao;
+        private System.Windows.Forms.Label lbl_medico_id;
+        private System.Windows.Forms.TextBox ctl_medico_id;
+        private System.Windows.Forms.TextBox txt_nome_medico;
+        private System.Windows.Forms.Label lbl_nome_comprador;
+        private System.Windows.Forms.TextBox ctl_nome_comprador;
+        private System.Windows.Forms.Label lbl_tipo_documento;
+        private System.Windows.Forms.TextBox ctl_tipo_documento;
+        private System.Windows.Forms.Label lbl_numero_documento;
+        private System.Windows.Forms.TextBox ctl_numero_documento;
+        private System.Windows.Forms.Label lbl_orgao_expedidor;
+        private System.Windows.Forms.TextBox ctl_orgao_expedidor;
+        private System.Windows.Forms.Label lbl_uf_documento;
+        private System.Windows.Forms.TextBox ctl_uf_documento;
+        private System.Windows.Forms.Label lbl_nome_paciente;
+        private System.Windows.Forms.TextBox ctl_nome_paciente;
+        private System.Windows.Forms.Label lbl_tipo_uso;
+        private System.Windows.Forms.TextBox ctl_tipo_uso;
+        private System.Windows.Forms.Label lbl_idade;
+        private System.Windows.Forms.TextBox ctl_idade;
+        private System.Windows.Forms.Label lbl_sexo;
+        private System.Windows.Forms.TextBox ctl_sexo;
+        private System.Windows.Forms.Label lbl_cid;
+        private System.Windows.Forms.TextBox ctl_cid;
+        private System.Windows.Forms.Label lbl_estoque_lote;
+    }
+}
