@@ -262,7 +262,7 @@ namespace RETAGUARDA
 
                     NfSaidaItensDAO NfSaidaItensD = new NfSaidaItensDAO(cn);
 
-                    List<Cfop> retorno = NfSaidaItensD.ValidaCfopContaContabil();
+                    List<Cfop> retorno = new List<Cfop>(NfSaidaItensD.ValidaCfopContaContabil());
 
                     foreach (var item in retorno)
                     {

@@ -79,18 +79,7 @@ namespace FORMSPADRAO
                     MessageBox.Show("Usuário sem acesso ao Formulário!", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
-                DataTable dados = new DataTable();
-                using (SqlConnection conn = new ConexaoSql().Open())
-                using (SqlCommand cmd = new SqlCommand("SELECT data_cadastro, usuario_id, operacao, descricao FROM auditoria (NOLOCK) WHERE nome_form = @nome_form ORDER BY auditoria_id DESC", conn))
-                {
-                    cmd.Parameters.AddWithValue("@nome_form", Name);
-                    using (SqlDataAdapter da = new SqlDataAdapter(cmd)) da.Fill(dados);
-                }
-                using (Form janela = new Form { Text = "Auditoria - " + Text, Size = new Size(800, 450), StartPosition = FormStartPosition.CenterParent })
-                {
-                    janela.Controls.Add(new DataGridView { Dock = DockStyle.Fill, DataSource = dados, ReadOnly = true, AllowUserToAddRows = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells });
-                    janela.ShowDialog(this);
-                }
+                using (FrmAuditoriaPadrao janela = new FrmAuditoriaPadrao(Name)) janela.ShowDialog(this);
             }
             catch (Exception ex)
             {

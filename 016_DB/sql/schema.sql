@@ -768,6 +768,7 @@ CREATE TABLE empresa (
   ind_ativ_pis_cofins int,
   ind_nat_pj_pis_cofins varchar (2),
   cnpj_matriz varchar (18),
+  numero_inicial_cte int,
   numero_inicial_mdfe int,
   usuario_cadastro_id int,
   data_cadastro smalldatetime NOT NULL DEFAULT (getdate()),

@@ -49,3 +49,5 @@ namespace POJOS.Enumeradores { }
 namespace BSTable { }
 namespace FormPadrao { }
 namespace POJOS.Misc { }
+namespace Utilitario { }
+namespace MercaFacilv2._2 { }
