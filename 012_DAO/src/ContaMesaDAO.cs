@@ -35,7 +35,8 @@ namespace DAO
                          " C.quantidade_pessoas , " +
                          " C.taxa_entrega, " +
                          " C.tipo_mesa, " +
-                         " p.nome_pessoa   " +
+                         " p.nome_pessoa ,  " +
+                         " M.setor_id " +
 
                          " FROM " +
                          " conta_mesa  C (NOLOCk)  " +
@@ -484,6 +485,7 @@ namespace DAO
                             model.taxa_entrega = !reader.IsDBNull(22) ? reader.GetDecimal(22) : 0;
                             model.tipo_mesa = !reader.IsDBNull(23) ? reader.GetString(23) : "M";
                             model.nome_pessoa = !reader.IsDBNull(24) ? reader.GetString(24) : "";
+                            model.setor_id = !reader.IsDBNull(25) ? reader.GetInt32(25) : 0;
                         }
                     }
                 }

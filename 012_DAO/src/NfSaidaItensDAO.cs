@@ -892,7 +892,7 @@ namespace DAO {
         #endregion LIstar TODOS OS REGISTROS COM FILTRO PARA O ESTORNO
 
         #region LIstar RECUPERA ITENS PARA EXPORTAR VIA XML
-        public IEnumerable<NfSaidaItens> TodosRegistros(int IdNfSaida, SqlTransaction Tran) {
+        public IEnumerable<NfSaidaItens> TodosRegistros(int IdNfSaida, SqlTransaction Tran = null) {
             using (SqlCommand command = _connection.CreateCommand()) {
                 command.CommandType = CommandType.Text;
 

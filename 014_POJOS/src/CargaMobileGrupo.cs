@@ -10,7 +10,7 @@ namespace POJOS
         public string cnpj_empresa { get; set; }
 
         public CargaMobileGrupo() { }
-            public string guid_pos { get; set; }
+        public string guid_pos { get; set; }
         public byte[] foto { get; set; }
     }
 }

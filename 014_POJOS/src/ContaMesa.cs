@@ -45,5 +45,6 @@ namespace POJOS
         public decimal taxa_entrega { get; set; }
         public string tipo_mesa { get; set; }
         public string nome_pessoa { get; set; }
+        public int setor_id { get; set; }
     }
 }

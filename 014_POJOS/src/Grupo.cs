@@ -29,6 +29,6 @@ namespace POJOS
         /// </summary>
         public byte[] foto { get; set; }
 
-            public string guid_rallavik { get; set; }
+        public string guid_rallavik { get; set; }
     }
 }

@@ -169,5 +169,7 @@ namespace POJOS
         public decimal beneficio_id { get; set; }
         public bool ind_subst_trib { get; set; }
         public bool flag_cesta_basica { get; set; }
+        public int ibs_cod_credito_presumido { get; set; }
+        public int cbs_cod_credito_presumido { get; set; }
     }
 }

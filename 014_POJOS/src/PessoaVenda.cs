@@ -32,5 +32,6 @@ namespace POJOS
         public int condicao_pagamento_id { get; set; }
         public string senha_farmacia_popular { get; set; }
         public string permitir_venda_limite_ultrapassado { get; set; }
+        public int dia_pagamento { get; set; }
     }
 }

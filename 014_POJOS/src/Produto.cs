@@ -133,7 +133,7 @@ namespace POJOS
         public string tamanho { get; set; }
         public string nome_secao { get; set; }
         public string replicar_preco_custo_para_kit { get; set; }
-            public string guid_rallavik { get; set; }
+        public string guid_rallavik { get; set; }
         public string grupo_guid_rallavik { get; set; }
     }
 }

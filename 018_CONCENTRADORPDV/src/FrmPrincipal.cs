@@ -167,7 +167,8 @@ namespace CONCENTRADORPDV
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.Load(ArquivoConfigXML);
       
-                string IdEmpresa = xmlDoc.SelectSingleNode("Config").ChildNodes[1].InnerText;
+                // Read by name: the programs beside this one keep their own elements in the same file.
+                string IdEmpresa = xmlDoc.SelectSingleNode("Config/empresa_id").InnerText;
                 IdEmpresaPadrao = Convert.ToInt32(IdEmpresa);
             }
             catch (Exception ex)
@@ -215,7 +216,7 @@ namespace CONCENTRADORPDV
             try
             {
                 string postUrl = null;
-                string urlPedidosCab = "http://pedidos.example/json/json_recebepedidos_cab.php";
+                string urlPedidosCab = System.Configuration.ConfigurationManager.AppSettings["Pedidos.UrlCabecalhos"] ?? "http://pedidos.example/json/json_recebepedidos_cab.php";
                 IdVendedorPalm = 0;
                 IdPedidoPalm = "";
 
@@ -247,7 +248,7 @@ namespace CONCENTRADORPDV
 
 
                 String PostItemUrl = null;
-                var urlItenspedido = "http://pedidos.example/json/json_recebepedidos_itens.php";
+                var urlItenspedido = System.Configuration.ConfigurationManager.AppSettings["Pedidos.UrlItens"] ?? "http://pedidos.example/json/json_recebepedidos_itens.php";
                 using (var webclient = new WebClient())
                 {
                     webclient.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
@@ -402,6 +403,8 @@ namespace CONCENTRADORPDV
                                 decimal Total;
                                 Total = 0;
                                 //Cliente Não existe
+                                // nothing of a rejected order is kept, and the next order opens its own transaction
+                                tran.Rollback();
                                 string msg = "";
                                // Baixa o pedido de vendas
                                 UTEIS.UteisPreVendaOrcamento.BaixaPedido(CnpjEmpresa, item.codvendedor, item.idpedido, "N", msg);
@@ -415,6 +418,7 @@ namespace CONCENTRADORPDV
                             IdPreVenda = 0;
                             decimal Total;
                             Total = 0;
+                            tran.Rollback();
                             string msg = "";
                             // Baixa o pedido de vendas
                             UTEIS.UteisPreVendaOrcamento.BaixaPedido(CnpjEmpresa, item.codvendedor, item.idpedido, "N", msg);
@@ -505,7 +509,7 @@ namespace CONCENTRADORPDV
                     VlrParc = ValorFatura / Parcelas;
                     RestoDiferenca = ValorFatura - (Parcelas * Math.Round(VlrParc, 2));
 
-                    List<CondicaoPagamentoPrazo> listPrazo = rmCondPagPrazoDAO.LocalizaPrazo(IdCondicaoPagamento);
+                    List<CondicaoPagamentoPrazo> listPrazo = rmCondPagPrazoDAO.LocalizaPrazo(IdCondicaoPagamento).ToList();
 
                     foreach (var item in listPrazo)
                     {
@@ -546,7 +550,7 @@ namespace CONCENTRADORPDV
                     VlrParc = ValorFatura / Parcelas;
                     RestoDiferenca = ValorFatura - (Parcelas * Math.Round(VlrParc, 2));
 
-                    List<CondicaoPagamentoPrazo> listPrazo = rmCondPagPrazoDAO.LocalizaPrazo(IdCondicaoPagamento);
+                    List<CondicaoPagamentoPrazo> listPrazo = rmCondPagPrazoDAO.LocalizaPrazo(IdCondicaoPagamento).ToList();
 
                     foreach (var item in listPrazo)
                     {

@@ -1023,6 +1023,12 @@ namespace BLL
             }
         }
 
+        /// <summary>The account printed Vias times, as the bill-closing, account-search and POS screens ask.</summary>
+        public void ImprimeConta(int IdContaMesa, string mesa, string status, int Vias, bool Reimpressao, int IdNota)
+        {
+            for (int i = 0; i < Vias; i++) ImprimeConta(mesa, status);
+        }
+
         /// <summary>
         /// Loads the tab by table name and status, the customer, and the item rows before printing.
         /// The cursors are reset so that page 1 draws the header and item rows start from the first

@@ -23,7 +23,7 @@ namespace UTEIS
         public static bool TransmitiuNota;
 
         /// <summary>Address of the mobile order service, beside the ones the order concentrator reads from.</summary>
-        public static string UrlBaixaPedido = "http://pedidos.example/json/json_baixapedidos.php";
+        public static string UrlBaixaPedido = System.Configuration.ConfigurationManager.AppSettings["Pedidos.UrlBaixa"] ?? "http://pedidos.example/json/json_baixapedidos.php";
 
         /// <summary>
         /// Tells the order service what to do with an order of a salesman: "N" takes that order off

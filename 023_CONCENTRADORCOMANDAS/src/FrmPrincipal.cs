@@ -817,9 +817,8 @@ namespace CONCENTRADOR_COMANDAS
 
                 doc.Load(ArquivoConfigXML);                
 
-                // The company id is taken by position, from the second child of the Config
-                // element. Reordering elements in config.xml changes which value is read.
-                string valorEmpresaPadrao = (doc.SelectSingleNode("Config").ChildNodes[1].InnerText);
+                // Read by name: the programs beside this one keep their own elements in the same file.
+                string valorEmpresaPadrao = (doc.SelectSingleNode("Config/empresa_id").InnerText);
 
                 IdEmpresaPadrao = Convert.ToInt32(valorEmpresaPadrao);
 

@@ -215,7 +215,7 @@ namespace RESTAURANTE
                 DB.ConexaoSql rmSqlConexao = new DB.ConexaoSql();
                 using (SqlConnection conn = rmSqlConexao.Open())
                 {
-                    List<NfSaidaItens> rmLista = new NfSaidaItensDAO(conn).TodosRegistros(" WHERE NS.nf_saida_id = "  + IdNota.ToString());
+                    List<NfSaidaItens> rmLista = new List<NfSaidaItens>(new NfSaidaItensDAO(conn).TodosRegistros(" WHERE NS.nf_saida_id = "  + IdNota.ToString()));
                     foreach (NfSaidaItens item in rmLista)
                     {
                        // RetornaTributos opens its own connection for every item and returns 0
@@ -299,7 +299,7 @@ namespace RESTAURANTE
                 using (SqlConnection conn = rmSqlConexao.Open())
                 {
                     //Carrega os itens da Venda "NfSaida" para abater do Estoque
-                    List<NfSaidaItens> rmLista = new NfSaidaItensDAO(conn).TodosRegistros(IdNfSaida);
+                    List<NfSaidaItens> rmLista = new List<NfSaidaItens>(new NfSaidaItensDAO(conn).TodosRegistros(IdNfSaida));
                     foreach (NfSaidaItens item in rmLista)
                     {
                         // Only items whose consolida_estoque is "N" move stock here; all other

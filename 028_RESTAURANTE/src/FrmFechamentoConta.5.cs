@@ -85,7 +85,7 @@ namespace RESTAURANTE
                     strSql += "  GROUP BY P.produto_id, CI.preco_venda ";
                     strSql += ", P.baixar_materia_prima_venda ";
 
-                    IList<FechamentoContaItens> lista = cmiDAO.FechamentoContaItens(strSql);
+                    IList<FechamentoContaItens> lista = new List<FechamentoContaItens>(cmiDAO.FechamentoContaItens(strSql));
 
                     // Each grouped row becomes one invoice line, numbered by ordem in the order
                     // the query returns the rows.
@@ -298,20 +298,15 @@ namespace RESTAURANTE
                         // above the zeroing blocks would change the base.
                         decimal ibsBase = UteisReformaTributaria.CalcularBaseCalculo(
                                         nfSaidaItens.valor_total,
-                                        Valor_Seguro: 0,
-                                        Frete: 0,
-                                        Despesa_Acessoria: nfSaidaItens.valor_despesas,
-                                        Imposto_Importacao: 0,
-                                        Desconto: nfSaidaItens.valor_desconto,
-                                        Valor_PIS: nfSaidaItens.valor_pis,
-                                        Valor_Cofins: nfSaidaItens.valor_cofins,
-                                        Valor_ICMS: nfSaidaItens.valor_icms,
-                                        Valor_ISS: 0,
-                                        Valor_FCP: nfSaidaItens.valor_fcp,
-                                        Valor_IPI: 0,
-                                        Valor_FCP_ST: 0,
-                                        Valor_Diferimento_ICMS: 0,
-                                        casasDecimaisFormatado: 2
+                                        seguro: 0,
+                                        frete: 0,
+                                        outrasDespesas: nfSaidaItens.valor_despesas,
+                                        descontoIncond: nfSaidaItens.valor_desconto,
+                                        vPis: nfSaidaItens.valor_pis,
+                                        vCofins: nfSaidaItens.valor_cofins,
+                                        vICMS: nfSaidaItens.valor_icms,
+                                        vFCP: nfSaidaItens.valor_fcp,
+                                        casasDecimais: 2
                                         );
 
                         nfSaidaItens.cbs_ibs_base = ibsBase;

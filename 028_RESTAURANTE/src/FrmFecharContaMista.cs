@@ -353,7 +353,7 @@ namespace RESTAURANTE
                 using (SqlConnection conexao = new ConexaoSql().Open())
                 {
                     ContaMesaItensDAO rmDAO = new ContaMesaItensDAO(conexao);
-                    List<ContaMesaItens> al_retorno = rmDAO.TodosRegistros(" WHERE C.conta_mesa_id = " + _IdContaMesa.ToString());
+                    List<ContaMesaItens> al_retorno = new List<ContaMesaItens>(rmDAO.TodosRegistros(" WHERE C.conta_mesa_id = " + _IdContaMesa.ToString()));
                     foreach (ContaMesaItens rmContaMesaItens  in al_retorno)
                     {
                         ContaMesaItens rmContaMesaItensN = new ContaMesaItens();

@@ -86,7 +86,7 @@ namespace RESTAURANTE
                     posicao_vezes = pnlGrupo.Width / 175;
 
                     //consulta no banco de grupos
-                    List<Grupo> Rodada = grupoDAO.TodosRegistros(" WHERE exiber_cardapio = 'S' ");
+                    List<Grupo> Rodada = new List<Grupo>(grupoDAO.TodosRegistros(" WHERE exiber_cardapio = 'S' "));
                     //imprime na tela a consulta
                     foreach (Grupo i_tmp in Rodada)
                     {
@@ -189,7 +189,7 @@ namespace RESTAURANTE
                     // the group clicked last.
                     lbAcompanhamentos.Items.Clear();
                     //consulta no banco de grupos
-                    List<Acompanhamento> Rodada = acompanhamentoDAO.TodosRegistros(" WHERE grupo_id = " + IdGrupo.ToString());
+                    List<Acompanhamento> Rodada = new List<Acompanhamento>(acompanhamentoDAO.TodosRegistros(" WHERE grupo_id = " + IdGrupo.ToString()));
                     //imprime na tela a consulta
                     foreach (Acompanhamento i_tmp in Rodada)
                     {
@@ -230,9 +230,9 @@ namespace RESTAURANTE
                     posicao_vezes = pnlGrupo.Width / 175;
 
                     //consulta no banco de produtos
-                    List<Produto> Rodada = produtoDAO.TodosRegistros(" WHERE p.inativo = 'N' AND p.grupo_id = " + IdGrupo + 
+                    List<Produto> Rodada = new List<Produto>(System.Linq.Enumerable.Cast<Produto>(produtoDAO.TodosRegistros(" WHERE p.inativo = 'N' AND p.grupo_id = " + IdGrupo + 
                         " and PC.empresa_id = " + UteisEmpresa.IdEmpresa.ToString()+ 
-                        " order by p.nome_produto ");
+                        " order by p.nome_produto ")));
 
                     //imprime na tela a consulta
                     foreach (Produto i_tmp in Rodada)

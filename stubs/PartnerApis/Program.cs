@@ -35,6 +35,9 @@ namespace PartnerApis
             ["crescevendas"] = CresceVendas.Atender,
             ["cltv2"] = CltV2.Atender,
             ["llm"] = LlmApi.Atender,
+            ["scantech"] = ScanTech.Atender,
+            ["valviria"] = ValviRia.Atender,
+            ["pedidos"] = Pedidos.Atender,
         };
 
         public static void Main(string[] args)

@@ -187,7 +187,7 @@ namespace SqlServer
             {
                 vars = new(StringComparer.OrdinalIgnoreCase);
                 for (int i = 2; i < ps.Count; i++)
-                    vars[ps[i].Name] = new Var { Name = ps[i].Name, Value = ps[i].Value, Tds = ps[i].Type, Pg = PgTypeOf(ps[i].Type), Output = (ps[i].Status & 1) != 0, Ordinal = i };
+                    vars[ps[i].Name.TrimEnd()] = new Var { Name = ps[i].Name, Value = ps[i].Value, Tds = ps[i].Type, Pg = PgTypeOf(ps[i].Type), Output = (ps[i].Status & 1) != 0, Ordinal = i };
                 Batch(ps[0].Value as string ?? "", w, true);
             }
             w.Byte(0x79); w.I32(0);
