@@ -20,7 +20,7 @@ namespace FORMSNFCE
         /// format whose first 10 characters hold the full date.
         /// </summary>
         string LogTEF = Application.StartupPath + @"\log_tef\" + "LogTef-" + UteisForms.DataServidor().ToString().Substring(0, 10).Replace("/", "") + ".txt";
-        private SitefInterop clisitef;
+        private CliSitefAPI clisitef;
 
         #region Métodos
         #region Métodos Captura Dados Pinpad
@@ -62,12 +62,12 @@ namespace FORMSNFCE
 
             try
             {
-                clisitef = new SitefInterop();
+                clisitef = new CliSitefAPI();
 
                 // Clears the exit flag and the counters before each capture so a previous TEF flow
                 // does not end this one early.
                 ConfigFrenteCaixa.SairFluxoTEF = false;
-                SitefInterop.ResetContadores();
+                CliSitefAPI.ResetContadores();
 
                 // No sale is being paid, so the amount sent is zero.
                 string valor = "0";

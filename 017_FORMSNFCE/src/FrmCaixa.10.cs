@@ -514,7 +514,7 @@ namespace FORMSNFCE
                 // The file name is stamped with server date and time.
                 string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["b"].ConnectionString;
                 DateTime dtbData_atual = UTEIS.UteisForms.DataServidor();
-                DateTime dtbHora_atual = UTEIS.UteisForms.HoraServidor();
+                TimeSpan dtbHora_atual = UTEIS.UteisForms.HoraServidor();
 
                 // Assumes a "dd/MM/yyyy" date string and an "HH:mm:ss" time string. Characters
                 // 0-1, 3-4 and 6-9 give ddMMyyyy, and 0-1, 3-4 and 6-7 give "140509" from

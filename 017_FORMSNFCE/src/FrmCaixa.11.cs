@@ -242,7 +242,7 @@ namespace FORMSNFCE
                     seqItem++;
                     string codigoItem = itemMercaFacil.Codigo;
                     string codigoBarrasItem = itemMercaFacil.Gtin;
-                    int qtdeItem = itemMercaFacil.Quantidade;
+                    decimal qtdeItem = itemMercaFacil.Quantidade;
                     decimal precoVendaItem = itemMercaFacil.Preco;
                     decimal subTotalItem = itemMercaFacil.Subtotal;
                     decimal descontoItem = itemMercaFacil.Desconto;
@@ -324,7 +324,7 @@ namespace FORMSNFCE
             try
             {
 
-                SolveVio.SolveVioClient servicoMercaFacil = new SolveVio.SolveVioClient(token: POJOS.ConfiguracaoSistema.token_integracao_pdv_mercafacil, address: POJOS.ConfiguracaoSistema.url_mercafacil_pdv);
+                SolveVio.SolveVioClient servicoMercaFacil = new SolveVio.SolveVioClient(apiToken: POJOS.ConfiguracaoSistema.token_integracao_pdv_mercafacil, apiUrl: POJOS.ConfiguracaoSistema.url_mercafacil_pdv);
                 servicoMercaFacil.api.SetPdvVersion(POJOS.ConfigFrenteCaixa.Versao.Replace("Versão :", ""));
                 string strCpfCnpj = "";
                 if (POJOS.ConfigFrenteCaixa.CpfCnpj != null)
@@ -334,7 +334,7 @@ namespace FORMSNFCE
                         strCpfCnpj = POJOS.ConfigFrenteCaixa.CpfCnpj;
                     }
                 }
-                SolveVio.BaseTransactionResponse TransResp = servicoMercaFacil.transactions.Start(document_number: strCpfCnpj, customer_id: "", phone_number: "");
+                SolveVio.BaseTransactionResponse TransResp = servicoMercaFacil.transactions.Start(DocumentNo: strCpfCnpj, Phone: "");
                 POJOS.ConfigFrenteCaixa.TransacaoId_MercaFacilPdv = TransResp.TransactionId;
                 POJOS.ConfigFrenteCaixa.ClinteId_MercaFacilPdv = false;
                 bool Show = TransResp.ShouldDisplayMessage;
@@ -382,7 +382,7 @@ namespace FORMSNFCE
                         {
                             KeyBoardResp = "";
                         }
-                        SolveVio.BaseTransactionResponse MessagSim = servicoMercaFacil.transactions.Message(TransactionId: TransResp.TransactionId, tag: ResTagId, value: KeyBoardResp);
+                        SolveVio.BaseTransactionResponse MessagSim = servicoMercaFacil.transactions.Message(TransactionId: TransResp.TransactionId, Tag: ResTagId, InputValue: KeyBoardResp);
                         Show = MessagSim.ShouldDisplayMessage;
                         if(Show == true)
                         {
@@ -414,7 +414,7 @@ namespace FORMSNFCE
                         }
                         else
                         {
-                            SolveVio.BaseTransactionResponse MessageNao = servicoMercaFacil.transactions.Message(TransactionId: TransResp.TransactionId, tag: ResTagNo, value: KeyBoardResp);
+                            SolveVio.BaseTransactionResponse MessageNao = servicoMercaFacil.transactions.Message(TransactionId: TransResp.TransactionId, Tag: ResTagNo, InputValue: KeyBoardResp);
                             Show = MessageNao.ShouldDisplayMessage;
                             TextMess = MessageNao.Message.Text;
                             if (Show == true)
@@ -452,9 +452,9 @@ namespace FORMSNFCE
             {
                 // Cancels the transaction id saved by TransacaoMercaFacil. Errors are shown, not
                 // rethrown.
-                SolveVio.SolveVioClient servicoMercaFacil = new SolveVio.SolveVioClient(token: POJOS.ConfiguracaoSistema.token_integracao_pdv_mercafacil, address: null);
+                SolveVio.SolveVioClient servicoMercaFacil = new SolveVio.SolveVioClient(apiToken: POJOS.ConfiguracaoSistema.token_integracao_pdv_mercafacil, apiUrl: null);
                 servicoMercaFacil.api.SetPdvVersion(POJOS.ConfigFrenteCaixa.Versao.Replace("Versão :", ""));
-                SolveVio.Empty CancelarMercaFacil = servicoMercaFacil.transactions.Cancel(transactionId: POJOS.ConfigFrenteCaixa.TransacaoId_MercaFacilPdv,reason: "cancelada");    
+                SolveVio.ConfirmResponse CancelarMercaFacil = servicoMercaFacil.transactions.Cancel(TransactionId: POJOS.ConfigFrenteCaixa.TransacaoId_MercaFacilPdv, MessageAnswer: "cancelada");    
             }
             catch (Exception erro)
             {

@@ -58,7 +58,7 @@ namespace FORMSNFCE
 
                     if (ConfiguracaoSistema.cadastro_cliente_app == "S")
                     {
-                        FrmGerarQRCODEValviRia frmQrCodeDash = new FrmGerarQRCODEValviRia();
+                        ESTOQUE.FrmGerarQRCODEValviRia frmQrCodeDash = new ESTOQUE.FrmGerarQRCODEValviRia();
                         frmQrCodeDash.ShowDialog();
                     }
                     else

@@ -91,7 +91,7 @@ namespace FORMSNFCE
 
                                 // The note number is concatenated straight into the WHERE clause.
                                 // This only works because it is an int and cannot carry text.
-                                List<NfSaidaItens> rmNfSaidaItens = nfSaidaItens.TodosRegistros(" WHERE NS.nf_saida_id = " + FrmFechamentoCupom.NumeroNotaGerada.ToString());
+                                List<NfSaidaItens> rmNfSaidaItens = new List<NfSaidaItens>(nfSaidaItens.TodosRegistros(" WHERE NS.nf_saida_id = " + FrmFechamentoCupom.NumeroNotaGerada.ToString()));
 
                                 foreach (NfSaidaItens rmd in rmNfSaidaItens)
                                 {
@@ -170,9 +170,9 @@ namespace FORMSNFCE
                             {
                                 CaixaFormaPagamentosDAO caixaFormaPagamento = new CaixaFormaPagamentosDAO(oConnection);
 
-                                List<CaixaFormaPagamentos> rmCaixaFormaPagamentos = caixaFormaPagamento.TodosRegistros(
+                                List<CaixaFormaPagamentos> rmCaixaFormaPagamentos = new List<CaixaFormaPagamentos>(caixaFormaPagamento.TodosRegistros(
                                      " WHERE nf_saida_id = " + FrmFechamentoCupom.NumeroNotaGerada.ToString()
-                                    );
+                                    ));
 
                                 foreach (CaixaFormaPagamentos rmd in rmCaixaFormaPagamentos)
                                 {

@@ -21,6 +21,8 @@ using System.Data.SqlClient;
 using DB;
 using System.IO.Compression;
 
+using FrmMensagemProduto = FORMS.FrmMensagemProduto;
+
 namespace FORMSNFCE
 {
     public partial class FrmCaixa : Form

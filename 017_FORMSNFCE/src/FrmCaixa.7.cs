@@ -6,6 +6,8 @@ using System.Collections;
 using FORMSPADRAO;
 using UTEIS;
 
+using FrmMensagemProduto = FORMS.FrmMensagemProduto;
+
 namespace FORMSNFCE
 {
     public partial class FrmCaixa : Form

@@ -3,6 +3,8 @@ using System.IO;
 using System.Windows.Forms;
 using POJOS;
 
+using FrmMensagemProduto = FORMS.FrmMensagemProduto;
+
 namespace FORMSNFCE
 {
     public partial class FrmCaixa : Form
@@ -347,8 +349,8 @@ namespace FORMSNFCE
                     foreach (POJOS.TransacaoTef transacao in tr.TransacaoPendente(ConfigFrenteCaixa.IdTerminal))
                     {
                         int cupom = transacao.NumCupom;
-                        string hora = transacao.HoraTransacao;
-                        string data = transacao.DataTransacao;
+                        string hora = Convert.ToString(transacao.HoraTransacao);
+                        string data = Convert.ToString(transacao.DataTransacao);
                         nsu = transacao.NsuHost;
                         i++;
                         // Builds a comma-separated list of every NSU seen so far, so the

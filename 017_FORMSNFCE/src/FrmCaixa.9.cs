@@ -11,6 +11,8 @@ using FORMSPADRAO;
 using POJOS;
 using UTEIS;
 
+using FrmMensagemProduto = FORMS.FrmMensagemProduto;
+
 namespace FORMSNFCE
 {
     public partial class FrmCaixa : Form

@@ -856,7 +856,7 @@ namespace FORMSNFCE
                 {
                     NfSaidaItensDAO objNotaFiscalItenDao = new NfSaidaItensDAO(conn);
                     // Items are read on a separate connection with no transaction.
-                    IList<NfSaidaItens> notaFiscalItemLista = objNotaFiscalItenDao.TodosRegistros(IdNFSaida, null);
+                    IList<NfSaidaItens> notaFiscalItemLista = new List<NfSaidaItens>(objNotaFiscalItenDao.TodosRegistros(IdNFSaida, null));
                     foreach (NfSaidaItens NfSaidaItens in notaFiscalItemLista)
                     {
                         // Only items flagged consolida_estoque "S" get a stock move back.

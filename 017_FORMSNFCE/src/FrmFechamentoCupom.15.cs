@@ -144,12 +144,12 @@ namespace FORMSNFCE
                             NfSaidaItemNFCe nfi = new NfSaidaItemNFCe();
                             nfi.Item = item.NumeroItem;
                             nfi.EAN = item.Code;
-                            nfi.ValorDesconto = item.ValorDesconto;
+                            nfi.ValorDesconto = item.DiscountValue;
                             foreach (Item t in listaDescontosItensCresceVendas)
                             {
                                 if (t.NumeroItem == nfi.Item)
                                 {
-                                    nfi.ValorDesconto = nfi.ValorDesconto + t.ValorDesconto;
+                                    nfi.ValorDesconto = nfi.ValorDesconto + t.DiscountValue;
                                     break;
                                 }
                             }

@@ -607,7 +607,7 @@ namespace FORMSNFCE
                         this.atualizaSincronizacao(this.IdNfsaida);
                         if (ConfigFrenteCaixa.promocao_scantech == "S")
                             this.atualizaPromocaoScanTech(this.IdNfsaida);
-                        this.NumeroNotaGerada = this.IdNfsaida;
+                        NumeroNotaGerada = this.IdNfsaida;
                         ConfigFrenteCaixa.GerouNota = "S";
                         // The issued number is kept in the local file, the terminal record and the
                         // in-memory counter. The next sale starts from it, including the text-file
@@ -665,7 +665,7 @@ namespace FORMSNFCE
                             this.SetarMensagem("Ocorreu um ao Tentar se Conectar com a SEFAZ !");
                         this.Cursor = Cursors.Default;
                         ConfigFrenteCaixa.GerouNota = "N";
-                        this.NumeroNotaGerada = 0;
+                        NumeroNotaGerada = 0;
                         // The overall discount and surcharge are kept so the retried closing can
                         // apply them again.
                         this.ValorTotalDescontoSubTotal = Convert.ToDecimal(this.lblDesconto.Text);

@@ -267,7 +267,7 @@ namespace FORMSNFCE
 
                     // The pre-sale id is an int concatenated into the WHERE clause, so only digits
                     // reach the SQL.
-                    List<POJOS.PreVendaPagamento> listaRetorno = dao.TodosRegistros(" WHERE E.pre_venda_id  = " + IdPreVenda.ToString(), null);
+                    List<POJOS.PreVendaPagamento> listaRetorno = new List<POJOS.PreVendaPagamento>(dao.TodosRegistros(" WHERE E.pre_venda_id  = " + IdPreVenda.ToString(), null));
 
                     foreach (POJOS.PreVendaPagamento rm in listaRetorno)
                     {

@@ -1,3 +1,4 @@
+using BLL;
 using DAO;
 using DB;
 using POJOS;
@@ -578,7 +579,7 @@ namespace FORMSNFCE
                 using (SqlConnection conn = bancoDados.Open())
                 {
                     PreVendaFaturaDAO preVendaFaturaDAO = new PreVendaFaturaDAO(conn);
-                    List<PreVendaFatura> ListaPreVendaFatura = preVendaFaturaDAO.TodosRegistros_SQL(sql);
+                    List<PreVendaFatura> ListaPreVendaFatura = new List<PreVendaFatura>(preVendaFaturaDAO.TodosRegistros_SQL(sql));
                     int perimeiro = 0;
                     foreach (POJOS.PreVendaFatura pvf in ListaPreVendaFatura)
                     {
@@ -645,7 +646,7 @@ namespace FORMSNFCE
                 using (SqlConnection conn = bancoDados.Open())
                 {
                     PreVendaFaturaDAO preVendaFaturaDAO = new PreVendaFaturaDAO(conn);
-                    List<PreVendaFatura> ListaPreVendaFatura = preVendaFaturaDAO.TodosRegistros_SQL(sql);
+                    List<PreVendaFatura> ListaPreVendaFatura = new List<PreVendaFatura>(preVendaFaturaDAO.TodosRegistros_SQL(sql));
                     
                     foreach (POJOS.PreVendaFatura pvf in ListaPreVendaFatura)
                     {

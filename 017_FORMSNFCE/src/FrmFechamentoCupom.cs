@@ -150,8 +150,8 @@ namespace FORMSNFCE
         private string ArquivoPreVendaTXT = Application.StartupPath + "\\prevenda.txt";
         private string ArquivoLogMercaFacil = Application.StartupPath + "\\LogMercaFacil .txt";
         private List<Discount> listaDescontosCresceVendas = new List<Discount>();
-        private List<Item> listaDescontosItensCresceVendas = new List<Item>();
-        private List<Item> ListaItemsCresceVenda = new List<Item>();
+        private List<CRESCEVENDAS.Item> listaDescontosItensCresceVendas = new List<CRESCEVENDAS.Item>();
+        private List<CRESCEVENDAS.Item> ListaItemsCresceVenda = new List<CRESCEVENDAS.Item>();
        
         private List<NfSaidaItemNFCe> ListaDescontosMercaFacil = new List<NfSaidaItemNFCe>();
         

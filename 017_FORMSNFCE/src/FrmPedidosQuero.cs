@@ -65,7 +65,7 @@ namespace FORMSNFCE
         private readonly BindingSource bsItens = new BindingSource();
         private readonly BindingSource bsPagamentos = new BindingSource();
 
-        private string ApiUrl = "https://api.quero.io/";
+        private string ApiUrl = System.Configuration.ConfigurationManager.AppSettings["Quero.Url"] ?? "https://api.quero.io/";
         private string ApiUrlHomologacao = "https://stageapi.quero.io/";
 
         public FrmPedidosQuero()

@@ -13,6 +13,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using UTEIS;
 using FORMSPADRAO;
+using MaskedNumber;
 
 namespace FORMSNFCE
 {

@@ -455,7 +455,7 @@ namespace FORMSNFCE
                 if (!PassouDowork)
                 {   
                     clisitef = new CliSitefAPI();
-                    clisitef.SetarMensagem = new DelegateMensagem(SetarMensagem);
+                    clisitef.SetarMensagem = new CliSitefAPI.DelegateMensagem(SetarMensagem);
                     POJOS.ConfigFrenteCaixa.SairFluxoTEF = false;
 
                     PassouDowork = true;

@@ -110,6 +110,9 @@ namespace SolveVio
 
         [JsonProperty("discount_value")]
         public decimal DiscountValue { get; set; }
+
+        [JsonProperty("total_value_without_discount")]
+        public decimal TotalValueWithoutDiscount { get; set; }
     }
 
     public class PrinterLines

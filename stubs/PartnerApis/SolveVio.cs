@@ -142,7 +142,7 @@ namespace PartnerApis
             {
                 var regra = regras[(string)i["ean"] ?? ""] ?? regras[(string)i["sku"] ?? ""];
                 decimal desconto = fiel && regra != null ? Math.Round(((decimal?)i["total_value"] ?? 0) * ((decimal?)regra["percent"] ?? 0) / 100, 2) : 0;
-                itens.Add(new JObject { ["ean"] = i["ean"], ["sku"] = i["sku"], ["discount_value"] = desconto });
+                itens.Add(new JObject { ["ean"] = i["ean"], ["sku"] = i["sku"], ["discount_value"] = desconto, ["total_value_without_discount"] = i["total_value"] });
                 if (desconto > 0) linhas.Add(new JObject { ["type"] = "text", ["value"] = "Desconto clube " + i["ean"] + ": " + desconto.ToString("0.00") });
             }
             tr["status"] = "applied";

@@ -10,9 +10,9 @@ using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
 
-namespace FORMSSELFCHECKOUT
+namespace FORMSNFCE
 {
-    public class SitefInterop
+    public class CliSitefAPI
     {
         public string MensagemTef = ""; 
 
@@ -276,6 +276,42 @@ namespace FORMSSELFCHECKOUT
         {
             nVezes = 0;
             nTentativaPix = 0;
+        }
+
+        /// <summary>
+        /// Receives the message of each step of a Venda run: the last text the library showed and the command number.
+        /// </summary>
+        public delegate void DelegateMensagem(string mensagem, int tipoComando);
+        public DelegateMensagem SetarMensagem;
+
+        /// <summary>
+        /// Runs one interactive CliSiTef function (sale, cancellation, administrative menu) to its end and returns
+        /// the library's final code (0 = done). Each step's message goes to SetarMensagem; the loop stops as CapturaCpfPinPad's does.
+        /// </summary>
+        public int Venda(int funcao, string valor, string cupomFiscal, string dataFiscal, string horario, string operador, string restricoes)
+        {
+            int pCommando = 0, pTipoCampo = 0, continua = 0;
+            short pTamMinimo = 0, pTamMaximo = 0;
+            byte[] pDadosComando = new byte[20000];
+            int vRetorno = IniciaFuncaoSiTefInterativo(funcao, Encoding.ASCII.GetBytes(valor + '\0'), Encoding.ASCII.GetBytes(cupomFiscal + '\0'),
+                Encoding.ASCII.GetBytes(dataFiscal + '\0'), Encoding.ASCII.GetBytes(horario + '\0'), Encoding.ASCII.GetBytes(operador + '\0'), Encoding.ASCII.GetBytes(restricoes + '\0'));
+            UteisForms.ArquivoLog(ArquivoMensagem, "Venda - funcao " + funcao.ToString() + " - inicio : " + vRetorno.ToString());
+            while (vRetorno == 10000)
+            {
+                vRetorno = ContinuaFuncaoSiTefInterativo(ref pCommando, ref pTipoCampo, ref pTamMinimo, ref pTamMaximo, pDadosComando, pDadosComando.Length, continua);
+                if (pCommando == 0)
+                    RotinaResultado(pTipoCampo, pDadosComando);
+                else
+                {
+                    int colet = RotinaColeta(pCommando, pTipoCampo, ref pTamMinimo, ref pTamMaximo, pDadosComando, pDadosComando);
+                    if (colet == -6) vRetorno = colet;
+                    continua = colet == 1 ? 1 : 0;
+                    if (SetarMensagem != null) SetarMensagem(MensagemTef, pCommando);
+                }
+                if (ConfigFrenteCaixa.SairFluxoTEF == true) vRetorno = -2;
+            }
+            UteisForms.ArquivoLog(ArquivoMensagem, "Venda - funcao " + funcao.ToString() + " - retorno (final) : " + vRetorno.ToString());
+            return vRetorno;
         }
 
         /// <summary>

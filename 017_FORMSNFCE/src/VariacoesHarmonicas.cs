@@ -11,7 +11,7 @@ using System.Linq;
 /// 6 variações, a primeira sendo o próprio tema para comparação.
 /// Trabalha puramente em memória sobre TemaVisual.TemaPredefinido.
 /// </summary>
-namespace FORMSSELFCHECKOUT
+namespace FORMSNFCE
 {
     public static class VariacoesHarmonicas
     {

@@ -9,7 +9,7 @@ using UTEIS;               // FormataColunaDataGrid
 /// fonte configurável, zebra formatting e altura de linha maior
 /// para área de toque, seguindo a paleta do tema ativo (TemaVisual).
 /// </summary>
-namespace FORMSSELFCHECKOUT
+namespace FORMSNFCE
 {
     public static class FormatadorGradeModerno
     {

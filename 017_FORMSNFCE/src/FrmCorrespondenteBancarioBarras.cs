@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace FORMSSELFCHECKOUT
+namespace FORMSNFCE
 {
     /// <summary>
     /// Full-screen, borderless bill barcode entry screen; the public fields let the caller read the

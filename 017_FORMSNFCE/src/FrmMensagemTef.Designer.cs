@@ -1,4 +1,4 @@
-namespace FORMSSELFCHECKOUT
+namespace FORMSNFCE
 {
     partial class FrmMensagemTef
     {

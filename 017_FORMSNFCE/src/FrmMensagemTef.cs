@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace FORMSSELFCHECKOUT
+namespace FORMSNFCE
 {
     public partial class FrmMensagemTef : Form
     {

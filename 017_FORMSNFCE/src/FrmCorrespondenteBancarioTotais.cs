@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace FORMSSELFCHECKOUT
+namespace FORMSNFCE
 {
     /// <summary>
     /// Same layout as the barcode screen, plus due date and amount boxes placed at fixed positions.
