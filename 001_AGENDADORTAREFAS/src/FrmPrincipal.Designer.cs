@@ -111,6 +111,8 @@ namespace AGENDADORTAREFAS
             this.KeyPreview = true;
             this.MaximizeBox = false;
             this.Name = "FrmPrincipal";
+            // out of the taskbar from the start: Mono hangs when Load turns it off after minimizing
+            this.ShowInTaskbar = false;
             this.Text = "Diamante - Agendador de Tarefas    <ESC> p/ Sair";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmPrincipal_FormClosing);
             this.Load += new System.EventHandler(this.FrmPrincipal_Load);

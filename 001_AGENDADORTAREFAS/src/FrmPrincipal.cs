@@ -208,7 +208,7 @@ namespace AGENDADORTAREFAS
                 if (objAssinatura != null && (objAssinatura.modulo_ativado == "1" || objAssinatura.assinatura_trial == "ok"))
                 {
 
-                    ListValviRiaVendasAnual = bllValviRia.ListaVendaAno(QtdeMeses);
+                    ListValviRiaVendasAnual = bllValviRia.ListaVendaAnual(QtdeMeses);
                     resultado = valviRia.EnviarVendasAnual(cnpj, ListValviRiaVendasAnual, QtdeMeses);
                     if (resultado != "OK")
                     {
@@ -2052,7 +2052,7 @@ namespace AGENDADORTAREFAS
 
                 rmMixFiscalBLL.ListaCenarios();
                 List<MixFiscalCenarioRetorno> listaRetorno = rmMixFiscalBLL.ListaCenarios();
-                List<MixFiscalProdutoServico> listaProduto = rmMixFiscalBLL.ListaProdutosServico(listaRetorno);
+                List<MixFiscalProdutoServico> listaProduto = rmMixFiscalBLL.ListaProdutosServico(listaRetorno, false);
 
                 // An empty product list sends nothing. The log entry below is written either way.
                 if (listaProduto.Count > 0)

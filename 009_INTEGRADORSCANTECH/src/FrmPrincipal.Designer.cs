@@ -88,6 +88,8 @@ namespace INTEGRADOR_SCANTECH
             this.ClientSize = new System.Drawing.Size(514, 25);
             this.MaximizeBox = false;
             this.Name = "FrmPrincipal";
+            // out of the taskbar from the start: Mono hangs when Load turns it off after minimizing
+            this.ShowInTaskbar = false;
             this.Text = "Diamante - INTEGRADOR SCANTECH";
             this.Load += new System.EventHandler(this.FrmPrincipal_Load);
             this.Resize += new System.EventHandler(this.FrmPrincipal_Resize);

@@ -553,8 +553,9 @@ namespace DAO
         public IEnumerable<RelVendasFormaPagamentoData> RelVendasFormaPagamentoMensal(string Sql) { return Lista<RelVendasFormaPagamentoData>(Sql, null); }
         public IEnumerable<RelLucroLiquido> RelVendasLucroLiquidoAnualValviRia(string Sql) { return Lista<RelLucroLiquido>(Sql, null); }
         public IEnumerable<ValviRiaReceitaDespesa> RelReceitasDespesasValviRia(string Sql) { return Lista<ValviRiaReceitaDespesa>(Sql, null); }
-        public List<ScanTechEnvioVenda> ListaScanTechEnvioVendas(string Sql) { return Lista<ScanTechEnvioVenda>(Sql, null); }
-        public List<ScanTechFechamentoDiario> ListaScanTechEnviFechamentoDiario(string Sql) { return Lista<ScanTechFechamentoDiario>(Sql, null); }
+        /// <summary>The Scantech selects name their columns otherwise than the POJO: mapped by position.</summary>
+        public List<ScanTechEnvioVenda> ListaScanTechEnvioVendas(string Sql) { return ComandoSql.ListaPorPosicao<ScanTechEnvioVenda>(_connection, Sql, null, "data_saida", "numero", "valor_desconto", "valor_despesas", "cotacao", "valor_nf", "cancelacion", "codigoMoeda", "cpfcnpj", "nf_saida_id", "terminal_id", "status_sefaz", "data_cadastro"); }
+        public List<ScanTechFechamentoDiario> ListaScanTechEnviFechamentoDiario(string Sql) { return ComandoSql.ListaPorPosicao<ScanTechFechamentoDiario>(_connection, Sql, null, "montoVentaLiquida", "qte_cancelamento", "valor_cancelamento", "qte_cupons", "data_saida", "terminal_id"); }
 
         #endregion
     }

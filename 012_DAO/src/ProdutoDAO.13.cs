@@ -26,6 +26,7 @@ namespace DAO
         public void AtualizaStatusEnvioPelteZo(string ean, string Status, SqlTransaction tran) { AtualizaProduto("status_envio_peltezo", Status, "ean_principal", ean, tran); }
 
         public void AtualizaEnvioMercadapp(int IdProduto, string Envio, SqlTransaction tran) { AtualizaProduto("envio_mercadapp", Envio, "produto_id", IdProduto, tran); }
+        public void AtualizaEnvioMercaFacil(int IdProduto, string Envio, SqlTransaction tran) { AtualizaProduto("envio_mercafacil", Envio, "produto_id", IdProduto, tran); }
 
         public void AtualizarGuidRallavik(int IdProduto, string Guid) { AtualizaProduto("guid_rallavik", Guid, "produto_id", IdProduto, null); }
 

@@ -2428,6 +2428,7 @@ CREATE TABLE produto (
   tipo_piscofins_id int,
   usuario_alteracao_id int,
   usuario_cadastro_id int,
+  envio_mercafacil varchar(1) DEFAULT ('N'),
   CONSTRAINT PK_produto PRIMARY KEY (produto_id)
 );
 CREATE TABLE produto_alteracao_preco (

@@ -583,5 +583,34 @@ namespace BLL
                 return false;            
         }
 
+
+        /// <summary>
+        /// The scheduler's e-commerce load: the products of ListaProdutos(IdEmpresa) whose ids
+        /// ListaIdProdutos lists ("1,2,3"), or, with no ids given and SomentePendentes, those not
+        /// yet sent (produto.envio_mercafacil other than 'S').
+        /// </summary>
+        public List<MERCAFACIL.Produto> ListaProdutos(int IdEmpresa, bool SomentePendentes, string ListaIdProdutos)
+        {
+            List<MERCAFACIL.Produto> produtos = ListaProdutos(IdEmpresa);
+            HashSet<string> ids = new HashSet<string>((ListaIdProdutos ?? "").Split(',').Select(s => s.Trim()).Where(s => s != ""));
+            if (ids.Count == 0 && !SomentePendentes)
+                return produtos;
+            if (ids.Count == 0)
+                using (SqlConnection cnn = new ConexaoSql().Open())
+                using (SqlCommand cmd = new SqlCommand("SELECT produto_id FROM produto (NOLOCK) WHERE ISNULL(envio_mercafacil, 'N') <> 'S'", cnn))
+                using (SqlDataReader r = cmd.ExecuteReader())
+                    while (r.Read()) ids.Add(r.GetInt32(0).ToString());
+            return produtos.Where(p => ids.Contains(p.Id)).ToList();
+        }
+
+        /// <summary>Marks the product as sent to the e-commerce; tran is used while it is still open.</summary>
+        public void AtualizaEnvioMercaFacil(int IdProduto, SqlTransaction tran)
+        {
+            if (tran != null && tran.Connection != null)
+                new ProdutoDAO(tran.Connection).AtualizaEnvioMercaFacil(IdProduto, "S", tran);
+            else
+                using (SqlConnection cnn = new ConexaoSql().Open())
+                    new ProdutoDAO(cnn).AtualizaEnvioMercaFacil(IdProduto, "S", null);
+        }
     }
 }

@@ -22,6 +22,9 @@ namespace UTEIS
     {
         public const string BASE_URL = "https://app.painel-gestao.example";
 
+        /// <summary>The dashboard's address: the "ValviRia.Url" appSetting, else BASE_URL.</summary>
+        public static string Url { get { return System.Configuration.ConfigurationManager.AppSettings["ValviRia.Url"] ?? BASE_URL; } }
+
         /// <summary>
         /// The JSON of the product list goes in the "json" field, and cnpj is the only other form
         /// field.
@@ -29,7 +32,7 @@ namespace UTEIS
         public string EnviarProdutoTributacao(string cnpj, List<ValviRiaProdutoTributacao> produto)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/produtos_insert";
+            string endereco = Url + @"/api/produtos_insert";
             try
             {
 
@@ -49,7 +52,7 @@ namespace UTEIS
         public string DeletarProdutoTributacao(string cnpj)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/produtos_delete";
+            string endereco = Url + @"/api/produtos_delete";
             try
             {
 
@@ -86,7 +89,7 @@ namespace UTEIS
                 while (paginaAtual <= numeroPaginas)
                 {
 
-                    string endereco = @"https://app.painel-gestao.example/api/produtos";
+                    string endereco = Url + @"/api/produtos";
 
                     // ServicePointManager is process-wide, so this forces TLS 1.2 for every later
                     // connection in the application, not just this request.
@@ -169,7 +172,7 @@ namespace UTEIS
         public string SolicitarLinkProdutosTributacao(string cnpj)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/produtos_link_id";
+            string endereco = Url + @"/api/produtos_link_id";
             try
             {
 
@@ -179,7 +182,7 @@ namespace UTEIS
                 resposta = EnviaRequisicaoPOST(myLista, endereco, dados);
                 // The server replies with only an identifier. It is appended to the
                 // product-registration path to form the full link.
-                resposta = "https://app.painel-gestao.example/cadastros/produtos/" + resposta;
+                resposta = Url + "/cadastros/produtos/" + resposta;
 
             }
             catch (Exception ex)
@@ -192,7 +195,7 @@ namespace UTEIS
         public string ApagarProdutosTributacao(string cnpj)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/produtos_delete";
+            string endereco = Url + @"/api/produtos_delete";
             try
             {
 
@@ -217,7 +220,7 @@ namespace UTEIS
         public string EnviarMovimentoCaixa(string cnpj, List<ValviRiaMovimentoCaixa> movimentoCaixa, string carga)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/movimento_caixa_insert";
+            string endereco = Url + @"/api/movimento_caixa_insert";
             try
             {
 
@@ -237,7 +240,7 @@ namespace UTEIS
         public string SolicitarLinkAcessoCadastroCliente(string cnpj, string usuario, string senha)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/usuarios_codigo_acesso";
+            string endereco = Url + @"/api/usuarios_codigo_acesso";
             try
             {
 
@@ -247,7 +250,7 @@ namespace UTEIS
                 resposta = EnviaRequisicaoPOST(myLista, endereco, dados);
                 // As with the product link, the reply is an access code that becomes the last path
                 // segment of the customer-registration login link.
-                resposta = "https://app.painel-gestao.example/login/cadastro_cliente/" + resposta;
+                resposta = Url + "/login/cadastro_cliente/" + resposta;
 
             }
             catch (Exception ex)
@@ -260,7 +263,7 @@ namespace UTEIS
         public string BaixarCliente(string cnpj, string cpf)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/clientes_baixar";
+            string endereco = Url + @"/api/clientes_baixar";
             try
             {
 
@@ -287,7 +290,7 @@ namespace UTEIS
 
             try
             {
-                string endereco = @"https://app.painel-gestao.example/api/clientes";
+                string endereco = Url + @"/api/clientes";
 
                 System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
@@ -343,7 +346,7 @@ namespace UTEIS
         public string EnviarMovimentoCaixaDetalhes(string cnpj, List<ValviRiaMovimentoCaixaDetalhes> movimentoCaixa, string carga)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/movimento_caixa_detalhes_insert";
+            string endereco = Url + @"/api/movimento_caixa_detalhes_insert";
             try
             {
 
@@ -363,7 +366,7 @@ namespace UTEIS
         public string EnviarMovimentoCaixaPagamentos(string cnpj, List<ValviRiaMovimentoCaixaPagamentos> movimentoCaixa, string carga)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/movimento_caixa_pagamentos_insert";
+            string endereco = Url + @"/api/movimento_caixa_pagamentos_insert";
             try
             {
 
@@ -383,7 +386,7 @@ namespace UTEIS
         public string EnviarContaPagar(string cnpj, List<ValviRiaContaPagar> contaPagar)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/contas_pagar_receber_insert";
+            string endereco = Url + @"/api/contas_pagar_receber_insert";
             try
             {
 
@@ -403,7 +406,7 @@ namespace UTEIS
         public string EnviarReceitaDespesa(string cnpj, List<ValviRiaReceitaDespesa> receitaDespesa, string carga)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/receita_despesa_insert";
+            string endereco = Url + @"/api/receita_despesa_insert";
             try
             {
 
@@ -423,7 +426,7 @@ namespace UTEIS
         public string EnviarLucroLiquido(string cnpj, List<ValviRiaLucroLiquido> lucroLiquido)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/lucro_bruto_liquido_insert";
+            string endereco = Url + @"/api/lucro_bruto_liquido_insert";
             try
             {
 
@@ -443,7 +446,7 @@ namespace UTEIS
         public string GerarQRCODE(string cnpj, string usuario, string senha)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/usuarios_codigo_qrcode";
+            string endereco = Url + @"/api/usuarios_codigo_qrcode";
             try
             {
 
@@ -464,7 +467,7 @@ namespace UTEIS
         public string EnviarVendasAnual(string cnpj, List<ValviRiaVendasAnual> vendasAnual, string carga)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/venda_anual_insert";
+            string endereco = Url + @"/api/venda_anual_insert";
             try
             {
 
@@ -483,7 +486,7 @@ namespace UTEIS
         public string EnviarTotalFormasPagamento(string cnpj, List<ValviRiaVendasFormasPagamento> totaisFormasPagamento, string carga)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/venda_forma_pagamento_insert";
+            string endereco = Url + @"/api/venda_forma_pagamento_insert";
             try
             {
 
@@ -503,7 +506,7 @@ namespace UTEIS
         public string EnviarNotificacoes(string cnpj, List<ValviRiaNotificacoes> notifica)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/notificacao_insert";
+            string endereco = Url + @"/api/notificacao_insert";
             try
             {
 
@@ -523,7 +526,7 @@ namespace UTEIS
         public string EnviarProdutosTop10Valor(string cnpj, List<ValviRiaprodutosTop10Valor> produtosValor)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/produtos_top10_valor_insert";
+            string endereco = Url + @"/api/produtos_top10_valor_insert";
             try
             {
 
@@ -543,7 +546,7 @@ namespace UTEIS
         public string EnviarProdutosTop10Quantidade(string cnpj, List<ValviRiaprodutosTop10Quantidade> produtosQuantidade)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/produtos_top10_quantidade_insert";
+            string endereco = Url + @"/api/produtos_top10_quantidade_insert";
             try
             {
 
@@ -562,7 +565,7 @@ namespace UTEIS
         public string EnviarProdutosTop10Grupos(string cnpj, List<ValviRiaGruposTop10> grupos)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/produtos_top10_grupos_insert";
+            string endereco = Url + @"/api/produtos_top10_grupos_insert";
             try
             {
 
@@ -582,7 +585,7 @@ namespace UTEIS
         public string CriarNovoUsuario(string cnpj, List<ValviRiaUsuario> usuarios)
         {
             string resposta = "";
-            string endereco = @"https://app.painel-gestao.example/api/usuarios_insert";
+            string endereco = Url + @"/api/usuarios_insert";
 
             try
             {
@@ -607,7 +610,7 @@ namespace UTEIS
             ValviRiaAssinatura assinatura = null;
             string resposta = "";
 
-            string endereco = @"https://app.painel-gestao.example/api/assinatura";
+            string endereco = Url + @"/api/assinatura";
 
             try
             {
@@ -657,7 +660,7 @@ namespace UTEIS
         {
             string resposta = "";
 
-            string endereco = @"https://app.painel-gestao.example/api/ultima_atualizacao";
+            string endereco = Url + @"/api/ultima_atualizacao";
 
             try
             {

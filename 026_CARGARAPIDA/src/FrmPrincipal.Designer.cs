@@ -114,6 +114,8 @@ namespace CARGARAPIDA
             this.KeyPreview = true;
             this.MaximizeBox = false;
             this.Name = "FrmPrincipal";
+            // out of the taskbar from the start: Mono hangs when Load turns it off after minimizing
+            this.ShowInTaskbar = false;
             this.Text = "Carga Rápida     <ESC> p/ Sair";
             this.Load += new System.EventHandler(this.FrmPrincipal_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmPrincipal_KeyDown);
