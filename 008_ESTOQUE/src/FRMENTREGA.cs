@@ -38,7 +38,7 @@ namespace ESTOQUE
                 UteisForms uteisForms = new UteisForms(conn);
                 Parametro parametro = UteisForms.carregaParametro();
                 Int32 TotalMaximoRegistroPesquisa = parametro.TotalMaximoRegistroPesquisa;
-                Boolean PesquisaInstanea = parametro.PesquisaInstanea;
+                string PesquisaInstanea = parametro.PesquisaInstanea;
                 var nom_coluna = new FormataGradeDAO(conn).RetornaSql(this.Name);
 
                 // The select list comes from stored settings for this form, so the query's columns
@@ -94,7 +94,7 @@ namespace ESTOQUE
                 {
 
                     // With no stored rows for this form, only the "X" column is added.
-                    List<FormataGrade> formataGrades = new FormataGradeDAO(conn).TodosRegistros(nome_grade);
+                    List<FormataGrade> formataGrades = new List<FormataGrade>(new FormataGradeDAO(conn).TodosRegistros(nome_grade));
 
                     foreach (FormataGrade formataGrade in formataGrades)
                     {

@@ -753,7 +753,7 @@ namespace ESTOQUE
 
 
                     List<ConfiguracaoSistema> Configuracao = new List<ConfiguracaoSistema>();
-                    Configuracao = new ConfiguracaoSistemaDAO(conn).TodosRegistros(UteisEmpresa.IdEmpresa);
+                    Configuracao = new List<ConfiguracaoSistema>(new ConfiguracaoSistemaDAO(conn).TodosRegistros(UteisEmpresa.IdEmpresa));
 
                     for (int i = 0; i < Configuracao.Count; i++)
                     {

@@ -10,6 +10,7 @@ using DAO;
 using UTEIS;
 using POJOS;
 using BLL;
+using FORMS;
 
 using RELATORIOS;
 

@@ -28,7 +28,7 @@ namespace ESTOQUE
             try
             {
                 MFBll = new MercaFacilBLL();
-                List<ConfiguracaoSistema> _listaConfig = MFBll.CarregaLogin(UteisEmpresa.IdEmpresa);
+                var _listaConfig = MFBll.CarregaLogin(UteisEmpresa.IdEmpresa);
 
                 foreach (ConfiguracaoSistema config in _listaConfig)
                 {

@@ -28,7 +28,7 @@ namespace ESTOQUE
 
                 Parametro parametro = UteisForms.carregaParametro();
                 int totalMaxRegistroPesquisa = parametro.TotalMaximoRegistroPesquisa;
-                bool pesquisaInstantanea = parametro.PesquisaInstanea;
+                string pesquisaInstantanea = parametro.PesquisaInstanea;
                 FormataGradeDAO formataGradeDAO = new FormataGradeDAO(cn);
                 string Fields;
                 Fields = formataGradeDAO.RetornaSql(this.Name);

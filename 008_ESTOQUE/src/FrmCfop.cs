@@ -31,7 +31,7 @@ namespace ESTOQUE
                 Parametro _Parametros = UteisForms.carregaParametro();
 
                 int TotalReg = _Parametros.TotalMaximoRegistroPesquisa;
-                bool _pesquisaInstaneaDo = _Parametros.PesquisaInstanea;
+                string _pesquisaInstaneaDo = _Parametros.PesquisaInstanea;
 
                 FormataGradeDAO fgDAO = new FormataGradeDAO(conn);
                 string campos = fgDAO.RetornaSql(this.Name);
@@ -74,7 +74,7 @@ namespace ESTOQUE
 
                     // Each stored column setting for this form becomes one grid column, in the
                     // order returned. An empty list leaves only the "X" column.
-                    List<FormataGrade> ListagemGrade = fgDAO.TodosRegistros(nomeform);
+                    List<FormataGrade> ListagemGrade = new List<FormataGrade>(fgDAO.TodosRegistros(nomeform));
                     foreach (POJOS.FormataGrade item in ListagemGrade)
                     {
 

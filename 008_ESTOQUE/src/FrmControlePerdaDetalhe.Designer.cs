@@ -1,3 +1,4 @@
+using MaskedNumber;
 namespace ESTOQUE
 {
     partial class FrmControlePerdaDetalhe

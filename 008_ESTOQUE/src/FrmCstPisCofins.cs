@@ -44,7 +44,7 @@ namespace ESTOQUE
                 var frm = new UteisForms(cn);
                 Parametro par = UteisForms.carregaParametro();
                 int cont = par.TotalMaximoRegistroPesquisa;
-                int pesInstan = par.PesquisaInstanea;
+                string pesInstan = par.PesquisaInstanea;
                 var dao = new FormataGradeDAO(cn);
                 String cCampos = dao.RetornaSql((String)this.Name);
                 // The row limit comes from ConfiguracaoSistema, not from the par loaded above;
@@ -99,7 +99,7 @@ namespace ESTOQUE
                 using (SqlConnection cn = conn.Open())
                 {
                     var dao = new FormataGradeDAO(cn);
-                    ArrayList all = dao.TodosRegistros(nomeform);
+                    var all = dao.TodosRegistros(nomeform);
                     foreach (FormataGrade fg in all)
                     {
                         // Inicializa as variáveis do cabeçalho do grid

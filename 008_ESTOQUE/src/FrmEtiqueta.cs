@@ -208,7 +208,7 @@ namespace ESTOQUE
                 using (SqlConnection conn = new ConexaoSql().Open())
                 {
                     ConfiguracaoSistemaDAO dao = new ConfiguracaoSistemaDAO(conn);
-                    ArrayList lista = dao.TodosRegistros(UteisEmpresa.IdEmpresa);
+                    var lista = dao.TodosRegistros(UteisEmpresa.IdEmpresa);
                     foreach (ConfiguracaoSistema config in lista)
                     {
                         // The parameter name is matched after Trim, but the value is compared
@@ -667,7 +667,7 @@ namespace ESTOQUE
                 using (SqlConnection conn = conexao.Open())
                 {
                     NfEntradaItensDAO dao = new NfEntradaItensDAO(conn);
-                    ArrayList lista = dao.TodosRegistros(Convert.ToInt32(ctl_nfentrada_id.Text));
+                    var lista = dao.TodosRegistros(Convert.ToInt32(ctl_nfentrada_id.Text));
                     foreach (NfEntradaItens item in lista)
                     {
                         ListProdutosNF.Add(item.produto_id.ToString() );

@@ -31,7 +31,7 @@ namespace ESTOQUE
                 UteisForms uteis = new UteisForms(cn);
                 Parametro parametro = UteisForms.carregaParametro();
                 int totalMaximoRegistroPesquisa = parametro.TotalMaximoRegistroPesquisa;
-                int pesquisaInstanea = parametro.PesquisaInstanea;
+                string pesquisaInstanea = parametro.PesquisaInstanea;
                 FormataGradeDAO bcf = new FormataGradeDAO(cn);
                 string sql = bcf.RetornaSql(this.Name);
 
@@ -87,7 +87,7 @@ namespace ESTOQUE
                 using (var cn = conn.Open())
                 {
                     FormataGradeDAO bcf = new FormataGradeDAO(cn);
-                    List<FormataGrade> lp = bcf.TodosRegistros(pNomeTela);
+                    List<FormataGrade> lp = new List<FormataGrade>(bcf.TodosRegistros(pNomeTela));
 
                     foreach (var p in lp)
                     {

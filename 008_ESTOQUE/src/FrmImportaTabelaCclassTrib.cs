@@ -104,8 +104,8 @@ namespace ESTOQUE
                 {
                     if (_fonteAtual.EndsWith(".csv", StringComparison.OrdinalIgnoreCase))
                     {
-                        _preview = UTEIS.ExcelCsvImporter.ReadCsvToDataTable(_fonteAtual, chkCabecalho.Checked, //detecção automática de separador
-                            autoSeparator: true);
+                        _preview = UTEIS.ExcelCsvImporter.ReadCsvToDataTable(_fonteAtual, chkCabecalho.Checked, //o importador separa tanto por "," quanto por ";"
+                            sanitizeHeaders: false);
                         NormalizePreviewHeaders(_preview);
                     }
                     else if (_fonteAtual.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ||
@@ -131,7 +131,7 @@ namespace ESTOQUE
                         // Header mode is read at load time; toggling chkCabecalho later only
                         // affects the next load or sheet change.
                         _preview = UTEIS.ExcelCsvImporter.ReadExcelToDataTable(
-                            _fonteAtual, chkCabecalho.Checked, sheetName: sheetInicial);
+                            _fonteAtual, chkCabecalho.Checked, sheetName: sheetInicial, sheetIndex: 0, sanitizeHeaders: false);
                         NormalizePreviewHeaders(_preview);
                     }
                     else
@@ -154,7 +154,7 @@ namespace ESTOQUE
                         // GetByteArrayAsync throws on a non-success status. The catch below shows
                         // the error, and finally re-enables the controls once the await ends.
                         var bytes = await http.GetByteArrayAsync(_fonteAtual);
-                        _preview = UTEIS.ExcelCsvImporter.ReadCsvBytesToDataTable(bytes, chkCabecalho.Checked);
+                        _preview = UTEIS.ExcelCsvImporter.ReadCsvBytesToDataTable(bytes, chkCabecalho.Checked, false);
                     }
                 }
 
@@ -189,7 +189,7 @@ namespace ESTOQUE
 
                 var sheet = cboPlanilha.SelectedItem.ToString();
                 _preview = UTEIS.ExcelCsvImporter.ReadExcelToDataTable(
-                    _fonteAtual, chkCabecalho.Checked, sheetName: sheet);
+                    _fonteAtual, chkCabecalho.Checked, sheetName: sheet, sheetIndex: 0, sanitizeHeaders: false);
                 NormalizePreviewHeaders(_preview);
 
                 dgvPreview.DataSource = _preview;
@@ -495,8 +495,8 @@ namespace ESTOQUE
                 // The mapping is built from the column names as they stand after all the renames
                 // above, so any rename added for a destination must run before this call.
                 var mapping = SqlBulkUpserter.BuildDefaultMappingFor(
-                    destination: destino,
-                    previewHeaders: _preview.Columns.Cast<DataColumn>().Select(c => c.ColumnName)
+                    destino: destino,
+                    sourceCols: _preview.Columns.Cast<DataColumn>().Select(c => c.ColumnName)
                 );
 
                 var result = await UpsertAsync(_conn, destino, _preview, mapping);

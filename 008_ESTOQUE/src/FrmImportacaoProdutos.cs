@@ -88,7 +88,7 @@ namespace ESTOQUE
                 {
                     var produtoDao = new ProdutoDAO(SQL);
                     int i = 0;
-                    foreach (var p in produtoDao.TodosRegistros(""))
+                    foreach (Produto p in produtoDao.TodosRegistros(""))
                     {
                         // Column order is the file contract. ImportaProduto reads these same 24
                         // positions (0 to 23), so any change here must be matched there. Values

@@ -40,7 +40,7 @@ namespace ESTOQUE
                 // totReg and pesquisaInstantanea are read but the query below takes its row limit
                 // from ConfiguracaoSistema instead.
                 int totReg = pr.TotalMaximoRegistroPesquisa;
-                int pesquisaInstantanea = pr.PesquisaInstanea;
+                string pesquisaInstantanea = pr.PesquisaInstanea;
                 FormataGradeDAO formatarGrade = new FormataGradeDAO(cn);
 
                 string sColuna = formatarGrade.RetornaSql(this.Name);
@@ -86,7 +86,7 @@ namespace ESTOQUE
                 ConexaoSql conn = new ConexaoSql();
                 using (SqlConnection cn = conn.Open())
                 {
-                    List<FormataGrade> lstGrade = new FormataGradeDAO(cn).TodosRegistros(sNomeFormulario);
+                    List<FormataGrade> lstGrade = new List<FormataGrade>(new FormataGradeDAO(cn).TodosRegistros(sNomeFormulario));
                     foreach (FormataGrade objGrade in lstGrade)
                     {
                         formataColunaDataGrid = new FormataColunaDataGrid();

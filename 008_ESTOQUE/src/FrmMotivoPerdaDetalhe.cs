@@ -288,8 +288,8 @@ namespace ESTOQUE
             this.label6 = new Label();
             this.pictureBox1 = new PictureBox();
             this.panel1.SuspendLayout();
-            this.errorProvider1.BeginInit();
-            this.pictureBox1.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.errorProvider1).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.pictureBox1).BeginInit();
             base.SuspendLayout();
             this.btnPesquisar.Click += new EventHandler(this.btnPesquisar_Click);
             this.btnNovo.Click += new EventHandler(this.btnNovo_Click);
@@ -376,8 +376,8 @@ namespace ESTOQUE
             base.Controls.SetChildIndex(this.pictureBox1, 0);
             base.Controls.SetChildIndex(this.ctl_inativo, 0);
             this.panel1.ResumeLayout(false);
-            this.errorProvider1.EndInit();
-            this.pictureBox1.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.errorProvider1).EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.pictureBox1).EndInit();
             base.ResumeLayout(false);
             base.PerformLayout();
         }

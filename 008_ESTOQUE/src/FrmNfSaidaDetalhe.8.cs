@@ -148,7 +148,7 @@ namespace ESTOQUE
                             nfSaidaItens.cfop = cfop;
                             nfSaidaItens.tipo_pis_cofins_id = rmProduto.ProdutoCusto.tipo_piscofins_id;
                             nfSaidaItens.cst_pis_cofins = cst_saida_pis_cofins;
-                            nfSaidaItens.cod_natureza_receita = (int?)rmProduto.ProdutoCusto.cod_natureza_receita;
+                            nfSaidaItens.cod_natureza_receita = rmProduto.ProdutoCusto.cod_natureza_receita;
                             nfSaidaItens.local_estoque_id = ConfiguracaoSistema.IdLocalEstoqueSaida;
                             nfSaidaItens.data_validade = null;
                             nfSaidaItens.consolida_estoque = "S"; //identificador se atualiza estoque 
@@ -542,7 +542,7 @@ namespace ESTOQUE
                     // Items are read through a separate connection, outside the transaction, while
                     // the updates go through rmNfSaidaItensDAO on tran. The values read here are
                     // therefore the stored ones from before this run.
-                    foreach (NfSaidaItens item in rnd.TodosRegistros(Convert.ToInt32(ctl_nf_saida_id.Text)))
+                    foreach (NfSaidaItens item in rnd.TodosRegistros(Convert.ToInt32(ctl_nf_saida_id.Text), null))
                     {
                         val_produto = UteisForms.ArredonaDecimal(item.quantidade * item.preco_venda, 2);
                         val_desconto = UteisForms.ArredonaDecimal(UteisForms.calculaValor(Percentual, val_produto), 2);
@@ -808,7 +808,7 @@ namespace ESTOQUE
                 using (var conn = new ConexaoSql().Open())
                 {
                     NfSaidaItensDAO rnd = new NfSaidaItensDAO(conn);
-                    foreach (NfSaidaItens item in rnd.TodosRegistros(Convert.ToInt32(ctl_nf_saida_id.Text)))
+                    foreach (NfSaidaItens item in rnd.TodosRegistros(Convert.ToInt32(ctl_nf_saida_id.Text), null))
                     {
                         val_produto = item.quantidade * item.preco_venda;
                         val_desconto = UteisForms.calculaValor(Percentual, val_produto);

@@ -16,6 +16,7 @@ using UTEIS.remessaBoleto;
 using UTEIS;
 using MaskedNumber;
 using MERCAFACIL;
+using Produto = POJOS.Produto;
 using MercaFacil.Venda.Alertas;
 using ACBrLib.Core.MDFe;
 using ACBrLib.Core.DFe;

@@ -541,14 +541,14 @@ namespace ESTOQUE
                             }
 
                             rmAuditoriaDAO.InsereRegistroTransacao(
-                            operador_id: ConfigRetaguarda.IdUsuario,
-                            data: UteisForms.DataServidor(),
-                            tabela: "Nota de Saida",
-                            operacao: "Fechou Nota de Saida: IdNota: " + ctl_nf_saida_id.Text + " Numero: " + ctl_numero_nota.Text + " série : " + ctl_serie.Text,
-                            form: "FrmNfSaidaDetalhe",
-                            id_operacao: "0",
-                            empresa_id: UteisEmpresa.IdEmpresa,
-                            transacao: tran);
+                            ConfigRetaguarda.IdUsuario,
+                            UteisForms.DataServidor(),
+                            "Nota de Saida",
+                            "Fechou Nota de Saida: IdNota: " + ctl_nf_saida_id.Text + " Numero: " + ctl_numero_nota.Text + " série : " + ctl_serie.Text,
+                            "FrmNfSaidaDetalhe",
+                            "0",
+                            UteisEmpresa.IdEmpresa,
+                            tran);
 
                             // Everything after the commit (preview, bank slips, transmission) runs
                             // outside the transaction, so an error there does not undo the

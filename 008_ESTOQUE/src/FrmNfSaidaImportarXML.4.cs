@@ -4,6 +4,7 @@ using BLL;
 using DAO;
 using DB;
 using MERCAFACIL;
+using Produto = POJOS.Produto;
 using POJOS;
 using System;
 using System.Collections;

@@ -11,6 +11,7 @@ using DAO;
 using System.Timers;
 using System.Drawing;
 using MERCAFACIL;
+using Produto = POJOS.Produto;
 using FORMSPADRAO;
 
 namespace ESTOQUE

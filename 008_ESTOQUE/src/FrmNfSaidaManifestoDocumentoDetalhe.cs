@@ -9,6 +9,7 @@ using DB;
 using System.Data.SqlClient;
 using System.Data.Common;
 using MERCAFACIL;
+using Produto = POJOS.Produto;
 using System.Drawing;
 using DAO;
 

@@ -11,6 +11,7 @@ using IWshRuntimeLibrary;
 using POJOS;
 using BLL;
 using DAO;
+using DB;
 using RELATORIOS;
 using System.Data.SqlClient;
 using Newtonsoft.Json;

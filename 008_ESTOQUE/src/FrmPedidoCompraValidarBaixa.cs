@@ -1,5 +1,6 @@
 using DAO;
 using DB;
+using FORMSPADRAO;
 using ESTOQUE.Properties;
 using POJOS;
 using System;

@@ -8,6 +8,7 @@ using System.Data.SqlClient;
 using UTEIS;
 using MaskedNumber;
 using BLL;
+using FORMSPADRAO;
 
 namespace ESTOQUE
 {

@@ -928,7 +928,6 @@ namespace ESTOQUE
             this.tabDados.Controls.Add(this.lbl_unidade_medida_id);
             this.tabDados.Controls.Add(this.ctl_secao_id);
             this.tabDados.Controls.Add(this.lbl_secao_id);
-            this.tabDados.ImageKey = "(none)";
             this.tabDados.Location = new System.Drawing.Point(4, 22);
             this.tabDados.Name = "tabDados";
             this.tabDados.Padding = new System.Windows.Forms.Padding(3);

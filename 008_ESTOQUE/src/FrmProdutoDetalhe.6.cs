@@ -12,6 +12,7 @@ using DAO;
 using System.Net.NetworkInformation;
 using System.Media;
 using MERCAFACIL;
+using Produto = POJOS.Produto;
 using System.Net.Http;
 using Newtonsoft.Json;
 using GTINServices;

@@ -1,4 +1,5 @@
 using System;
+using MaskedNumber;
 using System.Collections;
 using System.ComponentModel;
 using System.Data.SqlClient;

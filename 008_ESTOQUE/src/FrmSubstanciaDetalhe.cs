@@ -149,7 +149,7 @@ namespace ESTOQUE
                     pojo.substancia_id = System.Convert.ToInt32(ctl_substancia_id.Text);
                     pojo.nome_substancia = ctl_nome_substancia.Text;
                     //dados do cadastro
-                    pojo.usuario_alteracao_id = UTEIS.ConfigRetaguarda.IdUsuario;
+                    pojo.usuario_alteracao_id = ConfigRetaguarda.IdUsuario;
                     if (bll.ExcluirRegistro(pojo, this.Name) == true)
                     {
                         UTEIS.UteisForms.limparTextBoxes(this);
