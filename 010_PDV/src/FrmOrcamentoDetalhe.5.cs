@@ -300,7 +300,7 @@ namespace PDV
 
             // The search form is modal. After it closes, the chosen code is read from
             // ConfiguracaoSistema.CodigoSelecionado.
-            FrmPesquisaPadraoDetalhe frmPesquisa = new FrmPesquisaPadraoDetalhe("FrmOrcamentoDetalhe", "detalhe",
+            FORMSPADRAO.FrmPesquisaPadraoDetalhe frmPesquisa = new FORMSPADRAO.FrmPesquisaPadraoDetalhe("FrmOrcamentoDetalhe", "detalhe",
                consultaCampos, this.txtProduto.Text, "Código", "produto",
                al_colunasPesquisa,
                sql,
@@ -502,7 +502,7 @@ namespace PDV
                                " and  P.produto_uso = 'N' AND P.inativo = 'N' AND LE.local_estoque_id = " + txtLocalEstoque.SelectedValue?.ToString();
 
 
-            FrmPesquisaPadraoDetalhe frmPesquisa = new FrmPesquisaPadraoDetalhe("FrmOrcamentoDetalhe", "detalhe",
+            FORMSPADRAO.FrmPesquisaPadraoDetalhe frmPesquisa = new FORMSPADRAO.FrmPesquisaPadraoDetalhe("FrmOrcamentoDetalhe", "detalhe",
                consultaCampos, this.txtProduto.Text, "Código", "produto",
                al_colunasPesquisa,
                sql,

@@ -224,7 +224,7 @@ namespace PDV
             // Convert.ToInt32.
             if (!UteisForms.VerificarPermissao(ConfigFrenteCaixa.IdLogin, "Desconto Excedido", "PDV"))
             {
-                FrmLogin frm = new FrmLogin();
+                FORMSPADRAO.FrmLogin frm = new FORMSPADRAO.FrmLogin();
                 frm.ShowDialog();
                 if (frm.txtIdLogin.Text == "")
                     return;

@@ -115,7 +115,7 @@ namespace PDV
 
             // The search dialog writes its result to ConfiguracaoSistema.CodigoSelecionado, which
             // is copied into the customer id right after the dialog closes.
-            FrmPesquisaPadrao frmPesquisa = new FrmPesquisaPadrao(name: "FrmOrdemServicoDetalhe", paginaOrigem: "detalhe", colunasFiltroPesquisa: colunasBusca, filtroPadraoPesquisa: txtPessoa.Text, FiltroColunaPesquisa: "Código", NomeTabela: "pessoa", colunasPesquisa: al_colunasPesquisa, query: comandoSqlBusca, PreencheColunaBuscaComDuploClique: "Nome", NomeColunaBuscaDuploClique: "P.nome_pessoa", colunaBuscaDuploCliqueCodigo: 0, TipoPesquisa: "R");
+            FrmPesquisaPadrao frmPesquisa = new FrmPesquisaPadrao("FrmOrdemServicoDetalhe", "detalhe", colunasBusca, txtPessoa.Text, "Código", "pessoa", al_colunasPesquisa, comandoSqlBusca, "Nome", "P.nome_pessoa", 0, "R", "", true);
             frmPesquisa.ShowDialog();
             ctl_pessoa_id.Text = ConfiguracaoSistema.CodigoSelecionado;
             ctl_pessoa_id.Focus();
@@ -195,7 +195,7 @@ namespace PDV
                                    + " PD.cpfcnpj FROM pessoa P (NOLOCK) "
                                    + "   INNER JOIN pessoa_documento PD ON (PD.pessoa_id = P.pessoa_id) " + where;
 
-            FrmPesquisaPadrao frmPesquisa = new FrmPesquisaPadrao(name: "FrmOrdemServicoDetalhe", paginaOrigem: "detalhe", colunasFiltroPesquisa: colunasBusca, filtroPadraoPesquisa: filtroPadraoPesquisa, FiltroColunaPesquisa: "Código", NomeTabela: "pessoa", colunasPesquisa: al_colunasPesquisa, query: comandoSqlBusca, PreencheColunaBuscaComDuploClique: "Nome", NomeColunaBuscaDuploClique: "P.nome_pessoa", colunaBuscaDuploCliqueCodigo: 0, TipoPesquisa: "R");
+            FrmPesquisaPadrao frmPesquisa = new FrmPesquisaPadrao("FrmOrdemServicoDetalhe", "detalhe", colunasBusca, filtroPadraoPesquisa, "Código", "pessoa", al_colunasPesquisa, comandoSqlBusca, "Nome", "P.nome_pessoa", 0, "R", "", true);
             frmPesquisa.ShowDialog();
 
             if (Tipo == 0)
@@ -259,7 +259,7 @@ namespace PDV
             {
                 // Convert throws on non-numeric text. The field's KeyPress filter keeps typed
                 // input to digits.
-                buscaPessoa(codigo: Convert.ToInt32(ctl_vendedor_id.Text), tipo: "V");
+                buscaPessoa(Convert.ToInt32(ctl_vendedor_id.Text), "V");
             }
         }
 
@@ -294,7 +294,7 @@ namespace PDV
                 }
                 CarregaDadosTipoVenda(IdTipoVenda);
 
-                POJOS.Produto pojoProduto = bll.BuscaProduto(codigo: ctl_produto_id.Text, tipo: Tipo);                           
+                POJOS.Produto pojoProduto = bll.BuscaProduto(ctl_produto_id.Text, Tipo);                           
 
                 // The unit is reset so a failed lookup does not leave the previous product's
                 // fractioning rule in place.
@@ -359,7 +359,7 @@ namespace PDV
 
                     int LocalProduto = (int)txtLocalEstoque.SelectedValue;
 
-                    txtEstoque.Text = bll.BuscaEstoque(Convert.ToInt32(ctl_produto_id.Text), idlocalestoque: LocalProduto).ToString();
+                    txtEstoque.Text = bll.BuscaEstoque(Convert.ToInt32(ctl_produto_id.Text), LocalProduto).ToString();
 
                     PermiteAlterarPreco = pojoProduto.permitir_alteracao_pv_pdv;
                     this.PrecoMinimo = pojoProduto.ProdutoCusto.preco_minimo;
@@ -410,7 +410,7 @@ namespace PDV
             // total is recalculated in every case.
             if (lbl_unidade_medida.Text.ToUpper() == "M3" || lbl_unidade_medida.Text.ToUpper() == "M2")
             {
-                FrmCubagem frmCubagem = new FrmCubagem(tipoCalculo: lbl_unidade_medida.Text);
+                FrmCubagem frmCubagem = new FrmCubagem(lbl_unidade_medida.Text);
                 frmCubagem.ShowDialog();
         
                 // The quantity and note are replaced only when the dialog returns a positive
@@ -702,7 +702,7 @@ namespace PDV
                 // retorno false, so nothing is saved and the form is not refreshed.
                 if (ProdutoKit=="N")
                 {                  
-                    retorno = VendaNormal(model: model, _acao: acao);
+                    retorno = VendaNormal(model, acao, null);
                 }
 
                 if (ProdutoKit == "S")
@@ -740,7 +740,7 @@ namespace PDV
                     // These steps must run before the shared id is zeroed below, since reloading
                     // the items and writing the id into the field both read it.
                     carregaOrcamentoItens(OrdemServicoBLL.ordem_servico_id);
-                    AtualizaRegistro(acao: "A");
+                    AtualizaRegistro("A", null, null);
                     ctl_ordem_servico_id.Clear();
                     // The id is read back from OrdemServicoBLL after saving, because on "Incluir"
                     // the new id only exists there once the save has run.

@@ -89,7 +89,7 @@ namespace PDV
                 ConexaoSql conexao = new ConexaoSql();
                 using (SqlConnection cn = conexao.Open())
                 {
-                    IList<FormataGrade> list = new DAO.FormataGradeDAO(cn).TodosRegistros(sNomeForm);
+                    IList<FormataGrade> list = new List<FormataGrade>(new DAO.FormataGradeDAO(cn).TodosRegistros(sNomeForm));
                     foreach (FormataGrade fg in list)
                     {
                         formataColunaDataGrid = new FormataColunaDataGrid();

@@ -142,7 +142,7 @@ namespace PDV
                         }
 
 
-                        AtualizaModelo(IdPreVenda, IdModeloDocumentoFiscal);
+                        AtualizaModelo(IdPreVenda, IdModeloDocumentoFiscal, null);
 
                         AtualizaCabecalho(IdPreVenda);
 
@@ -798,7 +798,7 @@ namespace PDV
 
                     NfSaidaItensDAO daoNfSaidaItens = new NfSaidaItensDAO(conn);
 
-                    IList<NfSaidaItens> rmListaNfSaidaItens = daoNfSaidaItens.TodosRegistros(IdNfSaida, null);
+                    IList<NfSaidaItens> rmListaNfSaidaItens = new List<NfSaidaItens>(daoNfSaidaItens.TodosRegistros(IdNfSaida, null));
                     foreach (NfSaidaItens res in rmListaNfSaidaItens)
                     {
                         if (res.consolida_estoque == "N")

@@ -509,7 +509,7 @@ namespace PDV
                 using (SqlConnection sqlCon = conexaoSql.Open())
                 {
                     PreVendaFaturaDAO dao = new PreVendaFaturaDAO(sqlCon);
-                    List<POJOS.PreVendaFatura> lista = dao.TodosRegistros_SQL(sql);
+                    List<POJOS.PreVendaFatura> lista = new List<POJOS.PreVendaFatura>(dao.TodosRegistros_SQL(sql));
 
                     foreach (var item in lista)
                     {
@@ -652,7 +652,7 @@ namespace PDV
                     // login with no id cancels the delete.
                     if (!(UteisForms.VerificarPermissao(POJOS.ConfigFrenteCaixa.IdLogin, "Pré-Venda - Excluir", "PDV")))
                     {
-                        FrmLogin frm1 = new FrmLogin();
+                        FORMSPADRAO.FrmLogin frm1 = new FORMSPADRAO.FrmLogin();
                         frm1.ShowDialog();
 
                         if (frm1.txtIdLogin.Text == "")
@@ -832,7 +832,7 @@ namespace PDV
 
                         if (!(UteisForms.VerificarPermissao(POJOS.ConfigFrenteCaixa.IdLogin, "Pré-Venda - Excluir", "PDV")))
                         {
-                            FrmLogin frm1 = new FrmLogin();
+                            FORMSPADRAO.FrmLogin frm1 = new FORMSPADRAO.FrmLogin();
                             frm1.ShowDialog();
 
                             if (frm1.txtIdLogin.Text == "")

@@ -498,7 +498,7 @@ namespace PDV
                     PreVendaItemDAO daoItens = new PreVendaItemDAO(cn);  
                     // Items are read on a separate connection, outside the open transaction, while
                     // updates go through the transaction.
-                    System.Collections.Generic.List<POJOS.PreVendaItem> listaItens = daoItens.TodosRegistros(Convert.ToInt32(ctl_pre_venda_id.Text));
+                    System.Collections.Generic.List<POJOS.PreVendaItem> listaItens = new System.Collections.Generic.List<POJOS.PreVendaItem>(daoItens.TodosRegistros(Convert.ToInt32(ctl_pre_venda_id.Text)));
 
                     foreach (PreVendaItem item in listaItens)
                     {

@@ -220,7 +220,8 @@ namespace UTEIS
             foreach (ConfiguracaoSistema item in lista)
             {
                 string chave = (item.Parametro ?? "").Replace("_", "").ToLower();
-                foreach (var prop in propriedades.Where(p => p.CanWrite && p.Name.Replace("_", "").ToLower() == chave))
+                // a setting such as localestoqueprevenda fills the property of its id (IdLocalEstoquePreVenda)
+                foreach (var prop in propriedades.Where(p => p.CanWrite && (p.Name.Replace("_", "").ToLower() == chave || p.Name.ToLower() == "id" + chave)))
                 {
                     try
                     {

@@ -409,7 +409,7 @@ namespace SqlServer
         /// <summary>BACKUP DATABASE writes the database with pg_dump to each disk device.</summary>
         void Backup(BackupDatabaseStatement b, TdsWriter w)
         {
-            var name = b.DatabaseName.Value ?? Text(b.DatabaseName.ValueExpression);
+            var name = b.DatabaseName.ValueExpression != null ? Text(b.DatabaseName.ValueExpression) : b.DatabaseName.Value;
             var files = b.Devices.Select(d => d.DeviceType == DeviceType.Disk && d.PhysicalDevice != null ? LocalPath(Text(d.PhysicalDevice))
                 : throw new SqlError(3206, $"Backup device '{d.LogicalDevice?.Value}' does not exist.")).ToList();
             if (!srv.Exists(name)) throw new SqlError(911, $"Database '{name}' does not exist. Make sure that the name is entered correctly.");
