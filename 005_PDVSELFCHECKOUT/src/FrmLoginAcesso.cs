@@ -1,5 +1,6 @@
 using ACBrConfig;
 using AutoUpdaterDotNET;
+using BLL;
 using DAO;
 using DB;
 using FORMSPADRAO;

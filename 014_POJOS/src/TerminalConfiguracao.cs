@@ -46,5 +46,6 @@ namespace POJOS
         public string chave_farmacia_popular { get; set; }
         public string porta_impressora_matricial { get; set; }
         public string ip_servidor_tef { get; set; }
+        public string client_id_pix { get; set; }
     }
 }

@@ -127,6 +127,30 @@ namespace UTEIS
             }
         }
 
+        static DataTable[] _secoes = new DataTable[0];
+        static readonly string[] _titulosSecoes = { "CANCELAMENTOS", "CONFERENCIA", "VENDAS CONTAS", "VENDAS GARCOM", "VENDAS GRUPO", "VENDAS PRODUTO" };
+
+        /// <summary>
+        /// The same report followed by the shift's cancellations, count and sales by account, waiter, group and
+        /// product, one line per row (the self-checkout's shift closing).
+        /// </summary>
+        public static void ImprimeFechamento(string portaImpressora, string terminal, string dataMovimento, string horaAbertura,
+            string OperadorId, string OperadorNome, string TurnoId, string TurnoNome, string dataEncerramento, string horaEncerramento,
+            DataGridView gridCaixa, DataGridView gridFormaPagamento, DataTable LeitorRecebimento, DataTable LeitorSangriaSuprimento,
+            decimal TotalCaixa, decimal TotalCaixaForma, decimal TotalCancelamento, decimal TotalDesconto, decimal TotalAcrescimeto, decimal valorSangria,
+            DataTable LeitorCancelamento, DataTable LeitorConferenciaTurno, DataTable LeitorVendasContas, DataTable LeitorVendasGarcom,
+            DataTable LeitorVendasGrupo, DataTable LeitorVendasProduto)
+        {
+            _secoes = new[] { LeitorCancelamento, LeitorConferenciaTurno, LeitorVendasContas, LeitorVendasGarcom, LeitorVendasGrupo, LeitorVendasProduto };
+            try
+            {
+                ImprimeFechamento(portaImpressora, terminal, dataMovimento, horaAbertura, OperadorId, OperadorNome, TurnoId, TurnoNome, dataEncerramento,
+                    horaEncerramento, gridCaixa, gridFormaPagamento, LeitorRecebimento, LeitorSangriaSuprimento, TotalCaixa, TotalCaixaForma,
+                    TotalCancelamento, TotalDesconto, TotalAcrescimeto, valorSangria);
+            }
+            finally { _secoes = new DataTable[0]; }
+        }
+
         /// <summary>
         /// Draws the whole report top to bottom by advancing a running y position. Most text lines
         /// advance it by 15 units, section breaks by 20, and the signature blocks by 40.
@@ -461,6 +485,21 @@ namespace UTEIS
                 e.Graphics.DrawString(new string('-', 47), fonte, Brushes.Black, linha_margem_esq + 4, tamanho_linha_yPosition, new StringFormat());
                 tamanho_linha_yPosition = tamanho_linha_yPosition + 40;
                 cont_linhas++;
+            }
+
+            for (int t = 0; t < _secoes.Length; t++)
+            {
+                if (_secoes[t] == null || _secoes[t].Rows.Count == 0) continue;
+                e.Graphics.DrawString("*****  " + _titulosSecoes[t] + "  *****", fonte_titulo, Brushes.Black, linha_margem_esq + 4, tamanho_linha_yPosition, new StringFormat());
+                tamanho_linha_yPosition = tamanho_linha_yPosition + 15;
+                foreach (DataRow linha in _secoes[t].Rows)
+                {
+                    e.Graphics.DrawString(string.Join(" ", linha.ItemArray), fonte, Brushes.Black, linha_margem_esq + 4, tamanho_linha_yPosition, new StringFormat());
+                    tamanho_linha_yPosition = tamanho_linha_yPosition + 15;
+                    cont_linhas++;
+                }
+                e.Graphics.DrawString(new string('-', 47), fonte, Brushes.Black, linha_margem_esq + 4, tamanho_linha_yPosition, new StringFormat());
+                tamanho_linha_yPosition = tamanho_linha_yPosition + 20;
             }
 
             // The line count does not change the output, because HasMorePages is false on both

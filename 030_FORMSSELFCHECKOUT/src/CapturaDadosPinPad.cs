@@ -17,7 +17,7 @@ namespace FORMSSELFCHECKOUT
     public class CapturaDadosPinPad
     {
         public delegate void DelegateMensagem(string Mensagem, int TipoComando);
-        private SitefInterop clisitef;
+        private CliSitefAPI clisitef;
         /// <summary>
         /// One log file per server day; the first ten characters of the server date, with slashes
         /// removed, form the file name.
@@ -70,11 +70,11 @@ namespace FORMSSELFCHECKOUT
 
             try
             {
-                clisitef = new SitefInterop();
+                clisitef = new CliSitefAPI();
                 // Cleared before the call so a value left by an earlier TEF flow does not apply to
                 // this capture.
                 POJOS.ConfigFrenteCaixa.SairFluxoTEF = false;
-                SitefInterop.ResetContadores();
+                CliSitefAPI.ResetContadores();
 
                 // Zero amount, since the capture charges nothing.
                 string valor = "0";

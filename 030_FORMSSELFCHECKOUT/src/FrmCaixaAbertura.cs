@@ -184,7 +184,7 @@ namespace FORMSSELFCHECKOUT
                     if (UteisNFCe.TestarConexao())
                     {
                         ConexaoSql.SetarConexao = "1";
-                        FrmAtualizaTabelas f = new FrmAtualizaTabelas();
+                        FrmAtualizaTabelas f = new FrmAtualizaTabelas(0);
                         f.ShowDialog();
                         dataini = UteisForms.DataServidor().AddDays(-120).ToString();
                         datafim = UteisForms.DataServidor().AddDays(-90).ToString();

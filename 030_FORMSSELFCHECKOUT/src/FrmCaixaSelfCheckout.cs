@@ -18,6 +18,7 @@ using ACBrLib.Core.BAL;
 using System.Configuration;
 using ACBrLib.Core;
 using System.Globalization;
+using FORMSNFCE;
 
 namespace FORMSSELFCHECKOUT
 {
@@ -33,7 +34,7 @@ namespace FORMSSELFCHECKOUT
 
         int TipoVendaId = 1;
         string TipoPreco = "1";
-        SitefInterop clisitef;
+        CliSitefAPI clisitef;
 
         public VendaDetalhe vendaDetalhe = new VendaDetalhe();
 

@@ -148,7 +148,7 @@ namespace FORMSSELFCHECKOUT
             {
                 try
                 {
-                    FORMSNFCE.FrmConfiguracao objfrm = new FORMSNFCE.FrmConfiguracao();
+                    FORMS.FrmTerminalConfigLocal objfrm = new FORMS.FrmTerminalConfigLocal();
                     objfrm.ShowDialog();
                 }
                 catch (Exception ex)

@@ -5,6 +5,7 @@ using BLL;
 using DAO;
 using DB;
 using UTEIS;
+using FORMSNFCE;
 
 namespace FORMSSELFCHECKOUT
 {
@@ -256,7 +257,7 @@ namespace FORMSSELFCHECKOUT
 
                 ConexaoSql.SetarConexao = "1";
 
-                FrmAtualizaTabelas frmAtualizaTabelas = new FrmAtualizaTabelas();
+                FrmAtualizaTabelas frmAtualizaTabelas = new FrmAtualizaTabelas(0);
                 frmAtualizaTabelas.ShowDialog();
 
                 if (POJOS.ConfigFrenteCaixa.Tipo_ConexaoBanco == 2)
@@ -286,9 +287,8 @@ namespace FORMSSELFCHECKOUT
             POJOS.ConfigFrenteCaixa.IdTransacaoTef = 0;
             POJOS.ConfigFrenteCaixa.TransacaoTefConfirmada = false;
 
-            // Operation 2 with amount 0 and "0,00" (comma decimal), since the admin menu is not
-            // tied to a sale.
-            FrmTEFTransacao frmTEF = new FrmTEFTransacao(2, 0, "0,00");
+            // Operation 2 with amount 0, since the admin menu is not tied to a sale.
+            FrmTEFTransacao frmTEF = new FrmTEFTransacao(2, 0);
             frmTEF.ShowDialog();
         }
 
@@ -379,7 +379,7 @@ namespace FORMSSELFCHECKOUT
             // SETA A CONSULTA NO SERVIDOR
             ConexaoSql.SetarConexao = "1";
 
-            FrmCancelamentoNota frmCancelamentoNota = new FrmCancelamentoNota();
+            FrmCancelamentoNfec frmCancelamentoNota = new FrmCancelamentoNfec();
             frmCancelamentoNota.ShowDialog();
 
             if (ConfigFrenteCaixa.Tipo_ConexaoBanco == 2)

@@ -8,6 +8,7 @@ using POJOS;
 using DB;
 using DAO;
 using UTEIS;
+using FORMSNFCE;
 using CRESCEVENDAS;
 
 namespace FORMSSELFCHECKOUT

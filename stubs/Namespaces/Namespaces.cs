@@ -75,3 +75,5 @@ namespace MercaFacilv2._2.Estoque { }
 namespace MercaFacilv2._2.FORMS { }
 namespace POJOS.ACBr { }
 namespace POJOS.Monitor { }
+namespace FORMSTEF { }
+namespace FORMSDCE { }
