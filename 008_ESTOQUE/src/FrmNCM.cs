@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -38,7 +39,7 @@ namespace ESTOQUE
                 UteisForms pegaparametro = new UteisForms(con);
                 Parametro MParametro = UteisForms.carregaParametro();
                 int totalReg = MParametro.TotalMaximoRegistroPesquisa;//TRAZ O TOTAL DE REGISTROS CONFIGURADO NO PARAMETRO
-                bool PesquisaInstanea = MParametro.PesquisaInstanea;
+                string PesquisaInstanea = MParametro.PesquisaInstanea;
                 // The column list is looked up by this.Name, so the Name set in
                 // InitializeComponent must match the stored grid configuration. That is why
                 // InitializeComponent runs before this method.
@@ -92,7 +93,7 @@ namespace ESTOQUE
                 using (SqlConnection con = conexao.Open())
                 {
                     FormataGradeDAO formataGradeDAO = new FormataGradeDAO(con);
-                    ArrayList registros = formataGradeDAO.TodosRegistros(Fform);
+                    ArrayList registros = new ArrayList(formataGradeDAO.TodosRegistros(Fform).ToList());
                     foreach (FormataGrade mp in registros)
                     {
                         this.formataColunaDataGrid = new UTEIS.FormataColunaDataGrid();
@@ -174,7 +175,7 @@ namespace ESTOQUE
                 {
                     NcmDAO pessoa = new NcmDAO(con);
                     ArrayList registrosPessoa = new ArrayList();
-                    registrosPessoa = pessoa.TodosRegistros("");
+                    registrosPessoa = new ArrayList(pessoa.TodosRegistros("").ToList());
                     foreach (Ncm mp in registrosPessoa)
                     {
                         registros.Add(mp);

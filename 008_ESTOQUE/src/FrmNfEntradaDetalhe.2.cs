@@ -842,7 +842,7 @@ namespace ESTOQUE
                     NfEntradaItensDAO rn_NotaFinalizar = new NfEntradaItensDAO(conn);
                     // txtCodigo must hold a numeric id; otherwise the conversion throws and is
                     // caught below.
-                    List<NfEntradaItens> list_notas = rn_NotaFinalizar.NotasConferidas(Convert.ToInt32(txtCodigo.Text));
+                    List<NfEntradaItens> list_notas = new List<NfEntradaItens>(rn_NotaFinalizar.NotasConferidas(Convert.ToInt32(txtCodigo.Text)));
 
                    
 

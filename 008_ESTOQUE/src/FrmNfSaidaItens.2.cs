@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
@@ -649,7 +650,7 @@ namespace ESTOQUE
             {
                 using (SqlConnection conn = new ConexaoSql().Open())
                 {
-                    ArrayList listaProdutos = new ProdutoKitDAO(conn).TodosRegistros(" WHERE pc.empresa_id= " + UteisEmpresa.IdEmpresa.ToString() + " and pk.produto_id=" + produtoId.ToString());
+                    ArrayList listaProdutos = new ArrayList(new ProdutoKitDAO(conn).TodosRegistros(" WHERE pc.empresa_id= " + UteisEmpresa.IdEmpresa.ToString() + " and pk.produto_id=" + produtoId.ToString()).ToList());
                     foreach (ProdutoKit ProdutoKit in listaProdutos)
                     {
                         NfSaidaItensProducao NfSaidaItensProducao = new NfSaidaItensProducao();

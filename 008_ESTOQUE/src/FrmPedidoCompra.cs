@@ -34,7 +34,7 @@ namespace ESTOQUE
                 UteisForms Uteis = new UteisForms(Conn);
                 Parametro obje = UteisForms.carregaParametro();
                 int iTop = obje.TotalMaximoRegistroPesquisa;
-                int nRegistrosAutoIndex = obje.PesquisaInstanea;
+                string nRegistrosAutoIndex = obje.PesquisaInstanea;
 
                 FormataGradeDAO formataGradeDAO = new FormataGradeDAO(Conn);
                 string ScolunasId = formataGradeDAO.RetornaSql(this.Name);
@@ -100,7 +100,7 @@ namespace ESTOQUE
                     
                 FormataGradeDAO fg = new FormataGradeDAO(conexao);
 
-                List<FormataGrade> lista = fg.TodosRegistros(comnsGrade);
+                List<FormataGrade> lista = new List<FormataGrade>(fg.TodosRegistros(comnsGrade));
                 foreach (FormataGrade registro in lista)
                 {
                         formataColunaDataGrid = new FormataColunaDataGrid();

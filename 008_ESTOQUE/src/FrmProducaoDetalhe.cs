@@ -1183,7 +1183,7 @@ namespace ESTOQUE
                     ProducaoItemDAO rmDAO = new ProducaoItemDAO(conn_TRAN);
                     int IdProducao;
                     int.TryParse(ctl_producao_id.Text, out IdProducao);
-                    ArrayList ListaProdutoItens = rmDAO.TodosRegistros(" WHERE producao_id   = " + IdProducao.ToString());
+                    ArrayList ListaProdutoItens = new ArrayList(new List<ProducaoItem>(rmDAO.TodosRegistros(" WHERE producao_id   = " + IdProducao.ToString())));
 
                     foreach (ProducaoItem Produto in ListaProdutoItens)
                     {
@@ -1223,7 +1223,7 @@ namespace ESTOQUE
                 using (SqlConnection conn_TRAN = new ConexaoSql().Open())
                 {
                     ProducaoItemInsumosDAO rmDAO = new ProducaoItemInsumosDAO(conn_TRAN);
-                    ArrayList ListaProdutoItens = rmDAO.TodosRegistros(" WHERE I.producao_item_id   = " + IdProducaoItem.ToString());
+                    ArrayList ListaProdutoItens = new ArrayList(new List<ProducaoItemInsumos>(rmDAO.TodosRegistros(" WHERE I.producao_item_id   = " + IdProducaoItem.ToString())));
                     foreach (ProducaoItemInsumos Produto in ListaProdutoItens)
                     {
                         int IdProduto = Produto.produto_id;

@@ -148,7 +148,7 @@ namespace ESTOQUE
                 using (SqlConnection con = cn.Open())
                 {
                     FormataGradeDAO database = new FormataGradeDAO(con);
-                    List<FormataGrade> list = database.TodosRegistros(descricao);
+                    List<FormataGrade> list = new List<FormataGrade>(database.TodosRegistros(descricao));
 
                     foreach (FormataGrade formataGrade in list)
                     {

@@ -28,7 +28,7 @@ namespace ESTOQUE
         private void carregaGradeLoad()
         {
             int vTotalMaximoRegistroPesquisa = 0;
-            bool vPesquisaInstanea = false;
+            string vPesquisaInstanea = null;
 
             // The connection is only used to read parameters and the column list for this screen;
             // the using block closes it before the grid layout is loaded on a second connection.
@@ -99,7 +99,7 @@ namespace ESTOQUE
                 {
                     FormataGradeDAO formataGradeDAO = new FormataGradeDAO(cn);
 
-                    List<FormataGrade> formataGrades  = formataGradeDAO.TodosRegistros(Tela);
+                    List<FormataGrade> formataGrades  = new List<FormataGrade>(formataGradeDAO.TodosRegistros(Tela));
 
                     foreach (FormataGrade item in formataGrades)
                     {
@@ -181,7 +181,7 @@ namespace ESTOQUE
 
                     ArrayList cliLis = new ArrayList();
 
-                    List<ProdutoLocalizacao> clis  = cliDAO.TodosRegistros(string.Empty);
+                    List<ProdutoLocalizacao> clis  = new List<ProdutoLocalizacao>(cliDAO.TodosRegistros(string.Empty));
 
                     foreach (ProdutoLocalizacao cli in clis)
                     {

@@ -26,7 +26,7 @@ namespace ESTOQUE
         private void carregaGradeLoad()
         {
             int vTotalMaximoRegistroPesquisa = 0;
-            bool vPesquisaInstanea = false;
+            string vPesquisaInstanea = null;
 
             using (SqlConnection cn = new ConexaoSql().Open())
             {
@@ -115,7 +115,7 @@ namespace ESTOQUE
                 {
                     FormataGradeDAO formataGradeDAO = new FormataGradeDAO(cn);
 
-                    List<FormataGrade> formataGrades  = formataGradeDAO.TodosRegistros(Tela);
+                    List<FormataGrade> formataGrades  = new List<FormataGrade>(formataGradeDAO.TodosRegistros(Tela));
 
                     foreach (FormataGrade item in formataGrades)
                     {
@@ -198,7 +198,7 @@ namespace ESTOQUE
 
                     ArrayList cliLis = new ArrayList();
 
-                    List<Promocao> clis  = cliDAO.TodosRegistros(string.Empty);
+                    List<Promocao> clis  = new List<Promocao>(cliDAO.TodosRegistros(string.Empty));
 
                     foreach (Promocao cli in clis)
                     {

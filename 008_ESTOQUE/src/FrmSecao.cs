@@ -29,7 +29,7 @@ namespace ESTOQUE
                 var uteisForms = new UteisForms(conn);
                 Parametro parametro = UteisForms.carregaParametro();
                 int totalRegistro = parametro.TotalMaximoRegistroPesquisa;
-                bool pesquisaInstantanea = parametro.PesquisaInstanea;
+                string pesquisaInstantanea = parametro.PesquisaInstanea;
 
                 FormataGradeDAO formataGridDAO = new FormataGradeDAO(conn);
                 //Passa o nome do formulario

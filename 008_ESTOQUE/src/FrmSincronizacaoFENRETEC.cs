@@ -171,7 +171,7 @@ namespace ESTOQUE
 
                     ProdutoDAO procDao = new ProdutoDAO(con);
 
-                    List<ProdutoCargaInicialFENRETEC> listaProdutos = procDao.ProdutosNaoCadastrados(UteisEmpresa.IdEmpresa);
+                    List<ProdutoCargaInicialFENRETEC> listaProdutos = new List<ProdutoCargaInicialFENRETEC>(procDao.ProdutosNaoCadastrados(UteisEmpresa.IdEmpresa));
                     foreach (ProdutoCargaInicialFENRETEC reg in listaProdutos)
                     {
                         MensagemProcesando = "Gerando Produto: " + reg.ean_principal.ToString() + " " + linhaAtual.ToString();
@@ -228,7 +228,7 @@ namespace ESTOQUE
                         vRegistro = 1;
                     }
 
-                    List<ProdutoCargaInicialFENRETEC> listaProdutos = procDao.CargaInicialFENRETEC(vRegistro, UteisEmpresa.IdEmpresa);
+                    List<ProdutoCargaInicialFENRETEC> listaProdutos = new List<ProdutoCargaInicialFENRETEC>(procDao.CargaInicialFENRETEC(vRegistro, UteisEmpresa.IdEmpresa));
                     foreach (ProdutoCargaInicialFENRETEC reg in listaProdutos)
                     {
                         MensagemProcesando = "Gerando Produto: " + reg.ean_principal + " " + linhaAtual.ToString();
@@ -357,7 +357,7 @@ namespace ESTOQUE
             {
                 using (SqlConnection con = new ConexaoSql().Open())
                 {
-                    List<ProdutoTributacao> listaProdutosTributacao = new ProdutoTributacaoDAO(con).TodosRegistros(@" WHERE status_sincronizacao = 'N' ");
+                    List<ProdutoTributacao> listaProdutosTributacao = new List<ProdutoTributacao>(new ProdutoTributacaoDAO(con).TodosRegistros(@" WHERE status_sincronizacao = 'N' "));
                     foreach (ProdutoTributacao regPT in listaProdutosTributacao)
                     {
                         if (regPT.ean.Length == 13)
@@ -425,7 +425,7 @@ namespace ESTOQUE
             {
                 using (SqlConnection con = new ConexaoSql().Open())
                 {
-                    List<ProdutoTributacao> listaProdutosTributacao = new ProdutoTributacaoDAO(con).BaixarTabela(Completa);
+                    List<ProdutoTributacao> listaProdutosTributacao = new List<ProdutoTributacao>(new ProdutoTributacaoDAO(con).BaixarTabela(Completa));
                     foreach (ProdutoTributacao regPT in listaProdutosTributacao)
                     {
                         MensagemProcesando = "Gerando Produto: " + regPT.ean + " " + linha.ToString();

@@ -5,6 +5,7 @@ using DAO;
 using POJOS;
 using UTEIS;
 using System.Collections;
+using System.Linq;
 using BLL;
 using RELATORIOS;
 using System.Data.SqlClient;
@@ -31,7 +32,7 @@ namespace ESTOQUE
                 UteisForms uteisForms = new UteisForms(cn);
                 Parametro parametro = UteisForms.carregaParametro();
                 int i = parametro.TotalMaximoRegistroPesquisa;
-                int j = parametro.PesquisaInstanea;
+                string j = parametro.PesquisaInstanea;
                 string sFormata = new FormataGradeDAO(cn).RetornaSql(this.Name);
                 // The query text is built from this form's Name, so renaming the form in the
                 // designer changes which stored column list is used.
@@ -80,7 +81,7 @@ namespace ESTOQUE
                 {
                     //carregar do banco
                     FormataGradeDAO formataGradeDAO = new FormataGradeDAO(cn);
-                    ArrayList registros = formataGradeDAO.TodosRegistros(nomeForm);
+                    ArrayList registros = new ArrayList(formataGradeDAO.TodosRegistros(nomeForm).ToList());
                     foreach (FormataGrade formataGrade in registros)
                     {
 

@@ -5,6 +5,7 @@ using DAO;
 using POJOS;
 using UTEIS;
 using System.Collections;
+using System.Linq;
 using BLL;
 using RELATORIOS;
 
@@ -30,7 +31,7 @@ namespace ESTOQUE
                 UteisForms uteisForms = new UteisForms(cn);
                 Parametro parametro = UteisForms.carregaParametro();
                 int i = parametro.TotalMaximoRegistroPesquisa;
-                int j = parametro.PesquisaInstanea;
+                string j = parametro.PesquisaInstanea;
                 string sFormata = new FormataGradeDAO(cn).RetornaSql(this.Name);
                 sSqlPadrao = " SELECT TOP " + ConfiguracaoSistema.TotalMaximoRegistroPesquisa + " " + sFormata + "  " +
                     " FROM tabela_preco  (NOLOCK) ";
@@ -76,7 +77,7 @@ namespace ESTOQUE
                 {
                     //carregar do banco
                     FormataGradeDAO formataGradeDAO = new FormataGradeDAO(cn);
-                    ArrayList registros = formataGradeDAO.TodosRegistros(nomeForm);
+                    ArrayList registros = new ArrayList(formataGradeDAO.TodosRegistros(nomeForm).ToList());
                     foreach (FormataGrade formataGrade in registros)
                     {
 

@@ -23,7 +23,7 @@ namespace ESTOQUE
                 var uteisForms = new UteisForms(vConn);
                 Parametro parametro = UteisForms.carregaParametro();
                 int totalRegitro = parametro.TotalMaximoRegistroPesquisa;
-                int pesquisaInstantanea = parametro.PesquisaInstanea;
+                string pesquisaInstantanea = parametro.PesquisaInstanea;
                 string sSqlPadrao = new FormataGradeDAO(vConn).RetornaSql(this.Name);
                 // The base column list from FormataGradeDAO is spliced between TOP and
                 // tf.usuario_alteracao_id, so it must end with a comma. The cap comes from

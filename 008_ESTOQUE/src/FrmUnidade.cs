@@ -36,7 +36,7 @@ namespace ESTOQUE
 
                 Parametro retorno = UteisForms.carregaParametro();
                 int limite = retorno.TotalMaximoRegistroPesquisa;
-                bool instantaneo = retorno.PesquisaInstanea;
+                string instantaneo = retorno.PesquisaInstanea;
 
                 String names = new FormataGradeDAO(Conexao)
                     .RetornaSql(this.Name);
@@ -89,7 +89,7 @@ namespace ESTOQUE
 
                 using (SqlConnection Conexao = conn.Open())
                 {
-                    List<FormataGrade> formatagrid = new FormataGradeDAO(Conexao).TodosRegistros(formulario);
+                    List<FormataGrade> formatagrid = new List<FormataGrade>(new FormataGradeDAO(Conexao).TodosRegistros(formulario));
 
                     foreach (var formata in formatagrid)
                     {

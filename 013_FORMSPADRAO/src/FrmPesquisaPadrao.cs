@@ -83,6 +83,15 @@ namespace FORMSPADRAO
 
         public FrmPesquisaPadrao(String FormOrigem, string TipoForm, Hashtable myList, string strProcurar, string sNomeCampo,
                              String _Tabela, String _tab, String _page, String _panel, String _caixaControle, string _Campo,
+                             string _tipoCampo, List<FormataColunaDataGrid> _al_colunasPesquisa, string _sSqlPadrao, String _legenda_Pesquisa,
+                             String _campo_Pesquisa)
+            : this(FormOrigem, TipoForm, myList, strProcurar, sNomeCampo, _Tabela, _tab, _page, _panel, _caixaControle, _Campo,
+                   _tipoCampo, _al_colunasPesquisa, _sSqlPadrao, _legenda_Pesquisa, _campo_Pesquisa, 0, "", false)
+        {
+        }
+
+        public FrmPesquisaPadrao(String FormOrigem, string TipoForm, Hashtable myList, string strProcurar, string sNomeCampo,
+                             String _Tabela, String _tab, String _page, String _panel, String _caixaControle, string _Campo,
                              string _tipoCampo, List<FormataColunaDataGrid> _al_colunasPesquisa, string _sSqlPadrao,
                              String _legenda_Pesquisa, String _campo_Pesquisa, Int32 _posicao, String _Resolucao, string _CampoColor, bool _RetonarCodigoPublico)
         {
