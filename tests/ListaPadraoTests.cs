@@ -26,6 +26,7 @@ namespace Tests
             using (var cmd = new SqlCommand("INSERT INTO cor (nome_cor) VALUES ('AZUL CELESTE'); INSERT INTO cor (nome_cor) VALUES ('VERDE LIMAO')", c))
                 cmd.ExecuteNonQuery();
 
+            POJOS.ConfiguracaoSistema.PesquisaInstanea = "S"; // filtering as one types is on unless the setting is "N"
             var lista = new FrmCadPadrao();
             lista.sSqlPadrao = "SELECT cor_id, nome_cor FROM cor (NOLOCK)";
             lista.campos.Add("cor_id");

@@ -350,7 +350,7 @@ namespace PDV
 
                 if (notas200 > 0)
                 {
-                    FORMSNFCE.FrmMensagemProduto frm = new FORMSNFCE.FrmMensagemProduto("ATENÇÃO!\n" +
+                    FORMS.FrmMensagemProduto frm = new FORMS.FrmMensagemProduto("ATENÇÃO!\n" +
                                                                        " Existem " + notas200.ToString() + " notas fiscais em Contingência que não foram transmitidas para a SEFAZ.\n" +
                                                                        "Favor regularizar p/ evitar possíveis MULTAS c/ o FISCO.",
                                                                        "");
@@ -948,7 +948,7 @@ namespace PDV
 
         private void chamaFechamentoTurno()
         {
-            FORMSNFCE.FrmFechamentoTurno frm = new FORMSNFCE.FrmFechamentoTurno();
+            FORMS.FrmFechamentoTurno frm = new FORMS.FrmFechamentoTurno();
             frm.ShowDialog();
         }
 
@@ -959,7 +959,7 @@ namespace PDV
 
         private void chamaConfiguracoes()
         {
-            FORMSNFCE.FrmConfiguracao frm = new FORMSNFCE.FrmConfiguracao();
+            FORMS.FrmTerminalConfigLocal frm = new FORMS.FrmTerminalConfigLocal();
             frm.ShowDialog();
         }
 
@@ -989,7 +989,7 @@ namespace PDV
 
         private void chamaTurnoFechados()
         {
-            FORMSNFCE.FrmTurnosFechados frm = new FORMSNFCE.FrmTurnosFechados();
+            FORMS.FrmReimprimeFechamentoTurno frm = new FORMS.FrmReimprimeFechamentoTurno();
             frm.ShowDialog();
         }
 

@@ -1890,7 +1890,7 @@ CREATE TABLE pagamento (
   pagamento_id int IDENTITY(1,1) NOT NULL,
   data_pagamento datetime,
   valor_pago decimal(15,2),
-  tipo varchar(1),
+  tipo varchar(3),
   empresa_id int,
   hora_cadastro time,
   CONSTRAINT PK_pagamento PRIMARY KEY (pagamento_id)

@@ -18,6 +18,13 @@ namespace FORMSNFCE
             "Ctrl+T  Informações do banco local", "Ctrl+H  Teclas de atalho"
         }) { }
 
+        /// <summary>The keys of another screen: 1 = the restaurant's bill closing (FrmFechamentoConta's KeyDown).</summary>
+        public FrmTeclasAtalho(int Tela) : this("Teclas de Atalho - Fechamento de Conta", new[]
+        {
+            "F2  Cliente", "Ctrl+L  Cliente", "Ctrl+P  CPF / CNPJ", "Ctrl+O  Saldo de vale crédito", "Ctrl+G  Saldo do cartão fidelidade",
+            "Ctrl+H  Teclas de atalho", "Esc  Sair"
+        }) { }
+
         protected FrmTeclasAtalho(string titulo, string[] linhas)
         {
             Text = titulo; StartPosition = FormStartPosition.CenterScreen; KeyPreview = true; Size = new Size(480, 460); TopMost = true;

@@ -65,6 +65,12 @@ namespace FORMSNFCE
         private System.Windows.Forms.TextBox ctl_destrava;
         private System.Windows.Forms.Timer timer1;
 
+        /// <summary>The same dialog with the amount to charge already filled in (the restaurant's bill closing).</summary>
+        public FrmTEFTransacao(int _Operacao, int IdFormaPagamento, string Valor) : this(_Operacao, IdFormaPagamento)
+        {
+            ctl_valor_transacao.Text = Valor;
+        }
+
         public FrmTEFTransacao(int _Operacao,int IdFormaPagamento)
         {
             
