@@ -1413,14 +1413,12 @@ namespace ESTOQUE
                 {
                     tabnutri.produto_tabela_nutricional_id = System.Convert.ToInt32(ctl_produto_tabela_nutricional_id.Text);
                 }
-                // Convert.ToInt32 on empty or decimal text throws FormatException, and that aborts
-                // the whole save through the catch, even for products with no nutrition data.
-                tabnutri.quantidade = System.Convert.ToInt32(ctl_quantidade_tabnutri.Text);
-                tabnutri.valor_energetico = System.Convert.ToInt32(ctl_valor_energetico_tabnutri.Text);
+                tabnutri.quantidade = System.Convert.ToInt32(ctl_quantidade_tabnutri.Value);
+                tabnutri.valor_energetico = System.Convert.ToInt32(ctl_valor_energetico_tabnutri.Value);
                 // Stores the selected index as text, not the displayed unit. With nothing selected
                 // this is "-1".
                 tabnutri.unidade_porcao = ctl_unidade_tabnutri.SelectedIndex.ToString();
-                tabnutri.valor_energetico = System.Convert.ToInt32(ctl_valor_energetico_tabnutri.Text);
+                tabnutri.valor_energetico = System.Convert.ToInt32(ctl_valor_energetico_tabnutri.Value);
                 tabnutri.proteinas = ctl_proteinas.Value;
                 tabnutri.carboidratos = ctl_carboidratos.Value;
                 tabnutri.gorduras_saturadas = ctl_gordura_saturada.Value;

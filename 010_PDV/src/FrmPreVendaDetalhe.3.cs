@@ -185,7 +185,7 @@ namespace PDV
                         // has none selected, because the cast on the next line fails on null.
                         if (txtLocalEstoque.SelectedValue == null)
                         {
-                            txtLocalEstoque.SelectedValue = POJOS.ConfiguracaoSistema.IdLocalEstoquePreVenda;
+                            txtLocalEstoque.SelectedValue = Convert.ToInt32(POJOS.ConfiguracaoSistema.IdLocalEstoquePreVenda);
                         }
                         int estoqueID = (int)txtLocalEstoque.SelectedValue;
                         txtEstoque.Text = bll.BuscaEstoque(Convert.ToInt32(ctl_produto_id.Text), estoqueID).ToString();

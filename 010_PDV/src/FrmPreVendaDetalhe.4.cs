@@ -770,7 +770,7 @@ namespace PDV
             // used instead.
             if (txtLocalEstoque.SelectedValue == null)
             {
-                txtLocalEstoque.SelectedValue = ConfiguracaoSistema.IdLocalEstoquePreVenda;
+                txtLocalEstoque.SelectedValue = Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoquePreVenda);
             }
         }
 

@@ -385,7 +385,7 @@ namespace PDV
                 this.ctl_entrega_codibge.Text = UteisEmpresa.CodIbge;
                 this.txtEstado.Text = UteisEmpresa.Estado;
                 this.txtCidade.Text = UteisEmpresa.Cidade;
-                this.txtLocalEstoque.SelectedValue = ConfiguracaoSistema.IdLocalEstoquePreVenda;
+                this.txtLocalEstoque.SelectedValue = Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoquePreVenda);
 
                 this.CodigoCartaoDesconto = "";
 
@@ -617,7 +617,7 @@ namespace PDV
                 // The list is limited to stock locations of the current company, and the pre-sale
                 // default location is selected afterwards.
                 this.txtLocalEstoque = UteisForms.carregaCombo(" SELECT local_estoque_id , nome  FROM local_estoque (NOLOCK) WHERE empresa_id = " + UteisEmpresa.IdEmpresa.ToString(), this.txtLocalEstoque, "local_estoque_id", "nome");
-                this.txtLocalEstoque.SelectedValue = ConfiguracaoSistema.IdLocalEstoquePreVenda;
+                this.txtLocalEstoque.SelectedValue = Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoquePreVenda);
             }
             catch (Exception e)
             {

@@ -468,7 +468,7 @@ namespace DAO
 
                         cmd.Parameters.Add("@hitorico_recebimento_Id", SqlDbType.Int).Value = model.hitorico_recebimento_Id;
 
-                        cmd.Parameters.Add("@destino", SqlDbType.Int).Value = model.destino;
+                        cmd.Parameters.Add("@destino", SqlDbType.VarChar).Value = model.destino;
 
                         if (DB.ConexaoSql.SetarConexao == "1")
                         {
@@ -630,7 +630,7 @@ namespace DAO
 
                         cmd.Parameters.Add("@hitorico_recebimento_Id", SqlDbType.Int).Value = model.hitorico_recebimento_Id;
 
-                        cmd.Parameters.Add("@destino", SqlDbType.Int).Value = model.destino;
+                        cmd.Parameters.Add("@destino", SqlDbType.VarChar).Value = model.destino;
 
                         cmd.Parameters.Add("@forma_pagamento_id", SqlDbType.Int).Value = model.forma_pagamento_id;
          

@@ -6,7 +6,7 @@ namespace DAO
 {
     public class MsgErroException
     {
-        public static String MensagemException { get; set; }
+        public static String MensagemException { get; set; } = "";
 
         public static void GeraMsgException(String MsgErro)
         {

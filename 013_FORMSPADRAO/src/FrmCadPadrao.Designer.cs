@@ -67,8 +67,8 @@ namespace FORMSPADRAO
             // 
             // panel1
             // 
-            this.panel1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
-            | System.Windows.Forms.AnchorStyles.Right)));
+            // docked and in front of the grid: under Mono an anchored panel ended up behind the grid
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panel1.Controls.Add(this.btnNovo);
             this.panel1.Controls.Add(this.btnRelatorio);
             this.panel1.Controls.Add(this.btnAlteracaoGrupo);
@@ -122,10 +122,10 @@ namespace FORMSPADRAO
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(994, 585);
+            this.Controls.Add(this.panel1);
             this.Controls.Add(this.lblPesquisa);
             this.Controls.Add(this.txtPesquisa);
             this.Controls.Add(this.gridDados);
-            this.Controls.Add(this.panel1);
             this.KeyPreview = true;
             this.Name = "FrmCadPadrao";
             this.Text = "FrmCadPadrao";

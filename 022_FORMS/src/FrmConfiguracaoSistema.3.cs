@@ -2612,15 +2612,13 @@ namespace FORMS
                                 Atualiza(c.Parametro, ctl_caminho_server_xml.Text);
                             }
 
-                            // There is no guard here. The combo must have a selected value,
-                            // because a null SelectedValue throws and stops the save at this
-                            // option.
-                            if (c.Parametro == "valefuncionarioplanoconta")
+                            // A combo with no selection (no chart of accounts yet) keeps the stored value.
+                            if (c.Parametro == "valefuncionarioplanoconta" && ctl_plano_conta_id.SelectedValue != null)
                             {
                                 Atualiza(c.Parametro, ctl_plano_conta_id.SelectedValue.ToString());
                             }
 
-                            if (c.Parametro == "plano_conta_cmv")
+                            if (c.Parametro == "plano_conta_cmv" && ctl_plano_contas_cmv.SelectedValue != null)
                             {
                                 Atualiza(c.Parametro, ctl_plano_contas_cmv.SelectedValue.ToString());
                             }

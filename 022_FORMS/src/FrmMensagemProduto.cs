@@ -42,7 +42,7 @@ namespace FORMS
         }
         private void btnSair_Click(object sender, EventArgs e)
         {
-            Dispose();
+            Close();
         }
         protected override void Dispose(bool disposing)
         {

@@ -252,6 +252,8 @@ namespace FINANCEIRO
                 CarregaComboSelecionados();
                 // The payment date defaults to the server's clock rather than the local machine's.
                 txtPagamentoSelecionados.Text = UteisForms.DataServidor().ToString();
+                // Selected first: Mono leaves a page hidden when it takes a removed selected page's place.
+                Dados.SelectedTab = tabSelecionados;
                 Dados.TabPages.Remove(tabPagamento);
                 Dados.TabPages.Remove(tabBaixaTitulos);
 
