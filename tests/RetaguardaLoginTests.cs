@@ -80,6 +80,114 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void ClienteSalvoReabreComOsPeriodosDoHistorico()
+        {
+            SchemaTests.PreparaBanco();
+            UTEIS.UteisEmpresa.IdEmpresa = 1;
+            ConfigRetaguarda.IdUsuario = 1;
+            UTEIS.UteisForms.setTipo("Cliente"); // as the customer list does before opening its detail
+            string nome = "CLIENTE W11 " + DateTime.Now.Ticks;
+            var textos = new List<string>();
+            // the program runs in pt-BR: the history's periods go into its SQL as dd/MM/yyyy
+            var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
+            try
+            {
+                using (Timer responde = Responde(textos))
+                {
+                    using (var novo = new FORMSPADRAO.FrmPessoaDetalhe())
+                    {
+                        novo.Show();
+                        Controle<Control>(novo, "ctl_nome_pessoa").Text = nome;
+                        Controle<Control>(novo, "ctl_razao_social").Text = nome;
+                        Controle<Control>(novo, "ctl_cep").Text = "01001000";
+                        Controle<Control>(novo, "ctl_logradouro").Text = "PRACA DA SE";
+                        Controle<Control>(novo, "ctl_numero").Text = "100";
+                        Controle<Control>(novo, "ctl_bairro").Text = "SE";
+                        var uf = Controle<ComboBox>(novo, "ctl_estado");
+                        uf.SelectedIndex = uf.FindStringExact("SP");
+                        Controle<ComboBox>(novo, "ctl_cidade").SelectedIndex = 0;
+                        Controle<Button>(novo, "btnSalvar").PerformClick();
+                    }
+                    int id = Convert.ToInt32(FinanceiroTests.Escalar("SELECT pessoa_id FROM pessoa WHERE nome_pessoa = @p0 AND tipo_cliente = 'S'", nome));
+                    textos.Clear();
+                    using (var detalhe = new FORMSPADRAO.FrmPessoaDetalhe { Tag = id.ToString() })
+                    {
+                        detalhe.Show();
+                        Application.DoEvents();
+                        // the sales history and statistics tabs are not shown yet; their periods still read as dates
+                        Assert.Empty(textos);
+                        Assert.Equal(nome, Controle<Control>(detalhe, "ctl_nome_pessoa").Text);
+                        Assert.Equal("100", Controle<Control>(detalhe, "ctl_numero").Text);
+                        Assert.Equal(DateTime.Today.ToString("d"), Controle<DateTimePicker>(detalhe, "ctl_Historico_venda_data_inicial").Text);
+                        Assert.Equal("01/01/" + DateTime.Today.Year, Controle<DateTimePicker>(detalhe, "ctl_estatistica_cliente_data_inicial").Text);
+                    }
+                }
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
+        }
+
+        /// <summary>Answers Yes to each modal window (the screens' "Deseja salvar?"), keeping the message box texts.</summary>
+        private static Timer Responde(List<string> textos)
+        {
+            var t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    textos.Add(f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as string ?? f.Text);
+                    f.DialogResult = DialogResult.Yes;
+                }
+            };
+            t.Start();
+            return t;
+        }
+
+        [Fact]
+        public void ParametrosDoSistemaGravamTotalMaximoEEmail()
+        {
+            SchemaTests.PreparaBanco();
+            UTEIS.UteisEmpresa.IdEmpresa = 1;
+            var antes = new List<KeyValuePair<string, string>>();
+            using (SqlConnection conn = new ConexaoSql().Open())
+            using (var cmd = new SqlCommand("SELECT parametro, valorparametro FROM config WHERE empresa_id = 1", conn))
+            using (var r = cmd.ExecuteReader()) while (r.Read()) antes.Add(new KeyValuePair<string, string>(r.GetString(0), r.IsDBNull(1) ? null : r.GetString(1)));
+            string servidor = "smtp" + DateTime.Now.Ticks + ".teste";
+            Timer responde = null;
+            try
+            {
+                using (var tela = new FORMS.FrmConfiguracaoSistema())
+                {
+                    tela.Show();
+                    Controle<TextBox>(tela, "txtRegistroPesqPadrao").Text = "777";
+                    Controle<TextBox>(tela, "txtServidorEmail").Text = servidor;
+                    Controle<TextBox>(tela, "txtPortaEmail").Text = "587";
+                    responde = Responde(new List<string>()); // "Deseja salvar as informações?"
+                    typeof(FORMS.FrmConfiguracaoSistema).GetMethod("SalvarConfiguracoes", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, null);
+                    responde.Dispose();
+                }
+                using (var tela = new FORMS.FrmConfiguracaoSistema())
+                {
+                    tela.Show();
+                    Assert.Equal("777", Controle<TextBox>(tela, "txtRegistroPesqPadrao").Text);
+                    Assert.Equal(servidor, Controle<TextBox>(tela, "txtServidorEmail").Text);
+                }
+                UTEIS.UteisForms.ConfiguracoesSistema();
+                Assert.Equal("777", ConfiguracaoSistema.TotalMaximoRegistroPesquisa);
+                Assert.Equal(777, UTEIS.UteisForms.carregaParametro().TotalMaximoRegistroPesquisa);
+                Assert.Equal(servidor, ConfiguracaoSistema.ServidorEmail);
+                Assert.Equal(587, ConfiguracaoSistema.PortaEmail);
+            }
+            finally
+            {
+                responde?.Dispose();
+                // the screen writes every setting it shows: the others get their values back
+                foreach (var p in antes) FinanceiroTests.Escalar("UPDATE config SET valorparametro = @p1 WHERE parametro = @p0 AND empresa_id = 1", p.Key, (object)p.Value ?? DBNull.Value);
+                UTEIS.UteisForms.ConfiguracoesSistema();
+            }
+        }
+
         private static void Entra(FrmLoginAcesso login, string usuario, string senha)
         {
             Controle<ComboBox>(login, "txtEmpresa").SelectedValue = 1;

@@ -74,6 +74,7 @@ namespace ESTOQUE
             this.ClientSize = new System.Drawing.Size(998, 590);
             this.Name = "FrmProdutoDetalhe";
             this.Text = "Cadastro de Produtos";
+            this.Load += new System.EventHandler(this.FrmProdutoDetalhe_Load);
         }
 
         private void InitializeComponentPart8()

@@ -439,6 +439,8 @@ namespace PDV
                     ctl_total_pre_venda.Text = objeto.total_pre_venda.ToString();
 
                     txtTotalPagar.Text = objeto.total_pre_venda.ToString();
+                    // the remaining balance follows the loaded total (txtTotal keeps its text when no payment is loaded)
+                    CalculaRestante();
 
                     if ((objeto.status_pre_venda == "A"))
                     {

@@ -264,12 +264,13 @@ namespace FORMSPADRAO
                             ValorJuros = c.valor_juros, Valor = c.valor, ValorPago = c.valor_pago, Saldo = saldo,
                             idContaBancaria = c.conta_bancaria_id, idPlanoConta = c.plano_conta_id
                         });
+                        // the receipt screen receives the whole open amount unless the user enters less: what is left open is 0
                         listaReceber.Add(new ValviRiaContasReceber
                         {
                             IdContaPagarReceber = c.conta_pagar_receber_id, IdPessoa = c.pessoa_id, NomePessoa = c.NomePessoa,
                             NumeroDocumento = c.numero_documento, DataVencimento = c.data_vencimento, ValorDocumento = c.valor_documento,
                             Valor = c.valor, Atraso = c.data_vencimento.HasValue ? Math.Max(0, UteisForms.Atraso(DateTime.Today, c.data_vencimento.Value)) : 0,
-                            ValorJuros = c.valor_juros, ValorDesconto = c.valor_desconto, ValorAtual = c.valor_atual, ValorPago = c.valor_pago, Saldo = saldo
+                            ValorJuros = c.valor_juros, ValorDesconto = c.valor_desconto, ValorAtual = saldo + c.valor_desconto, ValorLiquido = saldo, ValorPago = saldo, Saldo = 0
                         });
                         listaChequeEmitidos.Add(new ContaPagarReceberCheques
                         {

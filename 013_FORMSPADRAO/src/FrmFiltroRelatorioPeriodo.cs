@@ -77,8 +77,8 @@ namespace FORMSPADRAO
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmFiltroRelatorioPeriodo));
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.ctl_data_final = new System.Windows.Forms.DateTimePicker();
-            this.ctl_data_inicial = new System.Windows.Forms.DateTimePicker();
+            this.ctl_data_final = new UTEIS.DataPicker();
+            this.ctl_data_inicial = new UTEIS.DataPicker();
             this.panel1 = new System.Windows.Forms.Panel();
             this.btnAuditoria = new System.Windows.Forms.Button();
             this.btnSair = new System.Windows.Forms.Button();

@@ -439,7 +439,7 @@ namespace FORMSPADRAO
                             // ConfiguracaoSistema.CodigoSelecionado after the dialog closes. The
                             // first and last constructors clear it; the other two do not.
                             ConfiguracaoSistema.CodigoSelecionado = _codigoSelecionado;
-                            Dispose();
+                            Close();
                             return;
                         }
 
@@ -561,9 +561,9 @@ namespace FORMSPADRAO
             {
                 MessageBox.Show(ex.Message, "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-            // The dialog is disposed after every attempt, including one that failed into the
-            // catch.
-            this.Dispose();
+            // The dialog is closed after every attempt, including one that failed into the
+            // catch (Close, not Dispose: under Mono a disposed modal dialog leaves its owner disabled).
+            this.Close();
         }
 
         private void pegaId(DataGridViewCellEventArgs e)

@@ -843,9 +843,9 @@ namespace FORMSPADRAO
 
         private void txtCidade_Leave_2(object sender, EventArgs e)
         {
-            if (ctl_cidade.Text != "")
+            if (ctl_cidade.Text != "" && ctl_cidade.SelectedValue != null)
             {
-                // The city combo's value is its IBGE code, so picking a city fills the IBGE field.
+                // The city combo's value is its IBGE code, so picking a city fills the IBGE field; a typed name that picked no city leaves it.
                 ctl_codibge.Text = ctl_cidade.SelectedValue.ToString();
             }
         }

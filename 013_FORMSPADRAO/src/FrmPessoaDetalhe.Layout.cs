@@ -18,11 +18,11 @@ namespace FORMSPADRAO
         {
             this.components = new Container();
             // Cada campo de controle desta classe (não os da base) recebe uma instância com o
-            // próprio nome; as datas usam DataPicker (abaixo).
+            // próprio nome; as datas usam UTEIS.DataPicker.
             foreach (FieldInfo f in typeof(FrmPessoaDetalhe).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
             {
                 if (!typeof(Component).IsAssignableFrom(f.FieldType) || f.FieldType.IsAbstract || f.GetValue(this) != null) continue;
-                Component c = (Component)Activator.CreateInstance(f.FieldType == typeof(DateTimePicker) ? typeof(DataPicker) : f.FieldType);
+                Component c = (Component)Activator.CreateInstance(f.FieldType == typeof(DateTimePicker) ? typeof(UTEIS.DataPicker) : f.FieldType);
                 if (c is Control) ((Control)c).Name = f.Name;
                 if (c is ToolStripItem) ((ToolStripItem)c).Name = f.Name;
                 f.SetValue(this, c);
@@ -315,20 +315,6 @@ namespace FORMSPADRAO
             this.Text = "Cadastro de Pessoas";
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        /// <summary>
-        /// DateTimePicker cujo Text aceita qualquer data que a cultura atual leia (a tela grava nele
-        /// tanto "01/01/2024" quanto DataServidor().ToString()), como no .NET Framework; o do Mono só
-        /// aceita o formato exibido. Texto vazio volta à data de hoje.
-        /// </summary>
-        private class DataPicker : DateTimePicker
-        {
-            public override string Text
-            {
-                get { return base.Text; }
-                set { Value = string.IsNullOrEmpty(value) ? DateTime.Now : DateTime.Parse(value, System.Globalization.CultureInfo.CurrentCulture); }
-            }
         }
 
         private static void Poe(Control pai, Control ctl, string texto, int x, int y, int largura, int altura)

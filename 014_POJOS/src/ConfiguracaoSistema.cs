@@ -67,7 +67,8 @@ namespace POJOS
         public static string ReceberConta1para1 { get; set; }
         public static string TipoMargemLucro { get; set; }
         public static string MultiplasTabelaPreco { get; set; }
-        public static string IdLocalEstoquePreVenda { get; set; }
+        // an int, as the stock-location combos are keyed: they select it by SelectedValue, which Mono matches by type
+        public static int IdLocalEstoquePreVenda { get; set; }
         public static string ProdutoSemEstoquePreVenda { get; set; }
         public static string PermiteAlterarPrecoVenda { get; set; }
         public static string PermiteVenderAbaixoPrecoMinimo { get; set; }

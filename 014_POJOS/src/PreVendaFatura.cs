@@ -20,8 +20,9 @@ namespace POJOS
         public int conta_bancaria_id { get; set; }
         public string agencia { get; set; }
         public int banco_id { get; set; }
-        public string conta_emitente { get; set; }
+        // emitter before its account, as the instalment and cheque grids read them by position (13, 14)
         public int emitente_id { get; set; }
+        public string conta_emitente { get; set; }
         public int departamento_id { get; set; }
         public string nome_emitente { get; set; }
     }

@@ -20,7 +20,10 @@ namespace POJOS
         public string cpfcnpj { get; set; }
         public int nf_saida_id { get; set; }
         public int terminal_id { get; set; }
-        public int status_sefaz { get; set; }
+        private int _status_sefaz;
+        /// <summary>A note cancelled at SEFAZ (3 or 101) is read as a cancellation: the queries' cancelamento column is always 0,
+        /// and this column comes after it, so the sales send turns it off again and the cancellations send keeps it.</summary>
+        public int status_sefaz { get { return _status_sefaz; } set { _status_sefaz = value; if (value == 3 || value == 101) cancelacion = true; } }
         public DateTime data_cadastro { get; set; }
         public object detalles { get; set; }
         public object pagos { get; set; }

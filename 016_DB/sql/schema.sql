@@ -737,7 +737,7 @@ CREATE TABLE empresa (
   nome_empresa varchar(255),
   razao_social varchar(60),
   logradouro varchar(255),
-  numero varchar(1),
+  numero varchar(100),
   complemento varchar(255),
   referencia varchar(255),
   bairro varchar(255),
@@ -1688,7 +1688,7 @@ CREATE TABLE nf_saida_entrega (
   cep varchar(10),
   codcidade varchar(60),
   endereco varchar(255),
-  numero varchar(1),
+  numero varchar(100),
   bairro varchar(255),
   referencia varchar(255),
   complemento varchar(255),
@@ -2153,7 +2153,7 @@ CREATE TABLE pessoa_endereco (
   pessoa_endereco_id int IDENTITY(1,1) NOT NULL,
   pessoa_id int NOT NULL,
   logradouro varchar(255),
-  numero varchar(1),
+  numero varchar(100),
   complemento varchar(255),
   referencia varchar(255),
   bairro varchar(255),
@@ -2596,7 +2596,7 @@ CREATE TABLE produto_promocao_combo_rateio_temp (
 CREATE TABLE produto_promocao_combo_temp (
   produto_promocao_combo_temp_id int IDENTITY(1,1) NOT NULL,
   produto_id int,
-  quantidade_item decimal(15,4),
+  quantidade_item int,
   total_compra_item decimal(15,2),
   terminal_id int,
   CONSTRAINT PK_produto_promocao_combo_temp PRIMARY KEY (produto_promocao_combo_temp_id)
@@ -3044,8 +3044,8 @@ CREATE TABLE transacao_tef (
   comprovante_estabelecimento varchar(max) DEFAULT (''),
   terminal_id int,
   status_transacao varchar(1),
-  data_transacao datetime,
-  hora_transacao time(7),
+  data_transacao datetime DEFAULT (getdate()),
+  hora_transacao time(7) DEFAULT (CONVERT(time, getdate())),
   sincronizado varchar(1) DEFAULT ('N'),
   CONSTRAINT PK_transacao_tef PRIMARY KEY (transacao_tef_id)
 );
@@ -3383,8 +3383,8 @@ GO
 -- Rows the program needs on a new database: the company, the states, the company's city and the first back-office login
 -- (ADMIN, password 123456 stored as UTEIS.Criptografia.CriptografaTexto("123456"), as 019_BLL/src/LoginBll.cs stores it).
 SET IDENTITY_INSERT empresa ON;
-INSERT INTO empresa (empresa_id, nome_empresa, razao_social, logradouro, numero, complemento, bairro, cep, codibge, cnae, ie, im, cnpj, telefone, email)
-VALUES (1, 'EMPRESA', 'EMPRESA', '', '', '', '', '', '3550308', '', '', '', '', '', '');
+INSERT INTO empresa (empresa_id, nome_empresa, razao_social, logradouro, numero, complemento, referencia, bairro, cep, codibge, cnae, ie, im, cnpj, telefone, email)
+VALUES (1, 'EMPRESA', 'EMPRESA', '', '', '', '', '', '', '3550308', '', '', '', '', '', '');
 SET IDENTITY_INSERT empresa OFF;
 INSERT INTO estado (estado_id, sigla_estado) VALUES (11, 'RO');
 INSERT INTO estado (estado_id, sigla_estado) VALUES (12, 'AC');
@@ -4307,6 +4307,9 @@ INSERT INTO menu_permissao (login_id, insere, atualiza, deleta, consulta, relato
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmCfopDevolucaoDetalhe', 'FrmCfopDevolucaoDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmChequesEmitidosDetalhe', 'FrmChequesEmitidosDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmCondicaoPagamentoDetalhe', 'FrmCondicaoPagamentoDetalhe'),
+(1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmContaBancariaDetalhe', 'FrmContaBancariaDetalhe'),
+(1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmContasPagarDetalhe', 'FrmContasPagarDetalhe'),
+(1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmContasReceberDetalhe', 'FrmContasReceberDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmControlePerdaDetalhe', 'FrmControlePerdaDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmConvenioDetalhe', 'FrmConvenioDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmCorDetalhe', 'FrmCorDetalhe'),
@@ -4388,6 +4391,7 @@ INSERT INTO menu_permissao (login_id, insere, atualiza, deleta, consulta, relato
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmVeiculoDetalhe', 'FrmVeiculoDetalhe');
 INSERT INTO menu_permissao (login_id, insere, atualiza, deleta, consulta, relatorio, auditoria, nome_form, nome) VALUES
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmAliquotaEcf', 'Alíquota Ecf'),
+(1, 'S', 'S', 'S', 'S', 'S', 'S', 'DashBoard', 'Dashboard'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmCest', 'Cest'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmCfopDevolucao', 'CFOP Devolução'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmAtualizarTabelasPisCofins', 'Atualizar Tabela PIS|COFINS'),
@@ -4594,3 +4598,32 @@ SET IDENTITY_INSERT pessoa ON;
 INSERT INTO pessoa (pessoa_id, nome_pessoa, razao_social, tipo_funcionario, tipo_cliente, tipo_fornecedor, tipo_fabricante, tipo_transportador, tipo_emitente, tipo_vendedor, tipo_tecnico, tipo_entregador, inativo, empresa_id)
 VALUES (0, 'CONSUMIDOR FINAL', 'CONSUMIDOR FINAL', 'N', 'N', 'N', 'N', 'N', 'N', 'N', 'N', 'N', 'N', 1);
 SET IDENTITY_INSERT pessoa OFF;
+-- Its address, in the first-start city: the till's NFC-e cancel and reprint lists join each sale's person to its address and city, so counter sales (person 0) need one.
+INSERT INTO pessoa_endereco (pessoa_id, cep, codibge) VALUES (0, '01001000', '3550308');
+-- The default discount of a pre-sale or quote item (percent): the PDV's item line reads it; Parâmetros do Sistema only updates the row, and no start-up migration inserts it.
+INSERT INTO config (parametro, valorparametro, empresa_id) VALUES ('desconto_padrao_pre_venda_orcamento', '0', 1);
+-- The mail server, user, port and password (Parâmetros do Sistema, e-mail box): the screen only updates existing rows, no start-up migration inserts them, and ConfiguracoesSistema reads them into ServidorEmail, UsuarioEmail, PortaEmail, SenhaEmail.
+INSERT INTO config (parametro, valorparametro, empresa_id) VALUES ('servidoremail', '', 1), ('usuarioemail', '', 1), ('portaemail', '', 1), ('senhaemail', '', 1);
+-- The restaurant's service fee (percent) and the comandas concentrator's polling time (ms): the bill closing and the concentrator read them; Parâmetros do Sistema only updates taxa_servico, and no start-up migration inserts either.
+INSERT INTO config (parametro, valorparametro, empresa_id) VALUES ('taxa_servico', '0', 1), ('tempoconsultaconcentradorcomandas', '15000', 1);
+-- The partners' settings the scheduler, the Scantech integrator and Carga Rápida read (Parâmetros do Sistema shows the Scantech, MercaFacil, MixFiscal and app-customer ones and only updates existing rows; no start-up migration inserts them): empty means the partner is off, since the scheduler tests each against "" and a missing row leaves null, which passes.
+INSERT INTO config (parametro, valorparametro, empresa_id) VALUES ('scantech_login', '', 1), ('scantech_senha', '', 1), ('scantech_timeout', '30', 1), ('scantech_intervalo_tempo', '5', 1), ('scantech_url_1', '', 1), ('scantech_url_2', '', 1), ('scantech_url_3', '', 1), ('scantech_url_4', '', 1), ('scantech_codigo_empresa', '', 1), ('scantech_codigo_local', '', 1), ('cadastro_cliente_app', 'N', 1), ('token_mercafacil', '', 1), ('secret_key_mercafacil', '', 1), ('url_mercafacil_ecomerce', '', 1), ('token_integracao_pdv_mercafacil', '', 1), ('url_mercafacil_pdv', '', 1), ('mercafacil_tempo_envio_carga', '30', 1), ('token_mix_fiscal', '', 1), ('url_base_mix_fiscal', '', 1), ('modulo_imendes', 'N', 1), ('client_id_mercadapp', '', 1), ('user_name_mercadapp', '', 1), ('password_mercadapp', '', 1), ('dia_carga_semanal_mercadapp', '', 1), ('hora_carga_semanal_mercadapp', '', 1), ('ultima_carga_semanal_mercadapp', '01/01/2000 00:00:00', 1);
+-- Company 1's first stock location and the four stock-location settings pointing at it (Parametros do Sistema loads them with Convert.ToInt32 and only updates existing rows; no start-up migration inserts them): the product screen, the purchase invoice's items and the pre-sale/quote read IdLocalEstoque* from them.
+SET IDENTITY_INSERT local_estoque ON;
+INSERT INTO local_estoque (local_estoque_id, nome, empresa_id) VALUES (1, 'LOJA', 1);
+SET IDENTITY_INSERT local_estoque OFF;
+INSERT INTO config (parametro, valorparametro, empresa_id) VALUES ('localestoqueentrada', '1', 1), ('localestoquesaida', '1', 1), ('localestoqueprevenda', '1', 1), ('localestoqueorcamento', '1', 1);
+-- The NFC-e till's limits (Parâmetros do Sistema, NFCe tab, only updates existing rows; no start-up migration inserts them): a missing row reads as 0, which refuses every item (sale above the maximum) and demands a CPF on every sale, and an empty quantidade_maxima_item means no per-item limit.
+INSERT INTO config (parametro, valorparametro, empresa_id) VALUES ('quantidade_maxima_item', '', 1), ('valorvendasemcpf', '10000,00', 1), ('valormaximovendanfce', '200000,00', 1);
+-- The CresceVendas loyalty club's settings (Parâmetros do Sistema only updates them; no start-up migration inserts them): the till asks for the buyer's CPF on each sale's first item when token_cresce_vendas is not empty, and a missing row reads as null, which is not empty.
+INSERT INTO config (parametro, valorparametro, empresa_id) VALUES ('token_cresce_vendas', '', 1), ('email_cresce_vendas', '', 1), ('url_base_cresce_vendas', '', 1);
+-- Whether the NFC-e goes out through the ACBr component (Parâmetros do Sistema's check box only updates the row; no start-up migration inserts it): with N the till's closing screen asks for the terminal's certificate first.
+INSERT INTO config (parametro, valorparametro, empresa_id) VALUES ('envia_nfce_componente_acbr', 'N', 1);
+-- SPED's item types (the "tipo do item" codes of the SPED Fiscal 0200 record): a new product starts on the first one (FrmProdutoDetalhe's Novo sets the combo's index 0), so the list may not be empty.
+INSERT INTO tipo_produto_sped (cod_tipo_produto_sped, nome_tipo_produto_sped) VALUES ('00', 'MERCADORIA PARA REVENDA'), ('01', 'MATERIA-PRIMA'), ('02', 'EMBALAGEM'), ('03', 'PRODUTO EM PROCESSO'), ('04', 'PRODUTO ACABADO'), ('05', 'SUBPRODUTO'), ('06', 'PRODUTO INTERMEDIARIO'), ('07', 'MATERIAL DE USO E CONSUMO'), ('08', 'ATIVO IMOBILIZADO'), ('09', 'SERVICOS'), ('10', 'OUTROS INSUMOS'), ('99', 'OUTRAS');
+-- Paying bills one by one (Parâmetros do Sistema, "Pagar Conta 1 a 1"): the screen only updates the row and no start-up migration inserts it, so without it a paid bill moved no bank account; 'S' as for receberconta1para1.
+INSERT INTO config (parametro, valorparametro, empresa_id) VALUES ('pagarconta1para1', 'S', 1);
+-- The sale operation, which the code names by its fixed id 13 (the pre-sale and quote screens preselect it, the sales reports and the DRE filter on it); no screen or migration can give a row that id.
+SET IDENTITY_INSERT natureza_operacao ON;
+INSERT INTO natureza_operacao (natureza_operacao_id, nome_natureza, tipo) VALUES (13, 'VENDA', 'S');
+SET IDENTITY_INSERT natureza_operacao OFF;

@@ -204,7 +204,7 @@ namespace FORMSNFCE
             this.label8.Text = "Vencimento";
             this.txtVencimentoCheque.Name = "txtVencimentoCheque"; this.txtVencimentoCheque.Location = new System.Drawing.Point(178, 70); this.txtVencimentoCheque.Size = new System.Drawing.Size(180, 24);
             this.ctl_observacao.Name = "ctl_observacao"; this.ctl_observacao.Location = new System.Drawing.Point(10, 10); this.ctl_observacao.Size = new System.Drawing.Size(580, 300);
-            this.ctl_valor_vale_credito.Name = "ctl_valor_vale_credito"; this.ctl_valor_vale_credito.Location = new System.Drawing.Point(10, 10); this.ctl_valor_vale_credito.Size = new System.Drawing.Size(180, 24);
+            this.ctl_valor_vale_credito.Name = "ctl_valor_vale_credito"; this.ctl_valor_vale_credito.Location = new System.Drawing.Point(10, 10); this.ctl_valor_vale_credito.Size = new System.Drawing.Size(180, 24); this.ctl_valor_vale_credito.Text = "0,00";
             this.ctl_valor_cartao_fidelidade.Name = "ctl_valor_cartao_fidelidade"; this.ctl_valor_cartao_fidelidade.Location = new System.Drawing.Point(198, 10); this.ctl_valor_cartao_fidelidade.Size = new System.Drawing.Size(180, 24);
             this.ctl_cartao_fidelidade_pontos.Name = "ctl_cartao_fidelidade_pontos"; this.ctl_cartao_fidelidade_pontos.Location = new System.Drawing.Point(386, 10); this.ctl_cartao_fidelidade_pontos.Size = new System.Drawing.Size(160, 24);
             this.label14.Name = "label14"; this.label14.Location = new System.Drawing.Point(10, 40); this.label14.Size = new System.Drawing.Size(160, 24);
@@ -214,7 +214,7 @@ namespace FORMSNFCE
             this.label9.Text = "Saldo cartão fidelidade";
             this.label10.Name = "label10"; this.label10.Location = new System.Drawing.Point(10, 70); this.label10.Size = new System.Drawing.Size(160, 24);
             this.label10.Text = "Saldo vale crédito";
-            this.ctl_saldo_vale_credito.Name = "ctl_saldo_vale_credito"; this.ctl_saldo_vale_credito.Location = new System.Drawing.Point(178, 70); this.ctl_saldo_vale_credito.Size = new System.Drawing.Size(160, 24);
+            this.ctl_saldo_vale_credito.Name = "ctl_saldo_vale_credito"; this.ctl_saldo_vale_credito.Location = new System.Drawing.Point(178, 70); this.ctl_saldo_vale_credito.Size = new System.Drawing.Size(160, 24); this.ctl_saldo_vale_credito.Text = "0,00";
             this.btnExcluirCheques.Name = "btnExcluirCheques"; this.btnExcluirCheques.Location = new System.Drawing.Point(10, 518); this.btnExcluirCheques.Size = new System.Drawing.Size(180, 24);
             this.btnExcluirCheques.Text = "Excluir";
             this.lblTotalChequeDigitado.Name = "lblTotalChequeDigitado"; this.lblTotalChequeDigitado.Location = new System.Drawing.Point(198, 518); this.lblTotalChequeDigitado.Size = new System.Drawing.Size(160, 24);

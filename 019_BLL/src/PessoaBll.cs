@@ -1259,7 +1259,7 @@ namespace BLL
 
                 PessoaContato pc = new PessoaContato();
                 pc.nome_contato = "";
-                pc.telefone_celular = "";
+                pc.telefone_celular = obj.telefone;
                 pc.telefone_residencial = "";
                 pc.telefone_comercial = "";
                 pc.facebook = "";

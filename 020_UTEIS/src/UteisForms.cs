@@ -230,7 +230,7 @@ namespace UTEIS
                         object valor = tipo == typeof(string) ? item.ValorParametro
                             : tipo == typeof(bool) ? (object)(texto.ToUpper() == "S" || texto == "1" || texto.ToUpper() == "TRUE")
                             : texto == "" ? Activator.CreateInstance(tipo)
-                            : Convert.ChangeType(texto.Replace(",", "."), tipo, CultureInfo.InvariantCulture);
+                            : Convert.ChangeType(texto.Contains(",") ? texto.Replace(".", "").Replace(",", ".") : texto, tipo, CultureInfo.InvariantCulture);
                         prop.SetValue(null, valor);
                     }
                     catch (Exception ex)
@@ -1434,7 +1434,7 @@ namespace UTEIS
         /// <summary>
         /// Sets up a screen's fields from its table: each "ctl_&lt;column&gt;" text box gets the
         /// column's length as MaxLength, and the NOT NULL columns without a default (the key, the
-        /// first column, aside) become required fields that campoObrigatorio checks.
+        /// first column or the table's own "&lt;table&gt;_id", aside) become required fields that campoObrigatorio checks.
         /// </summary>
         public static void configurarCampos(string tabela, Control tela)
         {
@@ -1458,15 +1458,16 @@ namespace UTEIS
                         if (tamanho > 0) ((TextBox)c).MaxLength = tamanho;
                     }
                     _obrigatorios.Remove(c);
-                    if (coluna["IS_NULLABLE"].ToString() == "NO" && coluna["COLUMN_DEFAULT"] == DBNull.Value && Convert.ToInt32(coluna["ORDINAL_POSITION"]) > 1)
+                    if (coluna["IS_NULLABLE"].ToString() == "NO" && coluna["COLUMN_DEFAULT"] == DBNull.Value && Convert.ToInt32(coluna["ORDINAL_POSITION"]) > 1 && nome != tabela + "_id")
                         _obrigatorios.Add(c, nome);
                 }
             }
         }
 
         /// <summary>
-        /// False, naming the field and putting the focus on it, when a required field of the
-        /// screen (see configurarCampos) is empty.
+        /// False, naming the field and putting the focus on it, when a required field (see
+        /// configurarCampos) placed directly on the container is empty; the callers pass each panel
+        /// or tab that holds fields of its own.
         /// </summary>
         public static bool campoObrigatorio(Control objContainer)
         {
@@ -1479,7 +1480,6 @@ namespace UTEIS
                     c.Focus();
                     return false;
                 }
-                if (c.HasChildren && !campoObrigatorio(c)) return false;
             }
             return true;
         }
@@ -1576,18 +1576,29 @@ namespace UTEIS
             }
         }
 
-        /// <summary>Commits the check box being edited, so the caller reads every ticked row as ticked.</summary>
+        /// <summary>Reduces the grid to its ticked rows (the first check-box column, else the first column), committing the
+        /// check box being edited first; an unticked bound row is deleted from its list, an unbound one removed.</summary>
         public static DataGridView FiltarSelecionadosGrade(DataGridView grade)
         {
             if (grade.IsCurrentCellDirty) grade.CommitEdit(DataGridViewDataErrorContexts.Commit);
             grade.EndEdit();
+            DataGridViewColumn coluna = grade.Columns.OfType<DataGridViewCheckBoxColumn>().FirstOrDefault() ?? (grade.Columns.Count > 0 ? grade.Columns[0] : null);
+            if (coluna == null) return grade;
+            for (int i = grade.Rows.Count - 1; i >= 0; i--)
+            {
+                DataGridViewRow linha = grade.Rows[i];
+                object valor = linha.Cells[coluna.Index].Value;
+                if (linha.IsNewRow || (valor != null && valor != DBNull.Value && (valor is bool ? (bool)valor : valor.ToString() == "1" || valor.ToString().ToUpper() == "TRUE"))) continue;
+                if (linha.DataBoundItem is DataRowView item) item.Delete(); else grade.Rows.RemoveAt(i);
+            }
             return grade;
         }
 
         /// <summary>Whether any row has its check box (the first check-box column, else the first column) ticked.</summary>
         public static bool VerificaSeExisteItemSelecionadoNaGrade(DataGridView grade)
         {
-            FiltarSelecionadosGrade(grade);
+            if (grade.IsCurrentCellDirty) grade.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            grade.EndEdit();
             DataGridViewColumn coluna = grade.Columns.OfType<DataGridViewCheckBoxColumn>().FirstOrDefault() ?? (grade.Columns.Count > 0 ? grade.Columns[0] : null);
             if (coluna == null) return false;
             foreach (DataGridViewRow linha in grade.Rows)

@@ -1647,7 +1647,7 @@ namespace FORMS
                         }
 
 
-                        if (configuracaoSistema.Parametro == "totalmaximoregistropesquisa")
+                        if (configuracaoSistema.Parametro == "TotalMaximoRegistroPesquisa")
                         {
                             txtRegistroPesqPadrao.Text = configuracaoSistema.ValorParametro;
                         }

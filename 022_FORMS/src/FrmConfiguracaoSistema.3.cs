@@ -46,9 +46,8 @@ namespace FORMS
                             // reported with this record's name.
                             parametro = c.Parametro;
 
-                            // Every name test is an exact, case-sensitive string comparison. A
-                            // stored name that differs in case or spacing matches no branch and is
-                            // silently left unchanged, except for the few tests that call Trim.
+                            // Every name test is an exact, case-sensitive string comparison, so
+                            // each name is spelt as its config row stores it; a few tests call Trim.
                             if (c.Parametro == "preco_minimo_igual_preco_custo")
                             {
                                 if (ctl_preco_minimo_igual_preco_custo.Checked)
@@ -3227,7 +3226,7 @@ namespace FORMS
                                 Atualiza(c.Parametro, resp1);
                             }
 
-                            if (c.Parametro == "totalmaximoregistropesquisa")
+                            if (c.Parametro == "TotalMaximoRegistroPesquisa")
                             {
                                 Atualiza(c.Parametro, txtRegistroPesqPadrao.Text);
                             }

@@ -35,8 +35,8 @@ namespace FORMS
 
         private void btnSair_Click(object sender, EventArgs e)
         {
-            // Disposing the form also closes it.
-            Dispose();
+            // Closed, not disposed: under Mono a disposed modal window leaves its owner disabled.
+            Close();
         }
 
         private void btnObterCertificados_Click(object sender, EventArgs e)

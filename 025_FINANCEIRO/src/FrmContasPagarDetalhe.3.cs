@@ -93,7 +93,7 @@ namespace FINANCEIRO
                 {
                     // Column 8 of the selected-titles grid holds the amount assigned to each
                     // title.
-                    gridPagamentoSelecionado.Rows[i].Cells[8].Value = "0";
+                    gridPagamentoSelecionado.Rows[i].Cells[8].Value = 0m;
                 }
             }
         }

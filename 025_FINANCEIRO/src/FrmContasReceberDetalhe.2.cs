@@ -218,9 +218,9 @@ namespace FINANCEIRO
                     valorSaldoTitulo = valorAntesMov;
                     dgvr.Cells[11].Value = valorSaldoTitulo;
                 }
-                // Both cells hold text with two decimals and no thousands separator, not decimals.
-                dgvr.Cells[11].Value = valorSaldoTitulo.ToString("####0.00");
-                dgvr.Cells[12].Value = valorMovimentado.ToString("####0.00");//Valor Saldo
+                // Both cells get the amounts rounded to two decimals.
+                dgvr.Cells[11].Value = decimal.Round(valorSaldoTitulo, 2);
+                dgvr.Cells[12].Value = decimal.Round(valorMovimentado, 2);//Valor Saldo
                 
             }
             // The totals are recomputed after every row has been rewritten, so they match the new

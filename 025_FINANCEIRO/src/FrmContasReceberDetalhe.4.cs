@@ -378,8 +378,7 @@ namespace FINANCEIRO
         }
 
         /// <summary>
-        /// Resets column 10 of each selected row. The value written is the string "0", not a
-        /// number.
+        /// Resets column 10 of each selected row to 0.
         /// </summary>
         private void cancelaValores()
         {
@@ -387,7 +386,7 @@ namespace FINANCEIRO
             {
                 for (int i = 0; i <= gridRecebimentoSelecionado.Rows.Count - 1; i++)
                 {
-                    gridRecebimentoSelecionado.Rows[i].Cells[10].Value = "0";
+                    gridRecebimentoSelecionado.Rows[i].Cells[10].Value = 0m;
                 }
             }
         }

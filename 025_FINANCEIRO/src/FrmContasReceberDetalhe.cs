@@ -266,6 +266,8 @@ namespace FINANCEIRO
                 // tabSelecionados stays, Tag is not read and no new record is started.
                 if (ContaPagarReceberDAO.listaContasPagarReceberPagamento.Count > 0)
                 {
+                    // Shown first: Mono binds no rows into a grid on a page that is not shown, and the check below counts them.
+                    Dados.SelectedTab = tabSelecionados;
                     gridRecebimentoSelecionado.DataSource = ContaPagarReceberDAO.listaContasPagarReceberPagamento;
 
                     formaRecebimentoSelecionado();

@@ -152,7 +152,8 @@ namespace FINANCEIRO
         private void btnGravar_Click(object sender, EventArgs e)
         {
             if (gridFatura.Rows.Count == 0) return;
-            if (!UteisForms.Permissoes("I", Name, ConfigRetaguarda.IdLogin, "R"))
+            // the rights of the list it was opened from (Contas a Receber / Contas a Pagar)
+            if (!UteisForms.Permissoes("I", tipo == "CR" ? "FrmContasReceber" : "FrmContasPagar", ConfigRetaguarda.IdLogin, "R"))
             {
                 MessageBox.Show("Usuário sem acesso a incluir dados!", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;

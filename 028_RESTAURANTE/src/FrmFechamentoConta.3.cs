@@ -173,9 +173,9 @@ namespace RESTAURANTE
                 }
                 MessageBox.Show("Conta fechada com sucesso!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 TopMost = true;
-                // The form is disposed only on the success path. When the outer catch runs, the
+                // The form is closed only on the success path. When the outer catch runs, the
                 // form stays open so the operator can see the error.
-                Dispose();
+                Close();
 
                 }
             }

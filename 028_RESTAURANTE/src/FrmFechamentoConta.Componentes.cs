@@ -134,6 +134,9 @@ namespace RESTAURANTE
             ctl_valor_couvert.Leave += ctl_valor_couvert_Leave;
             ctl_valor_gorjeta.Leave += ctl_valor_gorjeta_Leave;
             ctl_total.TextChanged += ctl_total_TextChanged;
+            // the remaining amount follows the amount to pay and the payments entered (LancamentoPagamento resets txtTotal to fire it)
+            txtTotalPagar.TextChanged += ctl_total_TextChanged;
+            txtTotal.TextChanged += ctl_total_TextChanged;
             ctl_forma_pagamento.Enter += ctl_forma_pagamento_Enter;
             ctl_forma_pagamento.KeyDown += ctl_forma_pagamento_KeyDown;
             ctl_forma_pagamento.Leave += ctl_forma_pagamento_Leave;

@@ -229,7 +229,7 @@ namespace RESTAURANTE
 
         private void btnCancelar_Click(object sender, EventArgs e)
         {
-            Dispose();
+            Close();
         }
 
         /// <summary>
@@ -729,7 +729,7 @@ namespace RESTAURANTE
                 for (int linha = 0; linha <= gridSaidaPagamento.Rows.Count - 1; linha++)
                 {
                     total = total + Convert.ToDecimal(gridSaidaPagamento.Rows[linha].Cells[3].Value); //VALOR é o índice 3
-                    desconto = desconto + Convert.ToDecimal(gridSaidaPagamento.Rows[linha].Cells[7].Value); //DESCONTO RATEIO
+                    desconto = desconto + Convert.ToDecimal(gridSaidaPagamento.Rows[linha].Cells[7].Value); //TROCO: o que volta ao cliente não fica pago
                 }
                 retorno = total - desconto;
             }

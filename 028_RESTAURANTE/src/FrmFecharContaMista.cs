@@ -46,7 +46,7 @@ namespace RESTAURANTE
         }
         private void btnCancelar_Click(object sender, EventArgs e)
         {
-            Dispose();
+            Close();
         }
 
         private void FrmFecharContaMista_KeyDown(object sender, KeyEventArgs e)
@@ -265,9 +265,9 @@ namespace RESTAURANTE
                   FrmFechamentoConta frmFechamentoConta = new FrmFechamentoConta(this.IdContaMesa, this.NomeMesa, 0);
                     frmFechamentoConta.ShowDialog();
 
-                    // Disposing after the closing screen returns removes this form, since its list
+                    // Closing after the closing screen returns removes this form, since its list
                     // of open tabs is now stale.
-                    Dispose();
+                    Close();
                 }
             }
             catch (Exception ex)

@@ -171,7 +171,7 @@ namespace RESTAURANTE
 
         private void btnSair_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
         private void ctl_p_Click(object sender, EventArgs e)
@@ -238,7 +238,7 @@ namespace RESTAURANTE
 
             if (SalvarRegistro())
             {
-                this.Dispose();
+                this.Close();
             }
 
 

@@ -23,6 +23,8 @@ namespace RESTAURANTE
 
         public FrmPrincipal()
         {
+            // The restaurant opens no till: its movement day (new accounts, the invoice date, the account search) is the server's date.
+            if (ConfigFrenteCaixa.DataMovimento == null) ConfigFrenteCaixa.DataMovimento = UteisForms.DataServidor().Date;
             Text = "Restaurante - " + UteisEmpresa.NomeEmpresa + " - " + ConfigRetaguarda.NomeUsuario;
             Name = "FrmPrincipal";
             ClientSize = new Size(900, 560);

@@ -280,7 +280,7 @@ namespace RESTAURANTE
 
         private void btnCancelar_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
         private void button5_Click(object sender, EventArgs e)
@@ -342,7 +342,7 @@ namespace RESTAURANTE
         {
             if (e.KeyCode == Keys.Escape)
             {
-                this.Dispose();
+                this.Close();
             }
         }
 
@@ -405,7 +405,7 @@ namespace RESTAURANTE
                     // Subtotals are recalculated after the commit and outside the transaction, so
                     // they add up the items as they now stand on both accounts.
                     AtualizaSubTotal();
-                    this.Dispose();
+                    this.Close();
 
                 }
 

@@ -1,8 +1,11 @@
 using System;
 using System.Collections;
+using System.Data;
+using System.Linq;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
+using BLL;
 using DAO;
 using DB;
 using POJOS;
@@ -124,11 +127,123 @@ namespace FORMSSELFCHECKOUT
             }
         }
 
+        /// <summary>
+        /// Issues the sale's NFC-e as the till's closing does (FORMSNFCE.FrmFechamentoCupom.gerNfSaida): header,
+        /// items, the paid form, the cash movement and the stock output in one transaction, committed only when
+        /// TransmitirACBr accepts the note; then the DANFE of the authorised XML is printed.
+        /// </summary>
         private bool EmitirNFCe(int idFormaPagamento)
         {
-            // the till's issuing of the note (header, items, payment, transmission) is not joined here yet
-            FrmMensagem.Erro("Pagamento aprovado, mas a emissão da NFC-e não está disponível neste terminal. Chame o operador.", "Atenção");
-            return false;
+            try
+            {
+                using (SqlConnection conn = new ConexaoSql().Open())
+                {
+                    NfSaidaDAO rmNfSaidaDAO = new NfSaidaDAO(conn);
+                    NfSaidaPagamentoDAO rmNfSaidaPagamentoDAO = new NfSaidaPagamentoDAO(conn);
+                    SqlTransaction tran = conn.BeginTransaction(IsolationLevel.ReadCommitted);
+                    string serie = ConfigFrenteCaixa.SerieNfce, cpf = UteisForms.SoNumeros(ConfigFrenteCaixa.CpfCnpj ?? ""), nome = ConfigFrenteCaixa.Cliente ?? "";
+                    int numero = rmNfSaidaDAO.retornaNumeroNota(UteisEmpresa.IdEmpresa, serie, "", "65", tran);
+                    // No note in this series yet: the first number is the terminal's counter.
+                    if (numero == 1)
+                    {
+                        if (ConfigFrenteCaixa.NumeracaoNota == 0) { FrmMensagem.Erro("Favor configurar o número inicial da NFCe", "Atenção"); return false; }
+                        numero = new TerminalDAO(conn).retornaNumeroNota(ConfigFrenteCaixa.IdTerminal, serie, tran);
+                    }
+                    DateTime agora = UteisForms.DataServidor();
+                    NfSaida nf = new NfSaida { modelo = "65", serie = serie, subserie = "", numero_nota = numero, data_emissao = agora, data_saida = agora, pessoa_id = IdCliente,
+                        natureza_operacao_id = 13, tipo_venda_id = 1, empresa_id = UteisEmpresa.IdEmpresa, terminal_id = ConfigFrenteCaixa.IdTerminal, cpfcnpj = cpf, nome_pessoa = nome,
+                        chavenfe = "", status_nf_saida = "A", tpEmis = ConfigFrenteCaixa.TpEmis, finNFe = "1", indFinal = "1", indPres = "", tipo_frete = "9", nf_importada = "N",
+                        usuario_cadastro_id = ConfigFrenteCaixa.IdOperador, vendedor_id = ConfigFrenteCaixa.IdVendedor == 0 ? ConfigFrenteCaixa.IdOperador : ConfigFrenteCaixa.IdVendedor };
+                    // The items are worked out first (taxes as the till's geraItens), so the header goes in with their totals.
+                    var itens = new System.Collections.Generic.List<NfSaidaItens>();
+                    ProdutoBll produtoBll = new ProdutoBll();
+                    foreach (NfSaidaItemNFCe li in BobinaDetalhe)
+                    {
+                        if (li.ValorTotal <= 0) continue; // cancelled line
+                        Produto p = UteisForms.LocalizaDadosProduto(li.IdProduto) ?? throw new Exception("O Produto Id:" + li.IdProduto + " não localizado !");
+                        int ecf = p.ProdutoCusto.aliquota_ecf_id;
+                        string cst = UteisForms.LocalizaCST_ICMS(ecf), cfop = UteisForms.LocalizaCfop(ecf);
+                        decimal aliquota = produtoBll.CarregaAliquotaIcms(ecf);
+                        if (cfop == "5405" || cfop == "5403" || ecf == 11) { aliquota = 0; cst = "060"; }
+                        if (ecf == 12) { aliquota = 0; cst = "040"; }
+                        if (ecf == 13) { aliquota = 0; cst = "041"; }
+                        if (string.IsNullOrEmpty(cfop)) throw new Exception(" O produto: " + li.IdProduto + " sem CFOP!");
+                        NfSaidaItens it = new NfSaidaItens { produto_id = li.IdProduto, unidademedida_id = p.unidade_medida_id, quantidade = li.Quantidade, preco_venda = li.PrecoVenda,
+                            preco_venda_padrao = li.PrecoVendaPadrao, valor_total = UteisForms.ArredonaDecimal(li.Quantidade * li.PrecoVenda, 2), valor_desconto = li.ValorDesconto,
+                            valor_despesas = li.ValorAcrescimo, cfop = cfop, cst = cst == "020" && p.reducao_base_saida == 0 ? "000" : cst, orig_N11 = "0", gerou_nota = "N", consolida_estoque = "N",
+                            promocao_id = li.promocao_id, numero_item = itens.Count + 1, local_estoque_id = Convert.ToInt32(string.IsNullOrEmpty(li.LocalEstoqueId) ? ConfiguracaoSistema.IdLocalEstoqueSaida.ToString() : li.LocalEstoqueId),
+                            tipo_pis_cofins_id = p.ProdutoCusto.tipo_piscofins_id, cst_pis_cofins = UteisForms.LocalizaCstPISCOFINS(p.ProdutoCusto.tipo_piscofins_id),
+                            cod_natureza_receita = p.ProdutoCusto.cod_natureza_receita ?? "", tipo_ipi_id = p.tipo_ipi_id, enquadramento_ipi = p.enquadramento_ipi,
+                            valor_custo = p.ProdutoCusto.custo_liquido, custo_final = p.ProdutoCusto.custo_final, preco_custo_fornecedor = p.ProdutoCusto.custo_fornecedor2,
+                            tipo_credito_pis_cofins = "", natureza_base_calculo_pis_cofins = "" };
+                        it.reducao_base_caulculo = it.cst == "020" ? p.reducao_base_saida : 0;
+                        decimal baseCalculo = UteisForms.ArredonaDecimal(it.valor_total - it.valor_desconto + it.valor_despesas, 2);
+                        bool semIcms = cst == "060" || cst == "040" || cst == "041" || ConfigFrenteCaixa.CRT == "1";
+                        if (aliquota > 0 && !semIcms)
+                        {
+                            it.base_calc_icms = baseCalculo - UteisForms.calculaValor(baseCalculo, it.reducao_base_caulculo);
+                            it.aliquota_icms_debito = aliquota;
+                            it.valor_icms = UteisForms.calculaValor(it.base_calc_icms, aliquota);
+                        }
+                        // PIS/COFINS only for taxed products (type 1) outside the simplified regime (CRT 1).
+                        if (p.ProdutoCusto.tipo_piscofins_id == 1 && ConfigFrenteCaixa.CRT != "1")
+                        {
+                            it.aliquota_pis = ConfiguracaoSistema.AliquotaPis; it.aliquota_cofins = ConfiguracaoSistema.AliquotaCofins;
+                            it.base_pis = it.base_cofins = UteisForms.ArredonaDecimal(baseCalculo - it.valor_icms, 2);
+                            it.valor_pis = UteisForms.calculaValor(it.base_pis, it.aliquota_pis);
+                            it.valor_cofins = UteisForms.calculaValor(it.base_cofins, it.aliquota_cofins);
+                        }
+                        itens.Add(it);
+                    }
+                    nf.valor_produtos = itens.Sum(i => i.valor_total); nf.valor_desconto = itens.Sum(i => i.valor_desconto); nf.valor_despesas = itens.Sum(i => i.valor_despesas);
+                    nf.base_icms = itens.Sum(i => i.base_calc_icms); nf.valor_icms = itens.Sum(i => i.valor_icms);
+                    nf.base_pis = itens.Sum(i => i.base_pis); nf.valor_pis = itens.Sum(i => i.valor_pis); nf.base_cofins = itens.Sum(i => i.base_cofins); nf.valor_cofins = itens.Sum(i => i.valor_cofins);
+                    nf.valor_nf = nf.valor_produtos - nf.valor_desconto + nf.valor_despesas;
+                    rmNfSaidaDAO.InserirRegistro(nf, tran);
+                    NfSaidaItensDAO rmNfSaidaItensDAO = new NfSaidaItensDAO(conn);
+                    foreach (NfSaidaItens it in itens) { it.nf_saida_id = nf.nf_saida_id; rmNfSaidaItensDAO.InserirRegistro(it, tran); }
+
+                    // The cash movement of the sale and its one paid form (the till's gravaCaixaMovimento,
+                    // gravaCaixaFormaPagamentos, gravaNfSaidaPagamentos).
+                    string sincronizado = ConfigFrenteCaixa.Tipo_ConexaoBanco == 1 ? "S" : "N";
+                    CaixaMovimento mov = new CaixaMovimentoDAO(conn).InserirRegistro(new CaixaMovimento { IdCaixaTurnos = ConfigFrenteCaixa.IdCaixaTurnos, IdOperador = ConfigFrenteCaixa.IdOperador,
+                        IdSupervisor = 1, Valor = nf.valor_nf, Observacao = "", IdNfSaida = nf.nf_saida_id, modelo = nf.modelo, serie = serie, numero_nota = numero, sincronizado = sincronizado }, tran);
+                    new CaixaFormaPagamentosDAO(conn).InserirRegistro(new CaixaFormaPagamentos { IdCaixaMovimento = mov.IdCaixaMovimento, IdFormaPagamento = idFormaPagamento,
+                        IdNfSaida = nf.nf_saida_id, Valor = nf.valor_nf, IdCaixaTurnos = ConfigFrenteCaixa.IdCaixaTurnos, Sincronizado = sincronizado }, tran);
+                    FormaPagamento forma = new FormaPagamentoDAO(conn).LocalizarRegistro(idFormaPagamento, tran);
+                    rmNfSaidaPagamentoDAO.InserirRegistro(new NfSaidaPagamento { nf_saida_id = nf.nf_saida_id, forma_pagamento_id = idFormaPagamento, valor = nf.valor_nf,
+                        Cartao = forma?.cartao ?? "N", caixa_turnos_id = ConfigFrenteCaixa.IdCaixaTurnos }, tran);
+                    // A bank form that is no card (PIX) is credited to its account, as the till's geraContaMovimentacao.
+                    if (forma != null && forma.destino == "1" && forma.cartao == "N")
+                        new ContaMovimentacaoDAO(conn).InserirRegistro(new ContaMovimentacao { plano_conta_id = forma.plano_conta_venda_id, conta_bancaria_id = forma.conta_bancaria_venda_Id,
+                            centro_receita_id = forma.centro_receita_venda_id, data_lancamento = agora, data_competencia = agora, valor_credito = nf.valor_nf, historico_id = 2,
+                            observacao = "Venda NFCE: " + numero + " - " + nome, usuario_cadastro_id = ConfigRetaguarda.IdUsuario, nf_saida_id = nf.nf_saida_id,
+                            empresa_id = UteisEmpresa.IdEmpresa, forma_pagamento_id = idFormaPagamento }, tran);
+                    if (ConexaoSql.SetarConexao == "1")
+                        UteisProdutos.BaixaEstoqueNFSaida(nf.nf_saida_id, nf.modelo, ConfigFrenteCaixa.IdTerminal.ToString(), new UteisEstoque(conn), tran, ConfigFrenteCaixa.IdOperador, UteisEmpresa.IdEmpresa);
+
+                    lblMensagem.Text = "Aguarde..... Transmitindo Nota Fiscal"; Refresh();
+                    if (!new ACBrConfig.TransmissaoACBr().TransmitirACBr(tran, rmNfSaidaDAO, rmNfSaidaPagamentoDAO, UteisEmpresa.NFEAMBIENTE, nf.nf_saida_id, IdCliente, nome,
+                        "Operador : " + ConfigFrenteCaixa.NomeOperador, cpf, "NFCE", Origem, ""))
+                    {
+                        tran.Rollback();
+                        UteisForms.ArquivoLog(ArquivoMensagem, "[FrmFechamentoCupom] - EmitirNFCe - nota nao transmitida");
+                        FrmMensagem.Erro("Pagamento aprovado, mas a NFC-e não foi autorizada pela SEFAZ. Chame o operador.", "Atenção");
+                        return false;
+                    }
+                    tran.Commit();
+                    ConfigFrenteCaixa.NumeracaoNota = numero;
+                    UteisForms.ArquivoLog(ArquivoMensagem, "[FrmFechamentoCupom] - EmitirNFCe - IdNota " + nf.nf_saida_id + " Nº " + numero + " Serie " + serie);
+                }
+                new ACBrConfig.TransmissaoACBr().ImprimeDanfeNFe(ACBrConfig.TransmissaoACBr.XMLAutorizado, 0, true);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                UteisForms.ArquivoLog(ArquivoMensagem, "[FrmFechamentoCupom] - EmitirNFCe - " + ex.Message);
+                FrmMensagem.Erro("Pagamento aprovado, mas a NFC-e não foi emitida: " + ex.Message + "\nChame o operador.", "Atenção");
+                return false;
+            }
         }
     }
 }

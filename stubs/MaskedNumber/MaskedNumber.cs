@@ -51,7 +51,7 @@ namespace MaskedNumber
         {
             switch (f)
             {
-                case MaskedNumberFormat.Integer: case MaskedNumberFormat.INTEGER: case MaskedNumberFormat.Inteiro: return 0;
+                case MaskedNumberFormat.INTEGER: case MaskedNumberFormat.Inteiro: return 0;
                 case MaskedNumberFormat.Decimal3Casas: case MaskedNumberFormat.decimal_3: case MaskedNumberFormat.ThreeDecimals:
                 case MaskedNumberFormat.Porcentagem3: case MaskedNumberFormat.Quantity: case MaskedNumberFormat.extended: return 3;
                 case MaskedNumberFormat.Decimal4: case MaskedNumberFormat.Decimal4Casas: case MaskedNumberFormat.Latino_4Decimais:
@@ -60,7 +60,8 @@ namespace MaskedNumber
                 case MaskedNumberFormat.UnitMoney: return 4;
                 case MaskedNumberFormat.Decimal5: return 5;
                 case MaskedNumberFormat.decimal_6: case MaskedNumberFormat.DecimalSeparation: return 6;
-                case MaskedNumberFormat.Custom: case MaskedNumberFormat.CustomStyle: return -1;
+                // Integer holds money in the forms that use it (the service order's prices and totals, tax rates: default texts "0,00")
+                case MaskedNumberFormat.Integer: case MaskedNumberFormat.Custom: case MaskedNumberFormat.CustomStyle: return -1;
                 default: return 2;
             }
         }

@@ -84,7 +84,7 @@ namespace PartnerApis
 
             string dia = ((string)c["fechaVentas"] ?? "").Trim();
             if (dia == "") return Resposta.Erro(422, "fechaVentas é obrigatório");
-            var doDia = movimentos.Properties().Select(x => x.Value).Where(x => ((string)x["fecha"] ?? "").StartsWith(dia)).ToList();
+            var doDia = movimentos.Properties().Select(x => x.Value).Where(x => Dia(x["fecha"]).StartsWith(dia)).ToList();
             c["movimientosRecibidos"] = doDia.Count(x => (bool?)x["cancelada"] != true);
             c["montoRecibido"] = doDia.Where(x => (bool?)x["cancelada"] != true).Sum(x => (decimal?)x["total"] ?? 0);
             c["cancelacionesRecibidas"] = doDia.Count(x => (bool?)x["cancelada"] == true);
@@ -92,6 +92,9 @@ namespace PartnerApis
             Armazem.Salvar(P);
             return Resposta.Ok(c);
         }
+
+        // a sale's fecha is read back as a date token when it has the ISO form, else as the text sent
+        static string Dia(JToken t) => t != null && t.Type == JTokenType.Date ? ((DateTime)t).ToString("yyyy-MM-dd") : ((string)t ?? "");
 
         static string Autenticar(Pedido p, string minorista)
         {

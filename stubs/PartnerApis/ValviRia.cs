@@ -5,6 +5,9 @@
 // the time of the call; assinatura answers the CNPJ's subscription only from what this
 // stand-in's data file holds ("assinaturas": {cnpj: {modulo_ativado, assinatura_trial}}), and
 // an "Erro" text for a CNPJ it does not hold. GET dados?cnpj= lists what a CNPJ sent.
+// The customers' app: clientes_cadastro (json: a list of customers, as the app's sign-up sends
+// them) adds them to the CNPJ's sign-ups; clientes lists those not yet taken ({"clientes": [...]});
+// clientes_baixar (cpf) marks that CPF's sign-ups taken.
 using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -37,7 +40,22 @@ namespace PartnerApis
                 return a == null ? Texto("Erro: CNPJ " + cnpj + " sem assinatura")
                     : Resposta.Ok(new JObject { ["cnpj"] = cnpj, ["modulo_ativado"] = a["modulo_ativado"], ["assinatura_trial"] = a["assinatura_trial"] });
             }
-            if (rota == "ultima_atualizacao") dados["ultima_atualizacao"] = DateTime.Now;
+            var cadastros = dados["clientes"] as JArray ?? (JArray)(dados["clientes"] = new JArray());
+            if (rota == "clientes") return Resposta.Ok(new JObject { ["clientes"] = new JArray(cadastros.Where(c => (bool?)c["baixado"] != true)) });
+            if (rota == "clientes_baixar")
+            {
+                if (!campos.TryGetValue("cpf", out string cpf) || cpf == "") return Texto("Erro: cpf não informado");
+                foreach (var c in cadastros.Where(c => (string)c["cpf"] == cpf)) c["baixado"] = true;
+            }
+            else if (rota == "clientes_cadastro")
+            {
+                JArray novos;
+                try { novos = JToken.Parse(json ?? "") as JArray; }
+                catch (Exception) { novos = null; }
+                if (novos == null || novos.Any(c => string.IsNullOrWhiteSpace((string)c["nome"]) || string.IsNullOrWhiteSpace((string)c["telefone"]))) return Texto("Erro: json deve ser uma lista de clientes com nome e telefone");
+                foreach (var c in novos) cadastros.Add(c);
+            }
+            else if (rota == "ultima_atualizacao") dados["ultima_atualizacao"] = DateTime.Now;
             else if (rota == "produtos_delete") dados.Remove("produtos");
             else if (rota.EndsWith("_insert"))
             {

@@ -32,6 +32,10 @@ namespace SqlServer
         readonly object wlock = new();
         readonly BlockingCollection<(byte Type, byte Status, byte[] Data)> inbox = new();
         readonly Translator tr;
+        // NOLOCK reads see other sessions' uncommitted rows, as SQL Server's READ UNCOMMITTED does: a SELECT with a NOLOCK
+        // hint, outside a transaction of its own, runs inside the newest read-committed transaction open on the same database
+        static readonly ConcurrentDictionary<Session, byte> all = new();
+        readonly object pgLock = new();
 
         public Session(Server s, TcpClient c) { srv = s; client = c; tr = new Translator(this); }
         /// <summary>A session of the server's own, on an open connection: it loads the --init-sql scripts.</summary>
@@ -52,11 +56,13 @@ namespace SqlServer
             {
                 net = client.GetStream();
                 new Thread(ReadLoop) { IsBackground = true }.Start();
-                foreach (var m in inbox.GetConsumingEnumerable()) Handle(m);
+                all[this] = 0;
+                foreach (var m in inbox.GetConsumingEnumerable()) lock (pgLock) Handle(m);
             }
             catch (Exception e) { Console.Error.WriteLine("session: " + e.Message); }
             finally
             {
+                all.TryRemove(this, out _);
                 try { tran?.Rollback(); } catch { }
                 pg?.Dispose(); client.Close();
             }
@@ -371,7 +377,24 @@ namespace SqlServer
                 case ExecuteStatement ex:
                     throw new SqlError(2812, $"Could not find stored procedure '{(ex.ExecuteSpecification.ExecutableEntity as ExecutableProcedureReference)?.ProcedureReference?.ProcedureReference?.Name?.BaseIdentifier?.Value}'.");
             }
-            RunPg(tr.Translate(s), w, inProc);
+            var q = tr.Translate(s);
+            var other = tran == null && s is SelectStatement { Into: null } && NoLock.In(s)
+                ? all.Keys.Where(o => o != this && o.db == db && o.tran != null && o.tran.IsolationLevel <= System.Data.IsolationLevel.ReadCommitted).OrderByDescending(o => o.tranId).FirstOrDefault() : null;
+            if (other == null) { RunPg(q, w, inProc); return; }
+            lock (other.pgLock)
+            {
+                if (other.tran == null) { RunPg(q, w, inProc); return; }
+                var (myPg, myTran) = (pg, tran);
+                (pg, tran) = (other.pg, other.tran);   // Guard's savepoint keeps the other transaction whole if the read fails
+                try { RunPg(q, w, inProc); } finally { (pg, tran) = (myPg, myTran); }
+            }
+        }
+
+        class NoLock : TSqlFragmentVisitor
+        {
+            bool found;
+            public override void Visit(TableHint h) { found |= h.HintKind is TableHintKind.NoLock or TableHintKind.ReadUncommitted; }
+            public static bool In(TSqlFragment f) { var v = new NoLock(); f.Accept(v); return v.found; }
         }
 
         /// <summary>An inline table-valued function becomes a SQL function returning the columns its query gives.</summary>

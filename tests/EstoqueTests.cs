@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using BLL;
+using ESTOQUE;
+using POJOS;
+using UTEIS;
+using Xunit;
+using static Tests.FinanceiroTests;
+
+namespace Tests
+{
+    /// <summary>The stock jobs: a product saved through its screen, stock moved by a purchase invoice item, a price change and a label's bar code.</summary>
+    [Collection("ConexaoSql")]
+    public class EstoqueTests
+    {
+        public EstoqueTests()
+        {
+            SchemaTests.PreparaBanco(); UteisEmpresa.IdEmpresa = 1; ConfigRetaguarda.IdLogin = 1; ConfigRetaguarda.IdUsuario = 1;
+            // the stock location Parâmetros do Sistema gives new entries (the login loads it into ConfiguracaoSistema)
+            ConfiguracaoSistema.IdLocalEstoqueEntrada = Convert.ToString(Escalar("SELECT valorparametro FROM config WHERE parametro = 'localestoqueentrada' AND empresa_id = 1"));
+        }
+
+        static T Campo<T>(object o, string nome) => (T)o.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+        /// <summary>Fills the product screen as a user does (description, sale unit, location, price) and presses Salvar.</summary>
+        static List<string> SalvaProduto(string nome, decimal preco)
+        {
+            string sufixo = Guid.NewGuid().ToString("N").Substring(0, 6);
+            int unidade = Convert.ToInt32(Escalar("INSERT INTO unidade_medida (nome_unidade_medida, fator_conversao_entrada, fator_conversao_saida, sigla_entrada, sigla_saida, operador, venda_fracionada) VALUES (@p0, 1, 1, 'UN', @p1, '*', 'N'); SELECT CAST(SCOPE_IDENTITY() AS int)", "UN " + sufixo, sufixo.Substring(0, 3).ToUpper()));
+            int local = Convert.ToInt32(Escalar("INSERT INTO produto_localizacao (nome_localizacao) VALUES (@p0); SELECT CAST(SCOPE_IDENTITY() AS int)", "GONDOLA " + sufixo));
+            using (var dialogos = new FechaDialogos())
+            using (var tela = new FrmProdutoDetalhe())
+            {
+                tela.Show(); // Load fills the combos and starts a new record
+                Application.DoEvents();
+                Campo<TextBox>(tela, "ctl_nome_produto").Text = nome;
+                Campo<TextBox>(tela, "ctl_ean_principal").Text = Ean();
+                Campo<ComboBox>(tela, "ctl_unidade_medida_id").SelectedValue = unidade;
+                Campo<ComboBox>(tela, "ctl_produto_localizacao_id").SelectedValue = local;
+                Campo<MaskedNumber.MaskedNumber>(tela, "ctl_preco_venda").Text = preco.ToString("N2", new System.Globalization.CultureInfo("pt-BR"));
+                tela.GetType().GetMethod("btnSalvar_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tela, new object[] { null, EventArgs.Empty });
+                return dialogos.Textos;
+            }
+        }
+
+        /// <summary>A fresh EAN-13 (the main EAN is unique among products).</summary>
+        static string Ean()
+        {
+            string s = "789" + (Guid.NewGuid().GetHashCode() & 0x7fffffff).ToString("D9").Substring(0, 9);
+            int soma = 0;
+            for (int i = 0; i < 12; i++) soma += (s[i] - '0') * (i % 2 == 0 ? 1 : 3);
+            return s + (10 - soma % 10) % 10;
+        }
+
+        static int Produto(string nome) => Convert.ToInt32(Escalar("SELECT MAX(produto_id) FROM produto WHERE nome_produto = @p0", nome));
+
+        [Fact]
+        public void ProdutoSalvoPelaTelaGravaCustoPrecoEEstoque()
+        {
+            string nome = "ARROZ " + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+            var textos = SalvaProduto(nome, 24.90m);
+            int id = Produto(nome);
+            Assert.Contains("Registro : " + id + " com descrição : " + nome + " inserido com sucesso!", textos);
+            Assert.Equal("00", Escalar("SELECT cod_tipo_produto_sped FROM produto WHERE produto_id = @p0", id)); // the first SPED item type
+            Assert.Equal(24.90m, Convert.ToDecimal(Escalar("SELECT preco_venda FROM produto_custo WHERE produto_id = @p0 AND empresa_id = 1", id)));
+            Assert.Equal(0m, Convert.ToDecimal(Escalar("SELECT quantidade FROM produto_estoque WHERE produto_id = @p0 AND local_estoqueid = @p1", id, Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueEntrada))));
+
+            // a product with no description is refused before anything is written
+            var recusado = SalvaProduto("", 10m);
+            Assert.Contains("Campo obrigatório não preenchido: NOME PRODUTO", recusado);
+        }
+
+        [Fact]
+        public void ItemDeNotaDeEntradaMoveOEstoquePelaDiferenca()
+        {
+            string nome = "FEIJAO " + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+            SalvaProduto(nome, 9.90m);
+            int id = Produto(nome), local = Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueEntrada);
+            Func<decimal> saldo = () => Convert.ToDecimal(Escalar("SELECT quantidade FROM produto_estoque WHERE produto_id = @p0 AND local_estoqueid = @p1", id, local));
+            // the movement FrmNfEntradaDetalhe posts for each item when the invoice is consolidated (operation 1)
+            Func<string, decimal, decimal, MovimentaEstoque> item = (cfop, qtde, anterior) => new MovimentaEstoque
+            {
+                IdEmpresa = 1, IdLocalEstoque = local, IdProduto = id, IdOperacaoMovimentaEstoque = 1, Quantidade = qtde, QuantidadeAnterior = anterior,
+                PrecoCusto = 6.5m, Historico = "123 - NFE : - FORNECEDOR", IdUsuarioCadastro = 1, CFOP = cfop, data_movimento = DateTime.Today, nf_entrada_id = 991
+            };
+            using (var c = new DB.ConexaoSql().Open())
+            {
+                var estoque = new UteisEstoque(c);
+                Assert.True(estoque.atualizaEstoque(item("1102", 10m, 0m), null));
+                Assert.Equal(10m, saldo());
+                Assert.Equal(1, Convert.ToInt32(Escalar("SELECT COUNT(*) FROM movimenta_estoque WHERE produto_id = @p0 AND nf_entrada_id = 991 AND quantidade = 10", id)));
+                // the item edited from 10 to 12 after posting moves only the difference
+                estoque.atualizaEstoque(item("1102", 12m, 10m), null);
+                Assert.Equal(12m, saldo());
+                // a CFOP of goods not received (1908/5929 kind) moves nothing
+                estoque.atualizaEstoque(item("5929", 5m, 0m), null);
+                Assert.Equal(12m, saldo());
+            }
+        }
+
+        [Fact]
+        public void AlteracaoDePrecoGravaOPrecoEOHistorico()
+        {
+            string nome = "OLEO " + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+            SalvaProduto(nome, 7.49m);
+            int id = Produto(nome);
+            // what FrmAlteracaoPrecoLojas saves for the company's store
+            Assert.True(new AlteracaoPrecoLojasBll().Salvar(id, 0, new List<AlteracaoPrecoLoja> { new AlteracaoPrecoLoja { produto_id = id, empresa_id = 1, preco_anterior = 7.49m, preco_novo = 7.99m } }));
+            Assert.Equal(7.99m, Convert.ToDecimal(Escalar("SELECT preco_venda FROM produto_custo WHERE produto_id = @p0 AND empresa_id = 1", id)));
+            Assert.Equal(1, Convert.ToInt32(Escalar("SELECT COUNT(*) FROM produto_alteracao_preco WHERE produto_id = @p0 AND preco_anterior = 7.49 AND preco_atual = 7.99", id)));
+        }
+
+        [Fact]
+        public void EtiquetaLevaOTokenDoEanNoCodigoDeBarras()
+        {
+            // a 50 x 30 mm thermal label with the description and the EAN bar code, as the designer saves it
+            var layout = new LayoutEtiqueta { Nome = "GONDOLA", LarguraMM = 50, AlturaMM = 30 };
+            layout.Campos.Add(new CampoEtiqueta { Tipo = TipoCampoEtiqueta.Campo, Conteudo = "@DESCRICAO", XmM = 2, YmM = 2, TamanhoFontePt = 10 });
+            layout.Campos.Add(new CampoEtiqueta { Tipo = TipoCampoEtiqueta.CodigoBarras, Conteudo = "@EAN", XmM = 5, YmM = 10, AlturaMM = 10, TipoBarras = "EAN13" });
+
+            string pplb = EtiquetaCodeGenerator.Gerar(layout, LinguagemEtiqueta.PPLB);
+            Assert.Contains("q400", pplb); // 50 mm at 203 dpi
+            Assert.Contains("B40,80,0,", pplb);
+            Assert.EndsWith(",B,\"@EAN\"" + Environment.NewLine, pplb);
+            Assert.Contains("^FD@EAN^FS", EtiquetaCodeGenerator.Gerar(layout, LinguagemEtiqueta.ZPL));
+        }
+    }
+}
