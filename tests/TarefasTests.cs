@@ -191,6 +191,35 @@ namespace Tests
             File.Delete(arquivo);
         }
 
+        [Fact]
+        public void MixFiscalRecebeOsProdutosEApontaADivergencia()
+        {
+            // a product with a 13-digit EAN under ICMS ST (060), while the service's rule for its NCM says exempt (40)
+            string sufixo = DateTime.Now.Ticks.ToString().Substring(8);
+            int produto = Produto("ARROZ MIX " + sufixo, "789" + sufixo.Substring(0, 10), 10m);
+            string token = "mix" + sufixo;
+            using (var parceiro = new ParceirosLocais())
+            using (var frm = new AGENDADORTAREFAS.FrmPrincipal())
+            {
+                ConfiguracaoSistema.url_base_mix_fiscal = parceiro.Url + "mixfiscal";
+                ConfiguracaoSistema.token_mix_fiscal = token;
+                using (var wc = new WebClient())
+                {
+                    wc.Headers["x-api-key"] = token;
+                    wc.UploadString(parceiro.Url + "mixfiscal/regras", "[{\"ncm\":\"10063021\",\"cst_saida\":\"40\",\"aliq_saida\":0,\"redbase_saida\":0,\"cBenef\":\"\"}]");
+                }
+                // the scenario as the back office's Carga Mix Fiscal registers it, then the scheduler's task
+                var bll = new BLL.MixFiscalBLL();
+                var cenario = bll.CadastrarCenarioAPI(bll.ConverteObjectParaJSon(new MixFiscalCenario { nome = "T18 " + sufixo, referencia = "", cnpj_empresa = "11222333000181", origem = "ED", saida = "SNC", uf_entrada = "SP", uf_saida = "SP", outros = "outros", tipo_empresa_origem = "SN" }), token);
+                bll.CadastrarCenarioDB(cenario);
+                typeof(AGENDADORTAREFAS.FrmPrincipal).GetMethod("EnviarDadosMixFiscal", Privado).Invoke(frm, null);
+
+                var divergencia = bll.ListaProdutosDivergenciaIcms(bll.ConsultarDivergenciaIcmsAPI(cenario.id, 1000, token, 1)).Cast<ValviRiaProdutoTributacao>().Single(p => p.produto_id == produto);
+                Assert.Equal("040", divergencia.cst_icms);
+                Assert.Equal("ISENTO", divergencia.tipo_aliquota_icms);
+            }
+        }
+
         /// <summary>stubs/PartnerApis on a free port of its own, with its data in a temporary folder.</summary>
         sealed class ParceirosLocais : IDisposable
         {

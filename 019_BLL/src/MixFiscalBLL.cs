@@ -366,9 +366,8 @@ namespace BLL
             return listaMixFiscalDoc;
         }
         /// <summary>
-        /// Builds the 0200 product list. Each product row is added once per scenario, and the same
-        /// object is reused, so every entry for one product ends up holding the detail list of the
-        /// last scenario. An empty scenario list yields an empty result.
+        /// Builds the 0200 product list: each product once, with the details of every scenario (each
+        /// tagged with its scenario id). An empty scenario list yields an empty result.
         /// </summary>
         public List<MixFiscalProdutoServico> ListaProdutosServico(List<MixFiscalCenarioRetorno> listaCenario,bool filtrar_status_envio)
         {
@@ -402,20 +401,19 @@ namespace BLL
                     {
                         itemProdutoServico.cnpj_empresa = UteisEmpresa.Cnpj;
 
-                        // Substring(1, 13) needs a barcode of at least 14 characters; shorter or
-                        // null values throw and stop the whole listing. The first character is
-                        // skipped before EAN validation.
-                        if (!UteisNfe.ValidaEAN(itemProdutoServico.cod_barra.Substring(1, 13)))
+                        // A barcode that is no valid EAN/GTIN (8, 12, 13 or 14 digits) goes empty.
+                        if (!UteisNfe.ValidaEAN(itemProdutoServico.cod_barra))
                             itemProdutoServico.cod_barra = "";
 
+                        itemProdutoServico.cenarios = new List<MixFiscalCenarioDetalhes>();
                         foreach (var itemCenario in listaCenario)
                         {
                             // The company id is always 1 here, whatever UteisEmpresa.IdEmpresa
                             // holds. cod_item must parse as an integer.
-                            List<MixFiscalCenarioDetalhes> listaMixFiscalCenarioDetalhes = ListaCenarioDetalhes(itemCenario.id, Convert.ToInt32(itemProdutoServico.cod_item), 1);
-                            itemProdutoServico.cenarios = listaMixFiscalCenarioDetalhes;
-                            listaMixFiscalProdutoServico.Add(itemProdutoServico);
+                            itemProdutoServico.cenarios.AddRange(ListaCenarioDetalhes(itemCenario.id, Convert.ToInt32(itemProdutoServico.cod_item), 1));
                         }
+                        if (listaCenario.Count > 0)
+                            listaMixFiscalProdutoServico.Add(itemProdutoServico);
                     }
 
                 }

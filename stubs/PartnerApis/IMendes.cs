@@ -5,7 +5,7 @@
 // EAN check digit (CV) is returned (devolvido), the others are stored and those whose NCM has a
 // rule come back grouped by NCM with it. POST consulta answers ALTERADOS (products whose rule
 // changed after they were last sent), HISTORICO (calls, pending and returned products),
-// REMOVERDEVOLVIDOS (ids in dados) and STATUSCLIENTE (a valid CNPJ is an active customer).
+// REMOVERDEVOLVIDOS (ids in dados) and STATUSCLIENTE (a valid CNPJ is an active customer: "OK").
 using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -106,7 +106,7 @@ namespace PartnerApis
                         resp = new JObject { ["sucesso"] = ids.Count > 0, ["mensagem"] = ids.Count + " devolvido(s) removido(s)" };
                         break;
                     }
-                case "STATUSCLIENTE": resp = new JObject { ["sucesso"] = true, ["mensagem"] = "Cliente " + cnpj + " ativo" }; break;
+                case "STATUSCLIENTE": resp = new JObject { ["sucesso"] = true, ["mensagem"] = "OK" }; break; // the scheduler goes on only on "OK"
                 default: return Resposta.Erro(400, "serviço desconhecido: " + servico);
             }
             Registrar(historico, servico, "ok", 0, 0);

@@ -38,6 +38,7 @@ namespace PartnerApis
             ["scantech"] = ScanTech.Atender,
             ["valviria"] = ValviRia.Atender,
             ["pedidos"] = Pedidos.Atender,
+            ["mixfiscal"] = MixFiscal.Atender,
         };
 
         public static void Main(string[] args)
