@@ -105,6 +105,7 @@ namespace CONCENTRADOR_COMANDAS
                 Application.Exit();
                 return;
             }
+            verificaEstacao(Environment.MachineName);
             UteisForms.ArquivoLog(ArquivoMensagem, "verificaEstacao - apos" + Environment.MachineName);
 
             // The company id from config.xml becomes the global company before system settings and
