@@ -197,7 +197,8 @@ namespace Tests
             // a product with a 13-digit EAN under ICMS ST (060), while the service's rule for its NCM says exempt (40)
             string sufixo = DateTime.Now.Ticks.ToString().Substring(8);
             int produto = Produto("ARROZ MIX " + sufixo, "789" + sufixo.Substring(0, 10), 10m);
-            string token = "mix" + sufixo;
+            string token = "mix" + sufixo, cnpjAntes = UteisEmpresa.Cnpj;
+            UteisEmpresa.Cnpj = "11222333000181"; // the company's number, which the scheduler sends the scenarios' products under
             using (var parceiro = new ParceirosLocais())
             using (var frm = new AGENDADORTAREFAS.FrmPrincipal())
             {
@@ -217,6 +218,7 @@ namespace Tests
                 var divergencia = bll.ListaProdutosDivergenciaIcms(bll.ConsultarDivergenciaIcmsAPI(cenario.id, 1000, token, 1)).Cast<ValviRiaProdutoTributacao>().Single(p => p.produto_id == produto);
                 Assert.Equal("040", divergencia.cst_icms);
                 Assert.Equal("ISENTO", divergencia.tipo_aliquota_icms);
+                UteisEmpresa.Cnpj = cnpjAntes;
             }
         }
 

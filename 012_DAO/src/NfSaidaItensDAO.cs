@@ -648,10 +648,10 @@ namespace DAO {
                         model.consolida_estoque = reader.GetString(42);
                         model.quantidade_anterior = !reader.IsDBNull(43) ? reader.GetDecimal(43) : 0.00m;
                         model.valor_total = !reader.IsDBNull(44) ? reader.GetDecimal(44) : 0.00m;
-                        model.EAN = reader.GetString(45);
+                        model.EAN = !reader.IsDBNull(45) ? reader.GetString(45) : "";
                         model.NomeProduto = reader.GetString(46);
-                        model.Ncm = reader.GetString(47);
-                        model.Cest = reader.GetString(48);
+                        model.Ncm = !reader.IsDBNull(47) ? reader.GetString(47) : "";
+                        model.Cest = !reader.IsDBNull(48) ? reader.GetString(48) : "";
                         model.Unidade = reader.GetString(49);
                         model.pICMSInterPart = !reader.IsDBNull(50) ? reader.GetDecimal(50) : 0.00m;
                         model.vFCPUFDest = !reader.IsDBNull(51) ? reader.GetDecimal(51) : 0.00m;
@@ -950,10 +950,10 @@ namespace DAO {
                         model.consolida_estoque = reader.GetString(42);
                         model.quantidade_anterior = !reader.IsDBNull(43) ? reader.GetDecimal(43) : 0.00m;
                         model.valor_total = !reader.IsDBNull(44) ? reader.GetDecimal(44) : 0.00m;
-                        model.EAN = reader.GetString(45);
+                        model.EAN = !reader.IsDBNull(45) ? reader.GetString(45) : "";
                         model.NomeProduto = reader.GetString(46);
-                        model.Ncm = reader.GetString(47);
-                        model.Cest = reader.GetString(48);
+                        model.Ncm = !reader.IsDBNull(47) ? reader.GetString(47) : "";
+                        model.Cest = !reader.IsDBNull(48) ? reader.GetString(48) : "";
                         model.Unidade = reader.GetString(49);
                         model.pICMSInterPart = !reader.IsDBNull(50) ? reader.GetDecimal(50) : 0.00m;
                         model.vFCPUFDest = !reader.IsDBNull(51) ? reader.GetDecimal(51) : 0.00m;
