@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BLL;
@@ -11,7 +12,7 @@ using static Tests.FinanceiroTests;
 
 namespace Tests
 {
-    /// <summary>The stock jobs: a product saved through its screen, stock moved by a purchase invoice item, a price change and a label's bar code.</summary>
+    /// <summary>The stock jobs: a product saved through its screen, stock moved by a purchase invoice item, a price change, a label's bar code and an outgoing NF-e saved through its screens.</summary>
     [Collection("ConexaoSql")]
     public class EstoqueTests
     {
@@ -126,5 +127,95 @@ namespace Tests
             Assert.EndsWith(",B,\"@EAN\"" + Environment.NewLine, pplb);
             Assert.Contains("^FD@EAN^FS", EtiquetaCodeGenerator.Gerar(layout, LinguagemEtiqueta.ZPL));
         }
+        [Fact]
+        public void NotaDeSaidaSalvaComItensETotais()
+        {
+            // the fiscal registers the items take: a taxed rate (CST 000), a PIS/COFINS type and the CST × CFOP pair
+            int aliquota = Convert.ToInt32(Escalar("INSERT INTO aliquota_ecf (cod_aliquota_ecf, nome_aliquota_ecf, icms, cod_cst, cfop_venda, cfop_venda_nfe) VALUES ('T18', 'TRIB 18', 18, '000', '5102', '5102'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            int pisCofins = Convert.ToInt32(Escalar("INSERT INTO tipo_piscofins (nome_tipo, aliq_pis, aliq_cofins, cst_entrada, cst_saida) VALUES ('TRIBUTADO', 1.65, 7.6, '50', '01'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            Escalar("INSERT INTO validacaocstcfop (cod_cst, tipo, cfop) SELECT '000', 'S', '5102' WHERE NOT EXISTS (SELECT 1 FROM validacaocstcfop WHERE cod_cst = '000' AND cfop = '5102')");
+            // the NF-e model (TABELAS › Tipo de Documento Fiscal)
+            Escalar("INSERT INTO tipo_documento_fiscal (cod_tipo_documento_fiscal, nome_tipo_documento_fiscal) SELECT '55', 'NOTA FISCAL ELETRONICA' WHERE NOT EXISTS (SELECT 1 FROM tipo_documento_fiscal WHERE cod_tipo_documento_fiscal = '55')");
+            var itens = new List<(int id, decimal qtde, decimal preco)>();
+            foreach (var (nome, qtde, preco) in new[] { ("SABAO ", 3m, 4.50m), ("DETERGENTE ", 2m, 2.25m) })
+            {
+                string n = nome + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+                SalvaProduto(n, preco);
+                int id = Produto(n);
+                Escalar("UPDATE produto SET cfop_saida_nfe = '5102', aliquota_ecf_id = @p1 WHERE produto_id = @p0; UPDATE produto_custo SET aliquota_ecf_id = @p1, tipo_piscofins_id = @p2 WHERE produto_id = @p0", id, aliquota, pisCofins);
+                itens.Add((id, qtde, preco));
+            }
+            int cliente = Convert.ToInt32(Escalar("INSERT INTO pessoa (nome_pessoa, razao_social, tipo_cliente, tipo_vendedor, tipo_funcionario, tipo_fornecedor, tipo_fabricante, tipo_transportador, tipo_emitente, tipo_tecnico, tipo_entregador, inativo, empresa_id) VALUES ('CLIENTE NFE', 'CLIENTE NFE', 'S', 'N', 'N', 'N', 'N', 'N', 'N', 'N', 'N', 'N', 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            Escalar("INSERT INTO pessoa_endereco (pessoa_id, logradouro, numero, bairro, cep, codibge) VALUES (@p0, 'RUA', '1', 'CENTRO', '01001000', '3550308'); INSERT INTO pessoa_documento (pessoa_id, cpfcnpj, ie) VALUES (@p0, '11144477735', 'ISENTO')", cliente);
+            using (var c = new DB.ConexaoSql().Open()) new UteisEmpresa(c).LocalizarDados(1); // the company's data, as the login loads it
+            UteisEmpresa.NumeroInicial = 1; UteisEmpresa.Serie = "1"; // its NF-e numbering (the company register's NF-e fields)
+            ConfiguracaoSistema.IdLocalEstoqueSaida = Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueEntrada); // Parâmetros do Sistema: the stock location sales leave from
+
+            var textos = new List<string>();
+            bool lancou = false;
+            var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR"); // the back office runs in pt-BR
+            using (var timer = new Timer { Interval = 100 })
+            using (var tela = new FrmNfSaidaDetalhe())
+            try
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
+                    {
+                        if (!f.Modal) continue;
+                        if (f is FrmNfSaidaItens && !lancou)
+                        {
+                            lancou = true;
+                            f.BeginInvoke((Action)(() => // after this tick, so the item screen's own questions get answered
+                            {
+                                foreach (var (id, qtde, _) in itens)
+                                {
+                                    Campo<TextBox>(f, "txtCodProduto").Text = id.ToString();
+                                    Campo<MaskedNumber.MaskedNumber>(f, "txtQuantidade").Text = qtde.ToString();
+                                    Chama(f, "txtFrete_Leave", null, EventArgs.Empty); // tabbing on through freight and ICMS works out the base and the tax
+                                    Chama(f, "txtIcmsDebito_Leave", null, EventArgs.Empty);
+                                    Chama(f, "LancarProduto"); // asks to confirm, checks the item and saves it
+                                }
+                                f.Close();
+                            }));
+                        }
+                        else if (!(f is FrmNfSaidaItens))
+                        {
+                            string texto = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as string ?? f.Text;
+                            if (texto.Contains("?")) f.DialogResult = DialogResult.Yes; // the user confirms
+                            else { textos.Add(texto); f.Close(); }
+                        }
+                    }
+                };
+                timer.Start();
+                tela.Show();
+                Application.DoEvents();
+                Campo<TextBox>(tela, "ctl_modelo").Text = "55";
+                Chama(tela, "ctl_modelo_Leave", null, EventArgs.Empty);
+                Campo<TextBox>(tela, "ctl_pessoa_id").Text = cliente.ToString();
+                Campo<TextBox>(tela, "ctl_natureza_operacao_id").Text = "13";
+                Assert.Equal("CLIENTE NFE", Campo<TextBox>(tela, "txtPessoa").Text);
+                Assert.Equal("VENDA", Campo<Label>(tela, "lblNatureza").Text);
+                // Inserir Item opens the item screen, which reads the header from this form by name; each item is typed and saved in turn
+                Chama(tela, "btnInserirItem_Click", null, EventArgs.Empty);
+                Assert.True(lancou, string.Join(" | ", textos));
+                Assert.True(textos.Count == 0, string.Join(" | ", textos));
+                int nota = Convert.ToInt32(Campo<TextBox>(tela, "ctl_nf_saida_id").Text);
+                Assert.Equal(2, Campo<DataGridView>(tela, "gridItensNota").RowCount);
+                Assert.Equal(2, Convert.ToInt32(Escalar("SELECT COUNT(*) FROM nf_saida_itens WHERE nf_saida_id = @p0", nota)));
+                // header: the customer, the first NF-e number, products 3 × 4,50 + 2 × 2,25 = 18,00 and ICMS 18 % of it
+                Assert.Equal(cliente, Convert.ToInt32(Escalar("SELECT pessoa_id FROM nf_saida WHERE nf_saida_id = @p0", nota)));
+                Assert.Equal(18.00m, Convert.ToDecimal(Escalar("SELECT valor_produtos FROM nf_saida WHERE nf_saida_id = @p0", nota)));
+                Assert.Equal(18.00m, Convert.ToDecimal(Escalar("SELECT valor_nf FROM nf_saida WHERE nf_saida_id = @p0", nota)));
+                Assert.Equal(3.24m, Convert.ToDecimal(Escalar("SELECT valor_icms FROM nf_saida WHERE nf_saida_id = @p0", nota)));
+                Assert.Equal(13.50m, Convert.ToDecimal(Escalar("SELECT valor_total FROM nf_saida_itens WHERE nf_saida_id = @p0 AND produto_id = @p1", nota, itens[0].id)));
+                Assert.Equal("5102", Escalar("SELECT cfop FROM nf_saida_itens WHERE nf_saida_id = @p0 AND produto_id = @p1", nota, itens[1].id));
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
+        }
+
+        static void Chama(object o, string metodo, params object[] args) =>
+            o.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args.Length == 0 ? null : args);
     }
 }

@@ -567,6 +567,8 @@ namespace ESTOQUE
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Text = "Group Box2";
             this.ctl_origem_11.Name = "ctl_origem_11";
+            // the goods' origin (orig of the NF-e item), stored as the index
+            this.ctl_origem_11.Items.AddRange(new object[] { "0 - Nacional", "1 - Estrangeira, importação direta", "2 - Estrangeira, mercado interno", "3 - Nacional, importado > 40%", "4 - Nacional, processos básicos", "5 - Nacional, importado <= 40%", "6 - Estrangeira direta, sem similar", "7 - Estrangeira interna, sem similar", "8 - Nacional, importado > 70%" });
             this.ctl_origem_11.Size = new System.Drawing.Size(200, 20);
             this.dicasCampos.SetToolTip(this.ctl_origem_11, "Origem 11");
             this.pnlCampos.Controls.Add(this.ctl_origem_11);
