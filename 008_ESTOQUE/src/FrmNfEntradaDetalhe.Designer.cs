@@ -10,7 +10,7 @@ namespace ESTOQUE
         private System.Windows.Forms.TextBox txtCodigo;
         private System.Windows.Forms.TextBox txtEstado;
         private System.Windows.Forms.DataGridView gridItensNota;
-        private System.Windows.Forms.TextBox txtInfoNf;
+        private System.Windows.Forms.RichTextBox txtInfoNf;
         private System.Windows.Forms.TextBox txtModelo;
         private System.Windows.Forms.Label lblSituacaoNota;
         private System.Windows.Forms.TextBox txtCodTransportador;
@@ -165,7 +165,7 @@ namespace ESTOQUE
             this.txtCodigo = new System.Windows.Forms.TextBox();
             this.txtEstado = new System.Windows.Forms.TextBox();
             this.gridItensNota = new System.Windows.Forms.DataGridView();
-            this.txtInfoNf = new System.Windows.Forms.TextBox();
+            this.txtInfoNf = new System.Windows.Forms.RichTextBox();
             this.txtModelo = new System.Windows.Forms.TextBox();
             this.lblSituacaoNota = new System.Windows.Forms.Label();
             this.txtCodTransportador = new System.Windows.Forms.TextBox();
