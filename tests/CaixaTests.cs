@@ -23,14 +23,14 @@ namespace Tests
         public CaixaTests()
         {
             // a box during the start-up closes instead of holding the run
-            using (new Dialogos()) SchemaTests.PreparaBanco();
+            using (new FechaDialogos()) SchemaTests.PreparaBanco();
             UteisEmpresa.IdEmpresa = 1; ConfigRetaguarda.IdUsuario = 1; DB.ConexaoSql.SetarConexao = "1";
             UteisEmpresa.Cnpj = Cnpj(); UteisEmpresa.Ie = "110042490114"; UteisEmpresa.RazaoSocial = "MERCADO TESTE LTDA";
             UteisEmpresa.Logradouro = "RUA A"; UteisEmpresa.Numero = "10"; UteisEmpresa.Bairro = "CENTRO"; UteisEmpresa.CodIbge = "3550308";
             UteisEmpresa.Cidade = "SAO PAULO"; UteisEmpresa.Estado = "SP"; UteisEmpresa.Cep = "01001000"; UteisEmpresa.CodigoUf = 35; UteisEmpresa.NFEAMBIENTE = "2";
             // the heading of the reports, as the login's company load fills it
             UteisEmpresa.DadosEmpresa = new ArrayList { UteisEmpresa.RazaoSocial, "RUA A, 10 - CENTRO - SAO PAULO-SP", "", "", UteisEmpresa.Cnpj, UteisEmpresa.Ie, UteisEmpresa.RazaoSocial, "" };
-            using (new Dialogos()) UteisForms.ConfiguracoesSistema();
+            using (new FechaDialogos()) UteisForms.ConfiguracoesSistema();
         }
 
         /// <summary>The company number of its own stays in this class: the next classes read the company's.</summary>
@@ -118,7 +118,7 @@ namespace Tests
         [Fact]
         public void VendaDeDoisItensEmDinheiroEmiteNfceAutorizadaComTroco()
         {
-            using (var dialogos = new Dialogos())
+            using (var dialogos = new FechaDialogos())
             {
                 string sufixo = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
                 int dinheiro = Forma("DINHEIRO " + sufixo, "N", "01");
@@ -141,7 +141,7 @@ namespace Tests
         [Fact]
         public void PagamentoMenorQueOTotalDeixaSaldoEOCupomAbertoAteORestoEmOutraForma()
         {
-            using (var dialogos = new Dialogos())
+            using (var dialogos = new FechaDialogos())
             {
                 string sufixo = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
                 int dinheiro = Forma("DINHEIRO " + sufixo, "N", "01"), vale = Forma("VALE " + sufixo, "N", "05");
@@ -171,7 +171,7 @@ namespace Tests
             object antes = Escalar("SELECT valorparametro FROM config WHERE parametro = 'valormaximovendanfce' AND empresa_id = 1");
             try
             {
-                using (var dialogos = new Dialogos())
+                using (var dialogos = new FechaDialogos())
                 {
                     string sufixo = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
                     int dinheiro = Forma("DINHEIRO " + sufixo, "N", "01");
@@ -199,7 +199,7 @@ namespace Tests
         public void FechamentoDeTurnoSomaOsMovimentosDoTurnoPorTipo()
         {
             ArrayList linhas = null;
-            using (var dialogos = new Dialogos((f, texto) =>
+            using (var dialogos = new FechaDialogos((f, texto) =>
             {
                 if (!(f is RELATORIOS.RelPadrao)) return false;
                 linhas = (ArrayList)Campo(f, "_Resultado");
@@ -241,7 +241,7 @@ namespace Tests
         {
             string sufixo = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
             string ean1 = "0" + (DateTime.Now.Ticks % 10000000000000L).ToString("0000000000000"), ean2 = (Convert.ToInt64(ean1) + 1).ToString("00000000000000");
-            using (var dialogos = new Dialogos((f, texto) =>
+            using (var dialogos = new FechaDialogos((f, texto) =>
             {
                 // F3 asks for the item number and then for confirmation
                 if (f is FrmCancelaItem) { FrmCancelaItem.TxtEntrada.Text = "2"; f.DialogResult = DialogResult.OK; return true; }
@@ -281,32 +281,5 @@ namespace Tests
                 finally { System.IO.File.Delete(venda); System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
             }
         }
-    }
-
-    /// <summary>
-    /// Closes the modal windows a test meets while it waits in their loops, keeping their texts, so a box
-    /// the test did not expect makes it fail instead of hang; an answer may handle a window first (true when it did).
-    /// </summary>
-    sealed class Dialogos : IDisposable
-    {
-        readonly Timer timer = new Timer { Interval = 100 };
-        public readonly List<string> Textos = new List<string>();
-
-        public Dialogos(Func<Form, string, bool> resposta = null)
-        {
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.DialogResult == DialogResult.None).ToList())
-                {
-                    string texto = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as string
-                        ?? f.GetType().GetField("_Mensagem", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as string ?? (f.Text != "" ? f.Text : f.GetType().Name);
-                    Textos.Add(texto);
-                    if (resposta == null || !resposta(f, texto)) f.Close();
-                }
-            };
-            timer.Start();
-        }
-
-        public void Dispose() { timer.Dispose(); }
     }
 }

@@ -88,13 +88,12 @@ namespace Tests
             ConfigRetaguarda.IdUsuario = 1;
             UTEIS.UteisForms.setTipo("Cliente"); // as the customer list does before opening its detail
             string nome = "CLIENTE W11 " + DateTime.Now.Ticks;
-            var textos = new List<string>();
             // the program runs in pt-BR: the history's periods go into its SQL as dd/MM/yyyy
             var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
             try
             {
-                using (Timer responde = Responde(textos))
+                using (FechaDialogos responde = Responde())
                 {
                     using (var novo = new FORMSPADRAO.FrmPessoaDetalhe())
                     {
@@ -111,13 +110,13 @@ namespace Tests
                         Controle<Button>(novo, "btnSalvar").PerformClick();
                     }
                     int id = Convert.ToInt32(FinanceiroTests.Escalar("SELECT pessoa_id FROM pessoa WHERE nome_pessoa = @p0 AND tipo_cliente = 'S'", nome));
-                    textos.Clear();
+                    responde.Textos.Clear();
                     using (var detalhe = new FORMSPADRAO.FrmPessoaDetalhe { Tag = id.ToString() })
                     {
                         detalhe.Show();
                         Application.DoEvents();
                         // the sales history and statistics tabs are not shown yet; their periods still read as dates
-                        Assert.Empty(textos);
+                        Assert.Empty(responde.Textos);
                         Assert.Equal(nome, Controle<Control>(detalhe, "ctl_nome_pessoa").Text);
                         Assert.Equal("100", Controle<Control>(detalhe, "ctl_numero").Text);
                         Assert.Equal(DateTime.Today.ToString("d"), Controle<DateTimePicker>(detalhe, "ctl_Historico_venda_data_inicial").Text);
@@ -129,20 +128,7 @@ namespace Tests
         }
 
         /// <summary>Answers Yes to each modal window (the screens' "Deseja salvar?"), keeping the message box texts.</summary>
-        private static Timer Responde(List<string> textos)
-        {
-            var t = new Timer { Interval = 100 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    textos.Add(f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as string ?? f.Text);
-                    f.DialogResult = DialogResult.Yes;
-                }
-            };
-            t.Start();
-            return t;
-        }
+        private static FechaDialogos Responde() => new FechaDialogos((f, texto) => { f.DialogResult = DialogResult.Yes; return true; });
 
         [Fact]
         public void ParametrosDoSistemaGravamTotalMaximoEEmail()
@@ -154,7 +140,7 @@ namespace Tests
             using (var cmd = new SqlCommand("SELECT parametro, valorparametro FROM config WHERE empresa_id = 1", conn))
             using (var r = cmd.ExecuteReader()) while (r.Read()) antes.Add(new KeyValuePair<string, string>(r.GetString(0), r.IsDBNull(1) ? null : r.GetString(1)));
             string servidor = "smtp" + DateTime.Now.Ticks + ".teste";
-            Timer responde = null;
+            FechaDialogos responde = null;
             try
             {
                 using (var tela = new FORMS.FrmConfiguracaoSistema())
@@ -163,7 +149,7 @@ namespace Tests
                     Controle<TextBox>(tela, "txtRegistroPesqPadrao").Text = "777";
                     Controle<TextBox>(tela, "txtServidorEmail").Text = servidor;
                     Controle<TextBox>(tela, "txtPortaEmail").Text = "587";
-                    responde = Responde(new List<string>()); // "Deseja salvar as informações?"
+                    responde = Responde(); // "Deseja salvar as informações?"
                     typeof(FORMS.FrmConfiguracaoSistema).GetMethod("SalvarConfiguracoes", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tela, null);
                     responde.Dispose();
                 }
