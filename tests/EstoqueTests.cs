@@ -215,6 +215,97 @@ namespace Tests
             finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
         }
 
+        [Fact]
+        public void NotaDeEntradaDeDoisItensSalvaPelasTelas()
+        {
+            // the fiscal registers the purchase items take: a taxed rate, the CST × CFOP pair of the entry and the NF-e model
+            int aliquota = Convert.ToInt32(Escalar("INSERT INTO aliquota_ecf (cod_aliquota_ecf, nome_aliquota_ecf, icms, cod_cst, cfop_venda, cfop_venda_nfe) VALUES ('T18', 'TRIB 18', 18, '000', '5102', '5102'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            Escalar("INSERT INTO validacaocstcfop (cod_cst, tipo, cfop) SELECT '000', 'E', '1102' WHERE NOT EXISTS (SELECT 1 FROM validacaocstcfop WHERE cod_cst = '000' AND cfop = '1102')");
+            Escalar("INSERT INTO tipo_documento_fiscal (cod_tipo_documento_fiscal, nome_tipo_documento_fiscal) SELECT '55', 'NOTA FISCAL ELETRONICA' WHERE NOT EXISTS (SELECT 1 FROM tipo_documento_fiscal WHERE cod_tipo_documento_fiscal = '55')");
+            int natureza = Convert.ToInt32(Escalar("INSERT INTO natureza_operacao (nome_natureza, tipo) VALUES ('COMPRA', 'E'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            var itens = new List<(int id, int unidade, decimal qtde, decimal preco)>();
+            foreach (var (nome, qtde, preco) in new[] { ("ARROZ ", 10m, 20m), ("FEIJAO ", 5m, 8m) })
+            {
+                string n = nome + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+                SalvaProduto(n, preco * 1.5m);
+                int id = Produto(n);
+                Escalar("UPDATE produto SET cfop_entrada = '1102', cst_saida = '000' WHERE produto_id = @p0; UPDATE produto_custo SET aliquota_ecf_id = @p1 WHERE produto_id = @p0", id, aliquota);
+                itens.Add((id, Convert.ToInt32(Escalar("SELECT unidade_medida_id FROM produto WHERE produto_id = @p0", id)), qtde, preco));
+            }
+            int fornecedor = Convert.ToInt32(Escalar("INSERT INTO pessoa (nome_pessoa, razao_social, tipo_cliente, tipo_vendedor, tipo_funcionario, tipo_fornecedor, tipo_fabricante, tipo_transportador, tipo_emitente, tipo_tecnico, tipo_entregador, inativo, empresa_id) VALUES ('DISTRIBUIDORA', 'DISTRIBUIDORA LTDA', 'N', 'N', 'N', 'S', 'N', 'N', 'N', 'N', 'N', 'N', 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            Escalar("INSERT INTO pessoa_endereco (pessoa_id, logradouro, numero, bairro, cep, codibge) VALUES (@p0, 'PRACA DA SE', '100', 'SE', '01001000', '3550308'); INSERT INTO pessoa_documento (pessoa_id, cpfcnpj) VALUES (@p0, '11222333000181')", fornecedor);
+            ConfiguracaoSistema.NfEntradaPermitirMargemDiferente = "S"; // Parâmetros do Sistema › Nota Fiscal de Entrada (the products have no margins)
+            // the supplier's NF-e key: UF 35, year and month, CNPJ, model, series, number, emission type, code, check digit
+            string numero = new Random().Next(100000, 999999).ToString();
+            string chave = "35" + DateTime.Today.ToString("yyMM") + "11222333000181" + "55" + "001" + numero.PadLeft(9, '0') + "1" + "12345678";
+            int soma = 0;
+            for (int i = 0; i < 43; i++) soma += (chave[42 - i] - '0') * (2 + i % 8);
+            chave += soma % 11 < 2 ? 0 : 11 - soma % 11;
+
+            bool lancou = false;
+            Exception erro = null;
+            var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
+            using (var tela = new FrmNfEntradaDetalhe())
+            using (var dialogos = new FechaDialogos((f, texto) =>
+            {
+                if (f is FrmNfEntradaItens)
+                {
+                    if (!lancou) f.BeginInvoke((Action)(() =>
+                    {
+                        try
+                        {
+                        foreach (var (id, unidade, qtde, preco) in itens)
+                        {
+                            // the item as the user types it: product, unit, package, quantity and cost, then on through the margin to Enter in the suggested price
+                            Campo<TextBox>(f, "txtCodProduto").Text = id.ToString();
+                            Campo<TextBox>(f, "txtUnidade").Text = unidade.ToString();
+                            Campo<MaskedNumber.MaskedNumber>(f, "txtQtdeEmb").Text = "1";
+                            Campo<MaskedNumber.MaskedNumber>(f, "txtQuantidade").Text = qtde.ToString();
+                            Campo<MaskedNumber.MaskedNumber>(f, "txtPrecoCusto").Text = preco.ToString();
+                            Chama(f, "txtMargemNota_Leave", null, EventArgs.Empty);
+                            Chama(f, "txtPrecoVendaSugerido_KeyDown", null, new KeyEventArgs(Keys.Return));
+                        }
+                        }
+                        catch (Exception ex) { erro = ex; }
+                        f.Close();
+                    }));
+                    lancou = true;
+                    return true;
+                }
+                if (texto.Contains("manisfestação")) { f.DialogResult = DialogResult.No; return true; } // enters it without the acknowledgement
+                if (texto.Contains("?")) { f.DialogResult = DialogResult.Yes; return true; }
+                return false;
+            }))
+            try
+            {
+                tela.Show();
+                Application.DoEvents();
+                Campo<TextBox>(tela, "txtModelo").Text = "55";
+                Chama(tela, "txtModelo_Leave_1", null, EventArgs.Empty);
+                Campo<TextBox>(tela, "txtSerie").Text = "1";
+                Campo<TextBox>(tela, "txtNumNota").Text = numero;
+                Campo<TextBox>(tela, "txtChaveNfe").Text = chave;
+                Campo<TextBox>(tela, "txtCodFornecedor").Text = fornecedor.ToString();
+                Campo<TextBox>(tela, "txtNaturezaOperacao").Text = natureza.ToString();
+                Chama(tela, "txtNaturezaOperacao_Leave", null, EventArgs.Empty);
+                Campo<MaskedNumber.MaskedNumber>(tela, "txtTotalProduto").Text = "240,00";
+                Campo<MaskedNumber.MaskedNumber>(tela, "txtTotalNota").Text = "240,00";
+                Assert.Equal("SP", Campo<TextBox>(tela, "txtEstado").Text);
+                Assert.Equal("COMPRA", Campo<Label>(tela, "lblNatureza").Text);
+                Chama(tela, "btnInserirItem_Click", null, EventArgs.Empty);
+                Assert.True(lancou && erro == null, erro + " | " + string.Join(" | ", dialogos.Textos));
+                int nota = Convert.ToInt32(Campo<TextBox>(tela, "txtCodigo").Text);
+                Assert.Equal(2, Campo<DataGridView>(tela, "gridItensNota").RowCount);
+                Assert.Equal(fornecedor, Convert.ToInt32(Escalar("SELECT fornecedor_id FROM nf_entrada WHERE nf_entrada_id = @p0 AND numero_nota = @p1 AND chavenfe = @p2", nota, Convert.ToInt32(numero), chave)));
+                Assert.Equal(10m, Convert.ToDecimal(Escalar("SELECT quantidade FROM nf_entrada_itens WHERE nf_entrada_id = @p0 AND produto_id = @p1", nota, itens[0].id)));
+                Assert.Equal(5m, Convert.ToDecimal(Escalar("SELECT quantidade FROM nf_entrada_itens WHERE nf_entrada_id = @p0 AND produto_id = @p1", nota, itens[1].id)));
+                // the stock moves when the invoice is closed (Salvar, once its payment is entered), not while it is open
+                Assert.Equal(0m, Convert.ToDecimal(Escalar("SELECT quantidade FROM produto_estoque WHERE produto_id = @p0 AND local_estoqueid = @p1", itens[0].id, Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueEntrada))));
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; ConfiguracaoSistema.NfEntradaPermitirMargemDiferente = null; }
+        }
+
         static void Chama(object o, string metodo, params object[] args) =>
             o.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args.Length == 0 ? null : args);
     }

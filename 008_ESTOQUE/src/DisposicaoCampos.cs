@@ -35,6 +35,6 @@ namespace ESTOQUE
             if (grupo is GroupBox) grupo.Height = r.Y + r.Height + 10;
         }
 
-        private static Size Tamanho(Control c) => c is Label || c is CheckBox || c is Button ? c.PreferredSize : c.Size;
+        private static Size Tamanho(Control c) => c is Label && ((Label)c).AutoSize || c is CheckBox || c is Button ? c.PreferredSize : c.Size;
     }
 }

@@ -309,12 +309,14 @@ namespace ESTOQUE
             this.txtInfoNf.Multiline = true;
             this.txtInfoNf.Size = new System.Drawing.Size(700, 200);
             this.lblModelo.Name = "lblModelo";
-            this.lblModelo.AutoSize = true;
+            this.lblModelo.AutoSize = false;
+            this.lblModelo.Size = new System.Drawing.Size(180, 16);
             this.lblModelo.Text = "";
             this.txtModelo.Name = "txtModelo";
             this.txtModelo.Size = new System.Drawing.Size(40, 20);
             this.lblSituacaoNota.Name = "lblSituacaoNota";
-            this.lblSituacaoNota.AutoSize = true;
+            this.lblSituacaoNota.AutoSize = false;
+            this.lblSituacaoNota.Size = new System.Drawing.Size(60, 16);
             this.lblSituacaoNota.Text = "";
             this.txtCodTransportador.Name = "txtCodTransportador";
             this.txtCodTransportador.Size = new System.Drawing.Size(70, 20);
@@ -553,7 +555,8 @@ namespace ESTOQUE
             this.txtTotalPago.Name = "txtTotalPago";
             this.txtTotalPago.Size = new System.Drawing.Size(110, 20);
             this.lblNatureza.Name = "lblNatureza";
-            this.lblNatureza.AutoSize = true;
+            this.lblNatureza.AutoSize = false;
+            this.lblNatureza.Size = new System.Drawing.Size(180, 16);
             this.lblNatureza.Text = "";
             this.tabTotais.Name = "tabTotais";
             this.tabTotais.Text = "Totais";
@@ -583,7 +586,7 @@ namespace ESTOQUE
             this.btnLocalizarChequeTerceiro.Text = "Cheques de Terceiros";
             this.btnLocalizarChequeTerceiro.AutoSize = true;
             this.button1.Name = "button1";
-            this.button1.Text = "Fechar Nota";
+            this.button1.Text = "Emitir Cheque Próprio";
             this.button1.AutoSize = true;
             this.btnGerar.Name = "btnGerar";
             this.btnGerar.Text = "Gerar Faturas";
@@ -641,7 +644,7 @@ namespace ESTOQUE
             this.Campo(this.tabItens, null, this.btnInsereTabelaPreco);
             this.Campo(this.tabItens, null, this.btnDeletaTabelaPreco);
             this.Campo(this.tabItens, null, this.button4);
-            this.Campo(this.tabItens, null, this.button1);
+            this.Campo(this.tabChequeProrio, null, this.button1);
             this.Campo(this.tabItens, null, this.btnImprimir);
             this.Campo(this.tabItens, null, this.lblPermitirFecharVenda);
             this.Campo(this.tabItens, "EAN", this.ctl_ean);

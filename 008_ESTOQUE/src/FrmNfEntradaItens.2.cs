@@ -46,7 +46,7 @@ namespace ESTOQUE
                             // Falls back to the configured entry location before the cast below,
                             // which would throw on null.
                             if (txtLocalEstoque.SelectedValue == null)
-                                txtLocalEstoque.SelectedValue = ConfiguracaoSistema.IdLocalEstoqueEntrada;
+                                txtLocalEstoque.SelectedValue = Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueEntrada);
 
                             int tr = (int)txtLocalEstoque.SelectedValue;
                             txtEstoque.Text = UteisForms.BuscaEstoque(Convert.ToInt32(txtCodProduto.Text), tr).ToString();

@@ -857,7 +857,7 @@ namespace ESTOQUE
                 this.txtLocalEstoque =
                     UteisForms.carregaCombo(" SELECT local_estoque_id , nome  FROM local_estoque (NOLOCK) WHERE empresa_id = " + UteisEmpresa.IdEmpresa.ToString(),
                         txtLocalEstoque, "local_estoque_id", "nome");
-                this.txtLocalEstoque.SelectedValue = POJOS.ConfiguracaoSistema.IdLocalEstoqueEntrada;
+                this.txtLocalEstoque.SelectedValue = Convert.ToInt32(POJOS.ConfiguracaoSistema.IdLocalEstoqueEntrada);
             }
             catch (Exception eRetorno)
             {

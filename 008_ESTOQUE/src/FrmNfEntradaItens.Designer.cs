@@ -813,9 +813,11 @@ namespace ESTOQUE
             this.dicasCampos.SetToolTip(this.ctl_margem_bruta_padrao, "Margem bruta padrao");
             this.lblMargem2.Name = "lblMargem2";
             this.lblMargem2.Size = new System.Drawing.Size(110, 20);
+            this.lblMargem2.Text = "0,00";
             this.dicasCampos.SetToolTip(this.lblMargem2, "Margem2");
             this.lblMargem1.Name = "lblMargem1";
             this.lblMargem1.Size = new System.Drawing.Size(110, 20);
+            this.lblMargem1.Text = "0,00";
             this.dicasCampos.SetToolTip(this.lblMargem1, "Margem1");
             this.ctl_valor_icms_estornado.Name = "ctl_valor_icms_estornado";
             this.ctl_valor_icms_estornado.Size = new System.Drawing.Size(110, 20);

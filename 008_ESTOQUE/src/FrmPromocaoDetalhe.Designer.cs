@@ -32,9 +32,9 @@ namespace ESTOQUE
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmPromocaoDetalhe));
             this.tabDados = new System.Windows.Forms.TabControl();
             this.tabCadastro = new System.Windows.Forms.TabPage();
-            this.ctl_data_final = new System.Windows.Forms.DateTimePicker();
+            this.ctl_data_final = new UTEIS.DataPicker();
             this.lbl_data_final = new System.Windows.Forms.Label();
-            this.ctl_data_inicial = new System.Windows.Forms.DateTimePicker();
+            this.ctl_data_inicial = new UTEIS.DataPicker();
             this.lbl_data_inicial = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.ctl_quinta = new System.Windows.Forms.CheckBox();

@@ -49,9 +49,9 @@ namespace ESTOQUE
             // The key and name columns, together with sColunaTab and nomeDaColuna, tell the base
             // form which fields to search and which form opens a row.
             campos.Add("cod_tipo_produto_sped");
-            campos.Add("nome_tipo");
+            campos.Add("nome_tipo_produto_sped");
             sColunaTab = "Nome";
-            nomeDaColuna = "nome_tipo";
+            nomeDaColuna = "nome_tipo_produto_sped";
             Formulario = new FrmTipoProdutoSpedDetalhe();
         }
 

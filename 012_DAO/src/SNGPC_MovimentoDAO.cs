@@ -15,7 +15,7 @@ namespace DAO
         // Methods
         public SNGPC_MovimentoDAO(SqlConnection connection)
         {
-            this.sSqlPadrao = "SELECT a.sngpc_movimento_id,   a.nf_saida_id,   a.pre_venda_id,   a.produto_id,   P.nome_produto,    u.sigla_saida,     b.registro_ms,     b.classe_terapeutica,    a.lote,    a.data_movimento,  a.quantidade,   a.medico_id,   a.tipo_receituario,   a.numeracao_notificacao,   a.data_prescricao,   a.nome_comprador,   a.tipo_documento,   a.numero_documento,   a.orgao_expedidor,   a.uf_documento,   a.tipo_uso,   a.idade,   a.sexo,   a.cid,   a.nome_paciente,   a.motivo_baixa   FROM SNGPC_MOVIMENTO A(NOLOCK)  INNER JOIN PRODUTO P(NOLOCK) ON A.PRODUTO_ID = P.PRODUTO_ID  INNER JOIN PRODUTO_MEDICAMENTO B (NOLOCK) ON A.PRODUTO_ID = B.PRODUTO_ID  INNER JOIN UNIDADE_MEDIDA U (NOLOCK) ON B.UNIDADE_MEDIDA_ID = U.UNIDADE_MEDIDA_ID ";
+            this.sSqlPadrao = "SELECT a.sngpc_movimento_id,   a.nf_saida_id,   a.pre_venda_id,   a.produto_id,   P.nome_produto,    u.sigla_saida,     b.registro_ms,     b.classe_terapeutica,    a.lote,    a.data_movimento,  a.quantidade,   a.medico_id,   a.tipo_receituario,   a.numeracao_notificacao,   a.data_prescricao,   a.nome_comprador,   a.tipo_documento,   a.numero_documento,   a.orgao_expedidor,   a.uf_documento,   a.tipo_uso,   a.idade,   a.sexo,   a.cid,   a.nome_paciente,   a.motivo_baixa,   a.empresa_id   FROM SNGPC_MOVIMENTO A(NOLOCK)  INNER JOIN PRODUTO P(NOLOCK) ON A.PRODUTO_ID = P.PRODUTO_ID  INNER JOIN PRODUTO_MEDICAMENTO B (NOLOCK) ON A.PRODUTO_ID = B.PRODUTO_ID  INNER JOIN UNIDADE_MEDIDA U (NOLOCK) ON B.UNIDADE_MEDIDA_ID = U.UNIDADE_MEDIDA_ID ";
             this._connection = connection;
         }
 
@@ -523,6 +523,7 @@ namespace DAO
                         Model.cid = !reader.IsDBNull(23) ? reader.GetString(23) : "";
                         Model.nome_paciente = !reader.IsDBNull(24) ? reader.GetString(24) : "";
                         Model.motivo_baixa = !reader.IsDBNull(25) ? reader.GetString(25) : "";
+                        Model.empresa_id = !reader.IsDBNull(26) ? reader.GetInt32(26) : 0;
 
                         yield return Model;
                     }

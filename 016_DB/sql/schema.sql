@@ -85,7 +85,7 @@ CREATE TABLE auditoria (
   usuario_id int,
   data_cadastro smalldatetime NOT NULL DEFAULT (getdate()),
   operacao varchar(100),
-  descricao varchar(100),
+  descricao varchar(max),
   nome_form varchar(60),
   tipo varchar(1),
   CONSTRAINT PK_auditoria PRIMARY KEY (auditoria_id)
@@ -133,7 +133,7 @@ CREATE TABLE balanco_produto (
   produto_id int NOT NULL,
   preco_custo decimal (15, 4) NULL,
   quantidade decimal (15, 4) NULL,
-  data_cadastro smalldatetime NOT NULL,
+  data_cadastro smalldatetime NOT NULL DEFAULT (getdate()),
   usuario_cadastro_id int NULL,
   usuario_alteracao_id int,
   CONSTRAINT PK_balanco_produto PRIMARY KEY (balanco_produto_id)
@@ -1269,7 +1269,7 @@ CREATE TABLE manifestacao_nota (
   data_emissao date NOT NULL,
   tipo_operacao varchar(30),
   valor_nf decimal (12, 2) NOT NULL DEFAULT((0.00)),
-  situacao_nfe varchar(30) NOT NULL,
+  situacao_nfe varchar(30) NOT NULL DEFAULT(''),
   nsu varchar(15) NOT NULL,
   aceito varchar (1) NOT NULL default 'N',
   data_cadastro smalldatetime NOT NULL DEFAULT(getdate()),
@@ -4034,6 +4034,20 @@ INSERT INTO formata_grade (nome_form, NomeColuna, TamanhoColuna, FormatoColuna, 
 ('FrmSNGPCMovimento', 'Produto', '250', '', '', 'x', '', 'b.nome_produto', 6),
 ('FrmSNGPCMovimento', 'Quantidade', '100', 'N2', '', 'x', '', 'a.quantidade', 7),
 ('FrmSNGPCMovimento', 'Paciente', '250', '', '', 'x', '', 'a.nome_paciente', 8);
+INSERT INTO formata_grade (nome_form, NomeColuna, TamanhoColuna, FormatoColuna, InvisivelColuna, TravarColuna, AlinharColuna, nome_campo, ordem) VALUES
+('FrmSNGPCRemessa', 'Id', '80', '', '', 'x', '', 'a.sngpc_remessa_id', 1),
+('FrmSNGPCRemessa', 'Tipo', '60', '', '', 'x', '', 'a.tipo', 2),
+('FrmSNGPCRemessa', 'Arquivo', '300', '', '', 'x', '', 'a.nome_arquivo', 3),
+('FrmSNGPCRemessa', 'Data Inicial', '100', 'DT', '', 'x', '', 'a.data_inicial', 4),
+('FrmSNGPCRemessa', 'Data Final', '100', 'DT', '', 'x', '', 'a.data_final', 5),
+('FrmSNGPCRemessa', 'Data Entrega', '100', 'DT', '', 'x', '', 'a.data_entrega', 6);
+INSERT INTO formata_grade (nome_form, NomeColuna, TamanhoColuna, FormatoColuna, InvisivelColuna, TravarColuna, AlinharColuna, nome_campo, ordem) VALUES
+('FrmFarmaciaPopular', 'Id', '80', '', '', 'x', '', 'a.farmacia_popular_id', 1),
+('FrmFarmaciaPopular', 'Data Prescrição', '100', 'DT', '', 'x', '', 'a.data_prescricao', 2),
+('FrmFarmaciaPopular', 'CPF', '120', '', '', 'x', '', 'a.cpf', 3),
+('FrmFarmaciaPopular', 'CRM', '100', '', '', 'x', '', 'a.crm', 4),
+('FrmFarmaciaPopular', 'UF CRM', '60', '', '', 'x', '', 'a.uf_crm', 5),
+('FrmFarmaciaPopular', 'Id. NF', '80', '', '', 'x', '', 'a.nf_saida_id', 6);
 -- The screen catalogue (permissao_modelo: nome_form = caption, nome = form) the start-up migrations' permission seeds name,
 -- and the first login's (ADMIN) rights on every back-office screen, as the migrations give login 1 for the screens they add.
 INSERT INTO permissao_modelo (nome_form, modulo, nome) VALUES
@@ -4294,7 +4308,9 @@ INSERT INTO menu_permissao (login_id, insere, atualiza, deleta, consulta, relato
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmAgendadorTarefaDetalhe', 'FrmAgendadorTarefaDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmAjusteApuracaoDetalhe', 'FrmAjusteApuracaoDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmAliquotaEcfDetalhe', 'FrmAliquotaEcfDetalhe'),
+(1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmBalancoDetalhe', 'FrmBalancoDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmBancoDetalhe', 'FrmBancoDetalhe'),
+(1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmBandeiraCartaoDetalhe', 'FrmBandeiraCartaoDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmCadPadraoDetalhes', 'FrmCadPadraoDetalhes'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmCaixaFechamentoDetalhe', 'FrmCaixaFechamentoDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmCardapioDetalhe', 'FrmCardapioDetalhe'),
@@ -4304,9 +4320,12 @@ INSERT INTO menu_permissao (login_id, insere, atualiza, deleta, consulta, relato
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmCentroCustoDetalhe', 'FrmCentroCustoDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmCentroReceitaDetalhe', 'FrmCentroReceitaDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmCestDetalhe', 'FrmCestDetalhe'),
+(1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmCfopDetalhe', 'FrmCfopDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmCfopDevolucaoDetalhe', 'FrmCfopDevolucaoDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmChequesEmitidosDetalhe', 'FrmChequesEmitidosDetalhe'),
+(1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmChequesRecebidosDetalhe', 'FrmChequesRecebidosDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmCondicaoPagamentoDetalhe', 'FrmCondicaoPagamentoDetalhe'),
+(1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmConhecimentoFreteDetalhe', 'FrmConhecimentoFreteDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmContaBancariaDetalhe', 'FrmContaBancariaDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmContasPagarDetalhe', 'FrmContasPagarDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmContasReceberDetalhe', 'FrmContasReceberDetalhe'),
@@ -4333,6 +4352,7 @@ INSERT INTO menu_permissao (login_id, insere, atualiza, deleta, consulta, relato
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmGrupoUsuarioDetalhe', 'FrmGrupoUsuarioDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmGuiaDetalhe', 'FrmGuiaDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmHistoricoDetalhe', 'FrmHistoricoDetalhe'),
+(1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmIbptDetalhe', 'FrmIbptDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmImpressoraDetalhe', 'FrmImpressoraDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmInventarioDetalhe', 'FrmInventarioDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmLocalEstoqueDetalhe', 'FrmLocalEstoqueDetalhe'),
@@ -4341,7 +4361,9 @@ INSERT INTO menu_permissao (login_id, insere, atualiza, deleta, consulta, relato
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmMarcaDetalhe', 'FrmMarcaDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmMedicoDetalhe', 'FrmMedicoDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmMesaDetalhe', 'FrmMesaDetalhe'),
+(1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmMotivoPerdaDetalhe', 'FrmMotivoPerdaDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmMotoristaDetalhe', 'FrmMotoristaDetalhe'),
+(1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmMovimentacaoContaCorrenteDetalhe', 'FrmMovimentacaoContaCorrenteDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmNaturezaOperacaoCfopDetalhe', 'FrmNaturezaOperacaoCfopDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmNaturezaOperacaoDetalhe', 'FrmNaturezaOperacaoDetalhe'),
 (1, 'S', 'S', 'S', 'S', 'S', 'S', 'FrmNcmDetalhe', 'FrmNcmDetalhe'),
@@ -4627,3 +4649,11 @@ INSERT INTO config (parametro, valorparametro, empresa_id) VALUES ('pagarconta1p
 SET IDENTITY_INSERT natureza_operacao ON;
 INSERT INTO natureza_operacao (natureza_operacao_id, nome_natureza, tipo) VALUES (13, 'VENDA', 'S');
 SET IDENTITY_INSERT natureza_operacao OFF;
+-- The SPED Fiscal layout version (0000 COD_VER) and the ICMS revenue code of E116 (Parâmetros do Sistema, SPED Fiscal tab, only updates existing rows; no start-up migration inserts them): a missing row leaves both fields of the file empty.
+INSERT INTO config (parametro, valorparametro, empresa_id) VALUES ('cod_ver_sped_fiscal', '', 1), ('codigo_receita_sped_fiscal', '', 1);
+-- The company's tax regime (Parametros do Sistema: Simples Nacional 2, Lucro Presumido 0, Lucro Real 1; the screen only updates the row and no start-up migration inserts it): the NF-e's CRT and the item's CST or CSOSN follow it; empty until the user picks one.
+INSERT INTO config (parametro, valorparametro, empresa_id) VALUES ('tipoempresa', '', 1);
+-- The label models whose layouts the label screen (FrmEtiqueta) and its roll-printer settings (FrmEtiquetaConfig) know by name, by tipo_impressao (0 roll, 1 A4 sheet, 2 thermal); no screen or migration inserts them (the label designer adds only its own roll models).
+INSERT INTO etiquetas_modelo (nome_etiquetas_modelo, tipo_impressao) VALUES ('1 Coluna (30x60mm) - EAN8 (Referência)', '0'), ('1 Coluna (33x22mm) - EAN13', '0'), ('1 Coluna (33x22mm) - EAN13(SEM PREÇO)', '0'), ('1 Coluna (40x40mm) - EAN13', '0'), ('1 Coluna (40x40mm) - EAN13(SEM PREÇO)', '0'), ('1 Coluna (50x25mm) - EAN13', '0'), ('1 Coluna (50x30mm) - EAN8', '0'), ('1 Coluna (50x50mm) - EAN13', '0'), ('2 Colunas (50x25mm) - EAN8', '0'), ('2 Colunas (50x30mm) - EAN13', '0'), ('2 Colunas (50x50mm) - EAN13', '0'), ('3 Colunas (33x21mm) - EAN13', '0'), ('3 Colunas (33x21mm) - EAN8', '0'), ('3 Colunas (33x21mm) - c/ Cod.Interno', '0'), ('3 Colunas (33x21mm) - c/ Referência', '0'), ('GONDLOLA 8X3cm', '0'), ('GONDLOLA 8X3cm c/ Barras', '0'), ('GONDLOLA 8X3cm - Atacado/Varejo', '0'), ('GONDLOLA 8X3cm - Preço Embalagem', '0'), ('GONDLOLA 8X3cm - Promoção', '0'), ('3 COLUNAS (25,4X66,7mm) - Carta', '1'), ('3 COLUNAS (22,4X66,7mm) - A4', '1'), ('5 COLUNAS (21,2X38,2mm) - A4', '1'), ('3 COLUNAS (25,4X66,7mm) - Carta (Desconto por Quantidade)', '1'), ('GÔNDOLA S/ BARRAS', '2'), ('GÔNDOLA C/ BARRAS', '2');
+-- The ABC-curve band limits of the sales ABC report (Vendas - Curva ABC) (Parâmetros do Sistema only updates the rows and no start-up migration inserts them; without them the report reads an empty limit and stops): the screen's own default 0,00 until the user sets them.
+INSERT INTO config (parametro, valorparametro, empresa_id) VALUES ('curva_abc_a', '0,00', 1), ('curva_abc_b', '0,00', 1), ('curva_abc_c', '0,00', 1);

@@ -220,6 +220,10 @@ namespace UTEIS
             foreach (ConfiguracaoSistema item in lista)
             {
                 string chave = (item.Parametro ?? "").Replace("_", "").ToLower();
+                // Parâmetros do Sistema saves the SPED Fiscal layout version as cod_ver_sped_fiscal
+                if (chave == "codverspedfiscal") chave = "versaospedfiscal";
+                // and the purchase invoice's "permitir margem diferente" as nf_entrada_permitir_margem_difente
+                if (chave == "nfentradapermitirmargemdifente") chave = "nfentradapermitirmargemdiferente";
                 // a setting such as localestoqueprevenda fills the property of its id (IdLocalEstoquePreVenda)
                 foreach (var prop in propriedades.Where(p => p.CanWrite && (p.Name.Replace("_", "").ToLower() == chave || p.Name.ToLower() == "id" + chave)))
                 {

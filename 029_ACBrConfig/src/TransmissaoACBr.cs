@@ -127,7 +127,10 @@ namespace ACBrConfig
             }
 
             var emit = ini["Emitente"];
-            emit["CRT"] = string.IsNullOrEmpty(ConfigFrenteCaixa.CRT) ? "1" : ConfigFrenteCaixa.CRT;
+            // the till sets CRT from the company type at its start; the back office reads the same setting here
+            string crt = !string.IsNullOrEmpty(ConfigFrenteCaixa.CRT) ? ConfigFrenteCaixa.CRT
+                : ConfiguracaoSistema.TipoEmpresa == "0" || ConfiguracaoSistema.TipoEmpresa == "1" ? "3" : "1";
+            emit["CRT"] = crt;
             emit["CNPJCPF"] = UTEIS.UteisForms.SoNumeros(UTEIS.UteisEmpresa.Cnpj);
             emit["xNome"] = UTEIS.UteisEmpresa.RazaoSocial;
             emit["xFant"] = UTEIS.UteisEmpresa.NomeEmpresa;
@@ -181,10 +184,13 @@ namespace ACBrConfig
 
                 var icms = ini["ICMS" + sec];
                 icms["orig"] = "0";
-                if ((item.cst ?? "").Length == 3) icms["CSOSN"] = item.cst;
+                // the item's code is origin + CST (e.g. 000, 060) or, for a Simples Nacional company, the CSOSN
+                string cst = item.cst ?? "";
+                if (crt == "1") icms["CSOSN"] = cst.Length > 3 ? cst.Substring(cst.Length - 3) : cst;
                 else
                 {
-                    icms["CST"] = item.cst;
+                    if (cst.Length == 3) { icms["orig"] = cst.Substring(0, 1); cst = cst.Substring(1); }
+                    icms["CST"] = cst;
                     icms["modBC"] = "3";
                     icms["vBC"] = D(item.base_calc_icms);
                     icms["pICMS"] = D(item.aliquota_icms_debito);

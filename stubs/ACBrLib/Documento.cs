@@ -235,6 +235,16 @@ namespace ACBrLib.Core
                 foreach (var det in dets)
                     if (Math.Abs(d(det, "prod/qCom") * d(det, "prod/vUnCom") - d(det, "prod/vProd")) > 0.01m)
                         erro(629, "Valor do Produto difere do produto Valor Unitario de Comercializacao e Quantidade Comercial [nItem:" + (string)det.Attribute("nItem") + "]");
+                // the ICMS group follows the issuer's regime: CSOSN (and only its codes) under CRT 1, CST otherwise
+                bool simples = V(inf, "emit/CRT") == "1";
+                foreach (var det in dets)
+                {
+                    string n = " [nItem:" + (string)det.Attribute("nItem") + "]", csosn = V(det, "imposto/ICMS/CSOSN");
+                    if (simples && V(det, "imposto/ICMS/CST") != "") erro(590, "Informado CST para emissor do Simples Nacional (CRT=1)" + n);
+                    if (!simples && csosn != "") erro(591, "Informado CSOSN para emissor que nao e do Simples Nacional (CRT diferente de 1)" + n);
+                    if (csosn != "" && !new[] { "101", "102", "103", "201", "202", "203", "300", "400", "500", "900" }.Contains(csosn))
+                        erro(225, "Falha no Schema XML [det[" + (string)det.Attribute("nItem") + "]/imposto/ICMS/CSOSN invalido: " + csosn + "]");
+                }
                 var tot = "total/ICMSTot/";
                 decimal somaProd = dets.Where(x => V(x, "prod/indTot") != "0").Sum(x => d(x, "prod/vProd"));
                 if (Math.Abs(somaProd - d(inf, tot + "vProd")) > 0.01m) erro(564, "Total do Produto / Servico difere do somatorio dos itens");

@@ -53,6 +53,7 @@ namespace SqlServer
         readonly Dictionary<string, int> argIndex = new(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, string> topAliases = new(StringComparer.OrdinalIgnoreCase);
         QuerySpecification topSpec; OrderByClause topOrder; string ddlTable;
+        bool topUnion; // SQL Server resolves a UNION's ORDER BY t.col against the first select's column names
         PgStatement st;
 
         public Translator(ICatalog catalog) { cat = catalog; }
@@ -175,7 +176,7 @@ namespace SqlServer
                 case SelectStatement sel:
                     st.CurCmd = 0xC1; st.Top = true;
                     var q = sel.QueryExpression;
-                    topOrder = q.OrderByClause;
+                    topOrder = q.OrderByClause; topUnion = q is BinaryQueryExpression;
                     while (q is BinaryQueryExpression bq) q = bq.FirstQueryExpression;
                     while (q is QueryParenthesisExpression pq) q = pq.QueryExpression;
                     topSpec = q as QuerySpecification;
@@ -457,7 +458,7 @@ namespace SqlServer
                     {
                         string e;
                         if (topOrder != null && so.FirstTokenIndex >= topOrder.FirstTokenIndex && so.LastTokenIndex <= topOrder.LastTokenIndex
-                            && so.Expression is ColumnReferenceExpression cr && cr.MultiPartIdentifier?.Count == 1 && topAliases.TryGetValue(cr.MultiPartIdentifier[0].Value, out var a))
+                            && so.Expression is ColumnReferenceExpression cr && (cr.MultiPartIdentifier?.Count == 1 || topUnion && cr.MultiPartIdentifier?.Count == 2) && topAliases.TryGetValue(cr.MultiPartIdentifier.Identifiers.Last().Value, out var a))
                             e = Q(a);
                         else e = Frag(so.Expression);
                         return e + (so.SortOrder == SortOrder.Descending ? " DESC NULLS LAST" : " ASC NULLS FIRST");
