@@ -18,7 +18,7 @@ namespace Tests
     {
         public EstoqueTests()
         {
-            SchemaTests.PreparaBanco(); UteisEmpresa.IdEmpresa = 1; ConfigRetaguarda.IdLogin = 1; ConfigRetaguarda.IdUsuario = 1;
+            SchemaTests.PreparaBanco(); UteisEmpresa.IdEmpresa = 1; ConfigRetaguarda.IdLogin = 1; ConfigRetaguarda.IdUsuario = 1; UteisEmpresa.Estado = "SP"; // the login loads the company's state (a purchase from SP is then not interstate)
             // the stock location Parâmetros do Sistema gives new entries (the login loads it into ConfiguracaoSistema)
             ConfiguracaoSistema.IdLocalEstoqueEntrada = Convert.ToString(Escalar("SELECT valorparametro FROM config WHERE parametro = 'localestoqueentrada' AND empresa_id = 1"));
         }
@@ -234,6 +234,13 @@ namespace Tests
             }
             int fornecedor = Convert.ToInt32(Escalar("INSERT INTO pessoa (nome_pessoa, razao_social, tipo_cliente, tipo_vendedor, tipo_funcionario, tipo_fornecedor, tipo_fabricante, tipo_transportador, tipo_emitente, tipo_tecnico, tipo_entregador, inativo, empresa_id) VALUES ('DISTRIBUIDORA', 'DISTRIBUIDORA LTDA', 'N', 'N', 'N', 'S', 'N', 'N', 'N', 'N', 'N', 'N', 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
             Escalar("INSERT INTO pessoa_endereco (pessoa_id, logradouro, numero, bairro, cep, codibge) VALUES (@p0, 'PRACA DA SE', '100', 'SE', '01001000', '3550308'); INSERT INTO pessoa_documento (pessoa_id, cpfcnpj) VALUES (@p0, '11222333000181')", fornecedor);
+            // the payment the invoice is closed with: a form shown on the purchase invoice (tipo S) that makes payables (destino 2), and a 30/60-day condition
+            int plano = Convert.ToInt32(Escalar("INSERT INTO plano_conta (cod_conta, descricao_conta, tipo_conta) VALUES ('2.1.12', 'FORNECEDORES', 'A'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            int centro = Convert.ToInt32(Escalar("INSERT INTO centro_custo (cod_conta, nome_centro_custo) VALUES ('12', 'COMPRAS'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            int documento = Convert.ToInt32(Escalar("INSERT INTO tipo_documento (nome_tipo_documento) VALUES ('BOLETO'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            int forma = Convert.ToInt32(Escalar("INSERT INTO forma_pagamento (nome_forma_pagamento, destino, tipo, inativo, plano_conta_compra_id, centro_custo_compra_id, tipo_documento_id_compra_id, departamento_venda_id, departamento_compra_id, departamento_recebimento_id, departamento_pagamento_id, tipo_documento_id_recebimento_id, tipo_documento_id_pagamento_id, tipo_documento_id_venda_id) VALUES ('BOLETO COMPRA', '2', 'S', 'N', @p0, @p1, @p2, 0, 0, 0, 0, 0, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)", plano, centro, documento));
+            int condicao = Convert.ToInt32(Escalar("INSERT INTO condicao_pagamento (nome_condicao_pagamento) VALUES (@p0); SELECT CAST(SCOPE_IDENTITY() AS int)", "30/60 " + Guid.NewGuid().ToString("N").Substring(0, 6)));
+            Escalar("INSERT INTO condicao_pagamento_prazo (condicao_pagamento_id, prazo) VALUES (@p0, 30); INSERT INTO condicao_pagamento_prazo (condicao_pagamento_id, prazo) VALUES (@p0, 60)", condicao);
             ConfiguracaoSistema.NfEntradaPermitirMargemDiferente = "S"; // Parâmetros do Sistema › Nota Fiscal de Entrada (the products have no margins)
             // the supplier's NF-e key: UF 35, year and month, CNPJ, model, series, number, emission type, code, check digit
             string numero = new Random().Next(100000, 999999).ToString();
@@ -302,6 +309,17 @@ namespace Tests
                 Assert.Equal(5m, Convert.ToDecimal(Escalar("SELECT quantidade FROM nf_entrada_itens WHERE nf_entrada_id = @p0 AND produto_id = @p1", nota, itens[1].id)));
                 // the stock moves when the invoice is closed (Salvar, once its payment is entered), not while it is open
                 Assert.Equal(0m, Convert.ToDecimal(Escalar("SELECT quantidade FROM produto_estoque WHERE produto_id = @p0 AND local_estoqueid = @p1", itens[0].id, Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueEntrada))));
+                // Pagamento tab: the form and its value (Enter), then the condition's instalments (Gerar), and Salvar closes the invoice
+                Campo<ComboBox>(tela, "txtFormaPagamento").SelectedValue = forma;
+                Campo<MaskedNumber.MaskedNumber>(tela, "txtValorPago").Text = "240,00";
+                Chama(tela, "txtValorPago_KeyDown", null, new KeyEventArgs(Keys.Return));
+                Campo<ComboBox>(tela, "txtCondicaoPagamento").SelectedValue = condicao;
+                Chama(tela, "btnGerar_Click_1", null, EventArgs.Empty);
+                Chama(tela, "btnSalvar_Click", null, EventArgs.Empty);
+                Assert.True("F" == Convert.ToString(Escalar("SELECT status_nf_entrada FROM nf_entrada WHERE nf_entrada_id = @p0", nota)), string.Join(" | ", dialogos.Textos));
+                foreach (var (id, _, qtde, _) in itens)
+                    Assert.Equal(qtde, Convert.ToDecimal(Escalar("SELECT quantidade FROM produto_estoque WHERE produto_id = @p0 AND local_estoqueid = @p1", id, Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueEntrada))));
+                Assert.Equal(240m, Convert.ToDecimal(Escalar("SELECT SUM(valor) FROM conta_pagar_receber WHERE nf_entrada_id = @p0 HAVING COUNT(*) = 2", nota)));
             }
             finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; ConfiguracaoSistema.NfEntradaPermitirMargemDiferente = null; }
         }

@@ -519,7 +519,7 @@ namespace RETAGUARDA
             }
 
             UteisForms.FormPadrao = "ESTOQUE";
-            MenuSistema.menuPrincipal("ESTOQUE.FrmReimprimeFechamentoTurno", "", "RETAGUARDA");
+            MenuSistema.menuPrincipal("FORMS.FrmReimprimeFechamentoTurno", "", "RETAGUARDA");
         }
 
    

@@ -520,6 +520,9 @@ namespace ESTOQUE
         private void btnNovo_Click(object sender, EventArgs e)
         {
             UteisForms.limparTextBoxes(this);
+            // A new production starts open, even after a closed one was shown on this screen.
+            lbl_status_producao.Text = "Aberto";
+            lbl_status_producao.ForeColor = Color.Red;
             ctl_producao_id.Enabled = false;
             LimpaDadosItem();
             ctl_observacao.Focus();

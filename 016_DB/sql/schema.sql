@@ -3319,6 +3319,8 @@ ALTER TABLE pessoa ADD CONSTRAINT FK_pessoa_empresa FOREIGN KEY (empresa_id) REF
 ALTER TABLE produto ADD CONSTRAINT FK_produto_empresa FOREIGN KEY (empresa_id) REFERENCES empresa (empresa_id);
 ALTER TABLE cfop ADD CONSTRAINT FK_cfop_natureza_operacao FOREIGN KEY (natureza_operacao_id) REFERENCES natureza_operacao (natureza_operacao_id);
 ALTER TABLE cardapio_impressora ADD CONSTRAINT FK_cardapio_impressora_cardapio FOREIGN KEY (cardapio_id) REFERENCES cardapio (cardapio_id);
+ALTER TABLE producao_item ADD CONSTRAINT FK_producao_item_producao FOREIGN KEY (producao_id) REFERENCES producao (producao_id) ON UPDATE CASCADE ON DELETE CASCADE;
+ALTER TABLE producao_item_insumos ADD CONSTRAINT FK_producao_item_insumos_producao_item FOREIGN KEY (producao_item_id) REFERENCES producao_item (producao_item_id) ON UPDATE CASCADE ON DELETE CASCADE;
 ALTER TABLE pessoa_dado_bancario ADD CONSTRAINT AK_pessoa_dado_bancario_pessoa_id UNIQUE (pessoa_id);
 GO
 CREATE FUNCTION dbo.fn_trib_ncm_resolver_v3 (@ncm varchar(20), @dt date, @somente_mais_especifica bit)
