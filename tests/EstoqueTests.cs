@@ -12,7 +12,7 @@ using static Tests.FinanceiroTests;
 
 namespace Tests
 {
-    /// <summary>The stock jobs: a product saved through its screen, stock moved by a purchase invoice item, a price change, a label's bar code and an outgoing NF-e saved through its screens.</summary>
+    /// <summary>The stock jobs: a product saved through its screen, stock moved by a purchase invoice item, a price change, a label's bar code and an outgoing NF-e saved through its screens, a production closed through its screen.</summary>
     [Collection("ConexaoSql")]
     public class EstoqueTests
     {
@@ -322,6 +322,42 @@ namespace Tests
                 Assert.Equal(240m, Convert.ToDecimal(Escalar("SELECT SUM(valor) FROM conta_pagar_receber WHERE nf_entrada_id = @p0 HAVING COUNT(*) = 2", nota)));
             }
             finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; ConfiguracaoSistema.NfEntradaPermitirMargemDiferente = null; }
+        }
+
+        [Fact]
+        public void ProducaoFinalizadaEntraOAcabadoEBaixaOsInsumos()
+        {
+            string insumo = "FARINHA " + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper(), acabado = "PAO " + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+            SalvaProduto(insumo, 5m);
+            SalvaProduto(acabado, 12m);
+            int idInsumo = Produto(insumo), idAcabado = Produto(acabado), local = Convert.ToInt32(ConfiguracaoSistema.IdLocalEstoqueEntrada);
+            // what the product screen gives a finished good: "Produto Acabado", a tax rate, the EAN as 14 digits (Enter on it); its Ficha Técnica: yield 1, 0,5 of the input
+            string ean = Convert.ToString(Escalar("SELECT ean_principal FROM produto WHERE produto_id = @p0", idAcabado)).PadLeft(14, '0');
+            int aliquota = Convert.ToInt32(Escalar("INSERT INTO aliquota_ecf (cod_aliquota_ecf, nome_aliquota_ecf, icms, cod_cst, cfop_venda, cfop_venda_nfe) VALUES ('T18', 'TRIB 18', 18, '000', '5102', '5102'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            Escalar("UPDATE produto SET produto_acabado = 'S', ean_principal = @p1 WHERE produto_id = @p0; UPDATE produto_custo SET aliquota_ecf_id = @p3 WHERE produto_id = @p0; INSERT INTO produto_ficha_tecnica (produto_id, produto_id_2, quantidade) VALUES (@p0, @p2, 0.5)", idAcabado, ean, idInsumo, aliquota);
+            var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR"); // the back office runs in pt-BR
+            using (var dialogos = new FechaDialogos((f, texto) => { if (!texto.Contains("?")) return false; f.DialogResult = DialogResult.Yes; return true; }))
+            using (var tela = new FrmProducaoDetalhe())
+            try
+            {
+                tela.Show(); // Load starts a new production dated today
+                Application.DoEvents();
+                Chama(tela, "btnSalvar_Click", null, EventArgs.Empty); // Salvar, confirmed, opens the production
+                int producao = Convert.ToInt32(Campo<TextBox>(tela, "ctl_producao_id").Text);
+                // the finished product by its EAN (the recipe grid fills), quantity 10, Enter saves the item with its inputs
+                Campo<TextBox>(tela, "ctl_ean").Text = ean;
+                Chama(tela, "ctl_ean_Leave", null, EventArgs.Empty);
+                Campo<MaskedNumber.MaskedNumber>(tela, "ctl_quantidade").Text = "10";
+                Chama(tela, "ctl_quantidade_KeyDown", null, new KeyEventArgs(Keys.Return));
+                Assert.Equal(5m, Convert.ToDecimal(Escalar("SELECT I.quantidade FROM producao_item_insumos I INNER JOIN producao_item P ON P.producao_item_id = I.producao_item_id WHERE P.producao_id = @p0 AND I.produto_id = @p1", producao, idInsumo)));
+                // Finalizar Produção, confirmed: the finished product enters and the inputs leave the stock location of entries
+                Chama(tela, "btnFinalizarProducao_Click", null, EventArgs.Empty);
+                Assert.True("F" == Convert.ToString(Escalar("SELECT status_producao FROM producao WHERE producao_id = @p0", producao)), string.Join(" | ", dialogos.Textos));
+                Assert.Equal(10m, Convert.ToDecimal(Escalar("SELECT quantidade FROM produto_estoque WHERE produto_id = @p0 AND local_estoqueid = @p1", idAcabado, local)));
+                Assert.Equal(-5m, Convert.ToDecimal(Escalar("SELECT quantidade FROM produto_estoque WHERE produto_id = @p0 AND local_estoqueid = @p1", idInsumo, local)));
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = cultura; }
         }
 
         static void Chama(object o, string metodo, params object[] args) =>
