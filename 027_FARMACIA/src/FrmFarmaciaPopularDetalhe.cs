@@ -91,7 +91,7 @@ namespace FARMACIA
             using (SqlConnection con = new ConexaoSql().Open())
             {
                 var itens = new FarmaciaPopularItensDAO(con).TodosRegistros(" ORDER BY farmacia_popular_itens_id ").ToList().Where(i => i.farmacia_popular_id == id);
-                foreach (FarmaciaPopularItens item in itens.ToList())
+                foreach (FarmaciaPopularItens item in itens)
                 {
                     FarmaciaPopularItens medicamento = Bll.LocalizarRegistroMedicamento(item.produto_id.ToString());
                     gridItens.Rows.Add(item.farmacia_popular_itens_id, item.produto_id, medicamento?.nome_produto ?? "",

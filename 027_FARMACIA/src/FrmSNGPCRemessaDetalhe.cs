@@ -136,7 +136,7 @@ namespace FARMACIA
                 var movimentos = new SNGPC_MovimentoDAO(con).TodosRegistros(" ORDER BY a.data_movimento, a.sngpc_movimento_id ").ToList()
                     .Where(m => m.data_movimento.HasValue && m.data_movimento.Value.Date >= inicio.Date && m.data_movimento.Value.Date <= fim.Date
                         && m.empresa_id == UteisEmpresa.IdEmpresa);
-                foreach (SNGPC_Movimento m in movimentos.ToList())
+                foreach (SNGPC_Movimento m in movimentos)
                 {
                     string medicamento = "<registroMSMedicamento>" + Xml(m.registro_ms) + "</registroMSMedicamento>" + Environment.NewLine +
                         "<numeroLoteMedicamento>" + Xml(m.lote) + "</numeroLoteMedicamento>" + Environment.NewLine +
